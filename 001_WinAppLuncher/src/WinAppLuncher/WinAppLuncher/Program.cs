@@ -1,0 +1,201 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace WinAppLuncher
+{
+    static class Program
+    {
+        #region Import Api
+
+        [DllImport("kernel32", SetLastError = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr LoadLibrary([MarshalAs(UnmanagedType.LPStr)] string libraryName);
+
+        [DllImport("kernel32", SetLastError = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr GetProcAddress(IntPtr hwnd, [MarshalAs(UnmanagedType.LPStr)] string procedureName);
+
+        #endregion Import Api
+
+        #region Methods
+       
+        public static Boolean IsOS64Bit()
+        {
+            if (IntPtr.Size == 8 || (IntPtr.Size == 4 && Is32BitProcessOn64BitProcessor()))
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+       
+        private static IsWow64ProcessDelegate GetIsWow64ProcessDelegate()
+        {
+            IntPtr handle = LoadLibrary("kernel32");
+
+            if (handle != IntPtr.Zero)
+            {
+                IntPtr fnPtr = GetProcAddress(handle, "IsWow64Process");
+
+                if (fnPtr != IntPtr.Zero)
+                {
+                    return (IsWow64ProcessDelegate)Marshal.GetDelegateForFunctionPointer(fnPtr, typeof(IsWow64ProcessDelegate));
+                }
+            }
+
+            return null;
+        }
+       
+        private static Boolean Is32BitProcessOn64BitProcessor()
+        {
+            IsWow64ProcessDelegate fnDelegate = GetIsWow64ProcessDelegate();
+
+            if (fnDelegate == null)
+            {
+                return false;
+            }
+
+            Boolean isWow64;
+            Boolean retVal = fnDelegate.Invoke(Process.GetCurrentProcess().Handle, out isWow64);
+
+            if (retVal == false)
+            {
+                return false;
+            }
+            else
+            {
+                return isWow64;
+            }
+        }
+
+        static string OutlookBitness = "x86";
+
+        private static String GetOutlookBitness(String path)
+        {
+            String outlookBitness = "";
+            try
+            {
+                ProcessStartInfo psi = new ProcessStartInfo();
+                psi.FileName = "sigcheck.exe";
+                psi.WorkingDirectory = Environment.SystemDirectory;
+                psi.Arguments = " \"" + path + "\" -accepteula";
+                psi.UseShellExecute = false;
+                psi.ErrorDialog = false;
+                psi.CreateNoWindow = true;
+                psi.RedirectStandardOutput = true;
+                String strValue = "";
+                Process p = Process.Start(psi);
+                StreamReader mStreamReader;
+                mStreamReader = p.StandardOutput;
+                String strLine;
+                do
+                {
+                    strLine = mStreamReader.ReadLine();
+                    if (strLine != null && strLine.Contains("MachineType:"))
+                    {
+                        int colonPos = strLine.LastIndexOf(":");
+                        strValue = strLine.Substring(colonPos + 1);
+                        strValue = strValue.Trim();
+                        try
+                        {
+                            outlookBitness = strValue;
+                            break;
+                        }
+                        catch { }
+                    }
+                } while (mStreamReader != null && strLine != null);
+                if (mStreamReader != null)
+                {
+                    mStreamReader.Close();
+                    mStreamReader.Dispose();
+                }
+                try
+                {
+                    p.Kill();
+                }
+                catch { }
+            }
+            catch { }
+            if (outlookBitness == "32-bit")
+            {
+                outlookBitness = "x86";
+            }
+            else
+            {
+                outlookBitness = "x64";
+            }
+            return outlookBitness;
+        }
+
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            string PSTToEMLPST = "";
+            string PSTToEMLx64PST = "";
+
+            try
+            {
+                RegistryKey lm = Registry.LocalMachine;
+                var valueName = lm.OpenSubKey(@"Software\microsoft\windows\currentversion\app paths\OUTLOOK.EXE");
+
+                string outLookPath;
+                if (valueName != null)
+                {
+                    outLookPath = (string)valueName.GetValue("Path");
+                    if (!string.IsNullOrEmpty(outLookPath))
+                    {
+                        outLookPath = outLookPath + "OUTLOOK.EXE";
+                        OutlookBitness = GetOutlookBitness(outLookPath);
+                    }
+                    else
+                    {
+                        MessageBox.Show("We are not detected ms-outlook installed on your machine - Please check and install MS-Outlook", "IXRENIX GROUPS");
+                    }
+
+                    string exeController = "";
+
+                    if (OutlookBitness == "x64")
+                    {
+                        PSTToEMLx64PST = @"zenreRio-x64.exe";
+                        exeController = Path.Combine(Application.StartupPath, Environment.ExpandEnvironmentVariables(PSTToEMLx64PST));
+                    }
+                    else
+                    {
+                        PSTToEMLPST = @"zenreRio.exe";
+                        exeController = Path.Combine(Application.StartupPath, Environment.ExpandEnvironmentVariables(PSTToEMLPST));
+                    }
+                     
+                    if (File.Exists(exeController))
+                        {
+                            Process controler = Process.Start(new ProcessStartInfo() { FileName = exeController, UseShellExecute = false, WorkingDirectory = Environment.SystemDirectory });
+                            controler.WaitForExit();
+                            controler.Close();
+                        }
+                    else
+                        {
+                            MessageBox.Show("Application File does not exist on your machine. Please contact support team.");
+                        }
+                }
+                else
+                {
+                    MessageBox.Show("We are not detected ms-outlook installed on your machine - Please check and install MS-Outlook", "IXRENIX GROUPS");
+                }
+            }
+            catch
+            {
+                MessageBox.Show("We are not detected ms-outlook installed on your machine - Please check and install MS-Outlook", "IXRENIX GROUPS");
+            }
+        }
+        #endregion
+        #region Internal Types
+        private delegate Boolean IsWow64ProcessDelegate([In] IntPtr handle, [Out] out Boolean isWow64Process);
+        #endregion
+    }
+}

@@ -1,0 +1,2766 @@
+#region
+
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Aspose.Email.Mapi;
+using Aspose.Email.Storage.Pst;
+using BrightIdeasSoftware;
+using Microsoft.Exchange.WebServices.Data;
+using Microsoft.Identity.Client;
+using vsoftware_comman_api;
+using Folder = Microsoft.Exchange.WebServices.Data.Folder;
+
+#endregion
+
+namespace zenreRio
+{
+    public class OSTExportToOffice365 : Form
+    {
+        EWS_Mapping szFrmMapping;
+        O365_Lib o365_Lib;
+        bool ews_refresh;
+
+        private string errormessage = "";
+
+        private string username = "";
+        private string password = "";
+        private string exchange_version = "";
+        private string domain_name = "";
+        public string SoftwareAs { get; set; }
+
+        public Product pd { get; set; }
+        public string SERVER { get; set; }
+        public bool connecting_thread { get; set; }
+        public string defaultusername { get; set; }
+        public string usertype { get; set; }
+        public List<string> MailBoxList { get; set; }
+        public TreeView treeView { get; set; }
+        public string tempPath { get; set; }
+        public string DestinationStoreName { get; set; }
+        public string SourceOSTPath { get; set; }
+        public List<clsFolderList> FolderList { get; set; }
+        public string LocalSourceStore { get; set; }
+        public List<sourceFileList> sourceFileListData { get; set; }
+        public ExchangeService exservices { get; set; }
+        public string _language { get; set; }
+
+       
+        List<TreeNode> ListTreeNode = new List<TreeNode>();
+        PersonalStorage personalStorage;
+        PersonalStorage pst;
+        Microsoft.Exchange.WebServices.Data.Folder CurrentFolder;
+        Microsoft.Exchange.WebServices.Data.Folder ContactCurrentFolder;
+        Microsoft.Exchange.WebServices.Data.Folder CalendarCurrentFolder;
+        Microsoft.Exchange.WebServices.Data.Folder TaskCurrentFolder;
+        Microsoft.Exchange.WebServices.Data.Folder NotesCurrentFolder;
+        FolderInfo currentFolder;
+        string pd_title;
+
+        string LocalSourceStore2nd;
+        string MessageEntryId;
+        string MessageEntryIdPathSuccess;
+        string MessageEntryIdPathError;
+        public AccessParameters _access_paramiter { get; set; }
+        bool cancel_process;
+        List<savingLogProgress> MessageLog;
+        savingLogProgress tempLog;
+
+        private string MappingPath = "";
+        List<MappingFolderReplace> _mappingFolders = new List<MappingFolderReplace>();
+
+        string currentmailbox = "";
+
+        public OSTExportToOffice365()
+        {
+            InitializeComponent();
+        }
+
+        private string PathCombine(string sourcePath, string AppendPath)
+        {
+            string pth11 = sourcePath;
+            try
+            {
+                string[] temp = AppendPath.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                foreach (string pth12 in temp)
+                {
+                    if (!string.IsNullOrEmpty(pth12)) { pth11 = Path.Combine(pth11, pth12); }
+                }
+               
+            }
+            catch { }
+
+            return pth11;
+        }
+
+        public static bool EraseDirectory(string folderPath, bool recursive)
+        {
+            try
+            {
+                // Check if folder exists
+                if (!Directory.Exists(folderPath))
+                {
+                    return false;
+                }
+
+                // Delete the files of this folder
+                try
+                {
+                    foreach (string item in Directory.GetFiles(folderPath))
+                    {
+                        try { File.Delete(item); } catch { }
+                    }
+                }
+                catch { }
+
+                // Delete recursively any sub folder
+                if (recursive)
+                {
+                    try
+                    {
+                        foreach (string item in Directory.GetDirectories(folderPath))
+                        {
+                            try
+                            {
+                                EraseDirectory(item, recursive);
+                            }
+                            catch { }
+                        }
+                    }
+                    catch { }
+                }
+
+                // The current directory is empty, just delete it
+                try
+                {
+                    Directory.Delete(folderPath);
+                }
+                catch { }
+            }
+            catch
+            {
+                return false;
+            }
+            return true;
+        }      
+
+
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void button5_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private bool IsBetween(DateTime toTest, DateTime start, DateTime end)
+        {
+            return start < toTest && toTest < end;
+        }      
+
+        private string getFolderPath(string folderPath)
+        {
+            try
+            {
+                folderPath = folderPath.Replace("Top of Personal Folders", "");
+                folderPath = folderPath.Replace("Top of Information Store", "");
+                if (folderPath.Contains("IPM_SUBTREE"))
+                {
+                    string[] arr = folderPath.Split(new string[] { "IPM_SUBTREE" }, StringSplitOptions.RemoveEmptyEntries);
+                    if (arr.Count() > 0)
+                    {
+                        string TempStr = "";
+                        int nx = 0;
+                        foreach (string Fld in arr)
+                        {
+                            if (nx > 0)
+                            {
+                                TempStr += Fld + "\\";
+                            }
+                            nx++;
+                        }
+                        folderPath = TempStr;
+                        try {
+                            if (folderPath.Substring(folderPath.Length - 1, 1) == "\\")
+                            {
+                                folderPath = folderPath.Substring(0, folderPath.Length - 1);
+                            }
+                        } catch { }
+                    }
+                }
+            }
+            catch { }   
+            try {               
+                if (checkBoxRootUpload.Checked) {
+                    if (_mappingFolders != null && _mappingFolders.Count > 0) {
+                        foreach (MappingFolderReplace map in _mappingFolders) {
+                            if (!string.IsNullOrEmpty(map.source_folder)) {
+                                folderPath = folderPath.Replace(map.source_folder, map.destination_folder);
+                            }
+                        }
+                    }
+                }
+            } catch { }
+            try
+            {
+                folderPath = folderPath.Replace("Top of Personal Folders", "");
+                folderPath = folderPath.Replace("Top of Information Store", "");
+                string[] pathSplit = folderPath.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                string pth1 = "";
+
+                foreach (string item in pathSplit)
+                {
+                    pth1 = PathCombine(pth1, item);
+                }
+                return pth1;
+            }
+            catch
+            {
+
+            }
+            return folderPath;
+
+        }      
+
+        private async void RefreshTokan()
+        {
+            if (_access_paramiter._login_type != "MFA") { return; }
+            string TokanStatus = "Please wait ....";
+            double TokanExpireTime = 0;
+            DateTime dt_end = DateTime.Now;
+            if (_access_paramiter != null)
+            {
+                if (_access_paramiter.currentmailbox == null) { _access_paramiter.currentmailbox = currentmailbox; }
+            }
+            if (_access_paramiter.exservices != null)
+            {
+              
+                    try
+                    {
+                        DateTime dt_start =  _access_paramiter.session_expire_time.LocalDateTime;
+                        TokanStatus = _access_paramiter.currentmailbox + " Tokan Expire Time : " + _access_paramiter.session_expire_time.LocalDateTime.ToString();
+                        TokanExpireTime =  _access_paramiter.session_expire_time.LocalDateTime.Subtract(dt_end).TotalMinutes;
+                        TokanStatus += " (Minute :" + TokanExpireTime.ToString() + ")";
+                    }
+                    catch { }
+                
+                 try
+                {
+                    if (TokanExpireTime < 10 )
+                    {
+                        ews_refresh = true;
+                        if (labelTokan.InvokeRequired)
+                        {
+                            labelTokan.Invoke(new MethodInvoker(delegate
+                            {
+                                labelTokan.Text = "Please wait -- refresh access token";
+                            }));
+                        }
+                        else
+                        {
+                            labelTokan.Text = "Please wait -- refresh access token";
+                        }
+                        if (_access_paramiter != null) {
+                            try
+                            {
+                                AuthenticationResult result = null;
+                                try
+                                {
+                                   _access_paramiter.authResult = result = await _access_paramiter.RefreshAccessToken(result, (AccessParameters)_access_paramiter);
+
+                                    // Apply the new credentials to the service object.
+                                    if (result != null)
+                                    {
+                                        _access_paramiter.exservices.Credentials = new OAuthCredentials(result.AccessToken);
+                                        exservices = _access_paramiter.exservices;
+                                        if (o365_Lib != null) { o365_Lib.exservices = exservices; }
+                                    }
+                                    if (labelTokan.InvokeRequired)
+                                    {
+                                        labelTokan.Invoke(new MethodInvoker(delegate
+                                        {
+                                            labelTokan.Text = "Refresh tokan Successfully: " + _access_paramiter.authResult.Account.Username;
+                                        }));
+                                    }
+                                    else
+                                    {
+                                        labelTokan.Text = "Refresh tokan Successfully: " + _access_paramiter.authResult.Account.Username;
+                                    }
+                                    ews_refresh = false;
+                                }
+                                catch (MsalException msex)
+                                {
+                                    labelTokan.Text = "Error acquiring access token: " + msex.Message;
+                                }
+                            }
+                            catch (Exception ex)
+                            {
+                                labelTokan.Text = ex.Message;
+                            }                            
+                        }
+                    }                   
+                }
+                catch (Exception ex)
+                {
+                    labelTokan.Text = ex.Message;
+                }
+            }
+            else
+            {
+                try
+                {
+                    if (labelTokan.InvokeRequired)
+                    {
+                        labelTokan.Invoke(new MethodInvoker(delegate
+                        {
+                            labelTokan.Text = "Please wait -- refresh access token";
+                        }));
+                    }
+                    else
+                    {
+                        labelTokan.Text = "Please wait -- refresh access token";
+                    }
+                    if (_access_paramiter == null) { _access_paramiter = new AccessParameters();}
+                    try
+                    {
+                        AuthenticationResult result = null;
+                        try
+                        {
+                            ews_refresh = true;
+                            PublicClientApplicationOptions msalOption = new PublicClientApplicationOptions()
+                            {
+                                ClientId = _access_paramiter.enterprise_client_id,
+                                TenantId = _access_paramiter.enterprise_tenant_id
+                            };
+                            string authority = "common";
+                            _access_paramiter.Tenant_type = authority;
+                            IPublicClientApplication _msalClient = PublicClientApplicationBuilder.CreateWithApplicationOptions(msalOption).WithAuthority(AzureCloudInstance.AzurePublic, authority, true).Build();
+                            if ( _access_paramiter._delete_action)
+                            {
+                                _access_paramiter.authResult = result =  _access_paramiter.GetAccessToken(_access_paramiter).Result;
+                            }
+                            else
+                            {
+                                _access_paramiter.authResult = result =  _access_paramiter.RefreshAccessToken(result, (AccessParameters)_access_paramiter).Result;
+                            }
+                            var AttemptedAccount = _msalClient.GetAccountsAsync().Result;
+                            ews_refresh = false;
+                        }
+                        catch (MsalException msex)
+                        {
+                            MessageBox.Show("Error acquiring access token: " + msex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                        try
+                        {
+                            if (result != null)
+                            {
+                                _access_paramiter.exservices = new ExchangeService();
+                                _access_paramiter.exservices.Url = new Uri("https://outlook.office365.com/EWS/Exchange.asmx");
+                                _access_paramiter.exservices.Credentials = new OAuthCredentials(result.AccessToken);
+                                _access_paramiter.exservices.HttpHeaders.Add("X-AnchorMailbox", result.Account.Username);
+                                var mailbox = new Mailbox(result.Account.Username);
+                                try
+                                {
+                                    var rootFolderView = new FolderView(Int32.MaxValue);
+                                    var rootFolders = _access_paramiter.exservices.FindFolders(WellKnownFolderName.MsgFolderRoot, rootFolderView);
+                                    _access_paramiter.exservices.Timeout = 900000;
+                                }
+                                catch (Exception ex)
+                                {
+                                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                }
+                            }
+                            
+                        }
+                        catch (MsalException msex)
+                        {
+                            MessageBox.Show("Error acquiring access token: " + msex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                    }
+                   
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                    }
+                    if (_access_paramiter.exservices != null)
+                    {
+                        exservices = _access_paramiter.exservices;
+                        if (o365_Lib != null) { o365_Lib.exservices = exservices; }
+                    }
+
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+            }
+            try
+            {
+                DateTime dt_start = _access_paramiter.session_expire_time.LocalDateTime;
+                TokanStatus = _access_paramiter.currentmailbox + " Tokan Expire Time : " + _access_paramiter.session_expire_time.LocalDateTime.ToString();
+                TokanExpireTime = _access_paramiter.session_expire_time.LocalDateTime.Subtract(dt_end).TotalMinutes;
+                TokanStatus += " (Minute :" + TokanExpireTime.ToString() + ")";
+            }
+            catch { }
+            if (labelTokan.InvokeRequired)
+            {
+                labelTokan.Invoke(new MethodInvoker(delegate
+                {
+                    labelTokan.Text = TokanStatus;
+                }));
+            }
+            else
+            {
+                labelTokan.Text = TokanStatus;
+            }
+            
+        }
+
+        private async void RefreshTokan(bool forceRefresh)
+        {
+            if (_access_paramiter._login_type != "MFA") { return; }
+            ews_refresh = true;
+            string TokanStatus = "Please wait ....";
+            double TokanExpireTime = 0;
+            DateTime dt_end = DateTime.Now;
+            if (_access_paramiter != null)
+            {
+                if (_access_paramiter.currentmailbox == null) { _access_paramiter.currentmailbox = currentmailbox; }
+            }
+            if (_access_paramiter.exservices != null)
+            {
+                try
+                {
+                    DateTime dt_start = _access_paramiter.session_expire_time.LocalDateTime;
+                    TokanStatus = _access_paramiter.currentmailbox + " Tokan Expire Time : " + _access_paramiter.session_expire_time.LocalDateTime.ToString();
+                    TokanExpireTime = _access_paramiter.session_expire_time.LocalDateTime.Subtract(dt_end).TotalMinutes;
+                    TokanStatus += " (Minute :" + TokanExpireTime.ToString() + ")";
+                }
+                catch { }
+                try
+                {
+                    if ( forceRefresh)
+                    {
+                        ews_refresh = true;
+                        if (labelTokan.InvokeRequired)
+                        {
+                            labelTokan.Invoke(new MethodInvoker(delegate
+                            {
+                                labelTokan.Text = "Please wait -- refresh access token";
+                            }));
+                        }
+                        else
+                        {
+                            labelTokan.Text = "Please wait -- refresh access token";
+                        }
+                        if (_access_paramiter != null)
+                        {
+                            try
+                            {
+                                AuthenticationResult result = null;
+                                try
+                                {
+                                    _access_paramiter.authResult = result = await _access_paramiter.RefreshAccessToken(result, (AccessParameters)_access_paramiter);
+
+                                    // Apply the new credentials to the service object.
+                                    if (result != null)
+                                    {
+                                        _access_paramiter.exservices.Credentials = new OAuthCredentials(result.AccessToken);
+                                        exservices = _access_paramiter.exservices;
+                                        if (o365_Lib != null) { o365_Lib.exservices = exservices; }
+                                    }
+                                    if (labelTokan.InvokeRequired)
+                                    {
+                                        labelTokan.Invoke(new MethodInvoker(delegate
+                                        {
+                                            labelTokan.Text = "Refresh tokan Successfully: " + _access_paramiter.authResult.Account.Username;
+                                        }));
+                                    }
+                                    else
+                                    {
+                                        labelTokan.Text = "Refresh tokan Successfully: " + _access_paramiter.authResult.Account.Username;
+                                    }
+                                    ews_refresh = false;
+                                }
+                                catch (MsalException msex)
+                                {
+                                    labelTokan.Text = "Error acquiring access token: " + msex.Message;
+                                }
+                            }
+                            catch (Exception ex)
+                            {
+                                labelTokan.Text = ex.Message;
+                            }
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    labelTokan.Text = ex.Message;
+                }
+            }
+            else
+            {
+                try
+                {
+                    if (labelTokan.InvokeRequired)
+                    {
+                        labelTokan.Invoke(new MethodInvoker(delegate
+                        {
+                            labelTokan.Text = "Please wait -- refresh access token";
+                        }));
+                    }
+                    else
+                    {
+                        labelTokan.Text = "Please wait -- refresh access token";
+                    }
+                    if (_access_paramiter == null) { _access_paramiter = new AccessParameters(); }
+                    try
+                    {
+                        AuthenticationResult result = null;
+                        try
+                        {
+                            ews_refresh = true;
+                            PublicClientApplicationOptions msalOption = new PublicClientApplicationOptions()
+                            {
+                                ClientId = _access_paramiter.enterprise_client_id,
+                                TenantId = _access_paramiter.enterprise_tenant_id
+                            };
+                            string authority = "common";
+                            _access_paramiter.Tenant_type = authority;
+                            IPublicClientApplication _msalClient = PublicClientApplicationBuilder.CreateWithApplicationOptions(msalOption).WithAuthority(AzureCloudInstance.AzurePublic, authority, true).Build();
+                            if (_access_paramiter._delete_action)
+                            {
+                                _access_paramiter.authResult = result = _access_paramiter.GetAccessToken(_access_paramiter).Result;
+                            }
+                            else
+                            {
+                                _access_paramiter.authResult = result = _access_paramiter.RefreshAccessToken(result, (AccessParameters)_access_paramiter).Result;
+                            }
+                            var AttemptedAccount = _msalClient.GetAccountsAsync().Result;
+                            ews_refresh = false;
+                        }
+                        catch (MsalException msex)
+                        {
+                            MessageBox.Show("Error acquiring access token: " + msex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                        try
+                        {
+                            if (result != null)
+                            {
+                                _access_paramiter.exservices = new ExchangeService();
+                                _access_paramiter.exservices.Url = new Uri("https://outlook.office365.com/EWS/Exchange.asmx");
+                                _access_paramiter.exservices.Credentials = new OAuthCredentials(result.AccessToken);
+                                _access_paramiter.exservices.HttpHeaders.Add("X-AnchorMailbox", result.Account.Username);
+                                var mailbox = new Mailbox(result.Account.Username);
+                                try
+                                {
+                                    var rootFolderView = new FolderView(Int32.MaxValue);
+                                    var rootFolders = _access_paramiter.exservices.FindFolders(WellKnownFolderName.MsgFolderRoot, rootFolderView);
+                                    _access_paramiter.exservices.Timeout = 900000;
+                                }
+                                catch (Exception ex)
+                                {
+                                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                }
+                            }
+
+                        }
+                        catch (MsalException msex)
+                        {
+                            MessageBox.Show("Error acquiring access token: " + msex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                    }
+
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                    }
+                    if (_access_paramiter.exservices != null)
+                    {
+                        exservices = _access_paramiter.exservices;
+                        if (o365_Lib != null) { o365_Lib.exservices = exservices; }
+                    }
+
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+            }
+            try
+            {
+                DateTime dt_start = _access_paramiter.session_expire_time.LocalDateTime;
+                TokanStatus = _access_paramiter.currentmailbox + " Tokan Expire Time : " + _access_paramiter.session_expire_time.LocalDateTime.ToString();
+                TokanExpireTime = _access_paramiter.session_expire_time.LocalDateTime.Subtract(dt_end).TotalMinutes;
+                TokanStatus += " (Minute :" + TokanExpireTime.ToString() + ")";
+            }
+            catch { }
+            if (labelTokan.InvokeRequired)
+            {
+                labelTokan.Invoke(new MethodInvoker(delegate
+                {
+                    labelTokan.Text = TokanStatus;
+                }));
+            }
+            else
+            {
+                labelTokan.Text = TokanStatus;
+            }
+            ews_refresh = false;
+        }
+
+        #region=== Report Message ===
+
+        private void ReportingMessage(string message, int index, savingLogProgress tempLog)
+        {
+            try
+            {
+                RefreshTokan();
+                if (toolStripStatusL1.InvokeRequired)
+                {
+                    toolStripStatusL1.Invoke(new MethodInvoker(delegate
+                    {
+                        if (message != null)
+                        {
+                            toolStripStatusL1.Text = message;
+                            toolStripStatusL1.Refresh();
+                        }
+
+                        if ((index > 0) && (progressBar1.Maximum > index))
+                        {
+                            progressBar1.Value = index;
+                        }
+
+                        if (tempLog != null)
+                        {
+                            fastObjectListView1.RefreshObject(tempLog);
+                        }
+                    }));
+                }
+                else
+                {
+                    if (message != null)
+                    {
+                        toolStripStatusL1.Text = message;
+                        toolStripStatusL1.Refresh();
+                    }
+
+                    if ((index > 0) && (progressBar1.Maximum > index))
+                    {
+                        progressBar1.Value = index;
+                    }
+
+                    if (tempLog != null)
+                    {
+                        fastObjectListView1.RefreshObject(tempLog);
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        #endregion
+               
+
+        #region=== Loading logData ===
+        private async void LoadData(object sender, DoWorkEventArgs doWorkEventArgs)
+        {
+            if (exservices == null)
+            {
+                if (_access_paramiter.exservices != null)
+                {
+                    exservices = _access_paramiter.exservices;
+                }
+                else
+                {
+                    RefreshTokan();
+                    while (ews_refresh)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(1000);
+                    }
+                    
+                }
+            }
+            try
+            {
+                if (checkBoxCleenLog.Checked)
+                {
+                    EraseDirectory(LocalSourceStore, true); 
+                }
+                if (!Directory.Exists(LocalSourceStore))
+                {
+                    Directory.CreateDirectory(LocalSourceStore);
+                }
+            }
+            catch { }
+            cancel_process = false;
+            if (sourceFileListData.Count > 0)
+            {
+
+                try
+                {
+                    foreach (sourceFileList sofList in sourceFileListData)
+                    {
+                        MessageLog = new List<savingLogProgress>();                      
+                        SourceOSTPath = sofList.FilePath;
+                        FolderList = sofList.FolderList;
+                        currentmailbox  = sofList.Mailbox;
+                        o365_Lib = new O365_Lib(exservices, _access_paramiter, currentmailbox);                      
+                        DestinationStoreName = Path.GetFileNameWithoutExtension(SourceOSTPath);
+
+                        sofList.Status = "In Progress";                      
+                       
+                        if (FolderList != null)
+                        {
+                            if (buttonMigration.InvokeRequired)
+                            {
+                                buttonMigration.Invoke(new MethodInvoker(delegate
+                                {
+
+                                    buttonRefresh.Enabled = true;
+                                    objectListView1.RefreshObject(sofList);
+
+                                    fastObjectListView1.ClearObjects();
+                                    buttonCancel.Text = "Cancel";
+
+                                    buttonMigration.Enabled = false;
+                                    objectListView1.Enabled = false;
+                                    
+                                    checkBoxRootUpload.Enabled = false;
+                                    buttonMapping.Enabled = false;
+                                }));
+                            }
+                            else
+                            {
+                                buttonRefresh.Enabled = true;
+                                objectListView1.RefreshObject(sofList);
+
+                                fastObjectListView1.ClearObjects();
+                                buttonCancel.Text = "Cancel";
+
+                                buttonMigration.Enabled = false;
+                                objectListView1.Enabled = false;
+
+                                checkBoxRootUpload.Enabled = false;
+                                buttonMapping.Enabled = false;
+                            }
+                            try
+                            {
+                                using (personalStorage = PersonalStorage.FromFile(SourceOSTPath))
+                                {
+                                foreach (clsFolderList fItem in FolderList)
+                                {
+                                    if (cancel_process)
+                                    {
+                                        break;
+                                    }
+                                    if (CheckFolderForSave(fItem.TreeNode.FullPath) && cancel_process == false)
+                                    {
+                                        FolderInfo folder = personalStorage.GetFolderById(fItem.folderInfo.EntryId);
+                                        string FolderPath = folder.RetrieveFullPath().ToString();
+                                        FolderPath = PathCombine(DestinationStoreName, FolderPath);                                       
+                                        try
+                                        {
+                                            if (checkBoxRootUpload.Checked)
+                                            {
+                                                FolderPath = folder.RetrieveFullPath().ToString();
+                                                FolderPath = getFolderPath(FolderPath);
+                                                if (string.IsNullOrEmpty(FolderPath))
+                                                {
+                                                    FolderPath = "Inbox";
+                                                }
+                                            }
+                                        }
+                                        catch { }
+                                        int counter = folder.ContentCount;
+                                        if ((!String.IsNullOrEmpty(FolderPath)) && (counter > 0) && (cancel_process == false))
+                                        {
+                                            int nTtry = 0;
+                                            do
+                                            {
+                                                if (exservices != null)
+                                                {
+                                                    FolderPath = getFolderPath(FolderPath);
+                                                    o365_Lib.EWS_CurrentFolder = o365_Lib.InitFolderPathID(FolderPath, "");                                                 
+                                                }
+                                                if (o365_Lib.EWS_CurrentFolder != null)
+                                                {
+
+                                                    break;
+                                                }
+                                                else
+                                                {
+                                                    if (nTtry >= 5)
+                                                    {
+                                                        break;
+                                                    }
+                                                    nTtry++;
+                                                    exservices.Timeout = 800000;
+                                                    ReportingMessage("Please wait - Creating Folders", 0, null);
+                                                    System.Threading.Thread.Sleep(9999);
+                                                }
+                                            } while (true);
+
+                                            if (o365_Lib.EWS_CurrentFolder != null)
+                                            {
+                                                try
+                                                {
+                                                    if (buttonMigration.InvokeRequired)
+                                                    {
+                                                        buttonMigration.Invoke(new MethodInvoker(delegate
+                                                        {                                                           
+                                                            tempLog = new savingLogProgress();
+                                                            tempLog.mailbox_name = DestinationStoreName;
+                                                            tempLog.folder_path = FolderPath;
+                                                            tempLog.loaded_message_count = counter;
+                                                            tempLog.saved_message_count = 0;
+                                                            if (_language == "de")
+                                                            {
+                                                                toolStripStatusL1.Text = "Een ogenblik geduld... map wordt geladen";
+                                                            }
+                                                            else if (_language == "es")
+                                                            {
+                                                                toolStripStatusL1.Text = "Por favor espere... cargando carpeta";
+                                                            }
+                                                            else if (_language == "fr")
+                                                            {
+                                                                toolStripStatusL1.Text = "Veuillez patienter... chargement du dossier";
+                                                            }
+                                                            else if (_language == "it")
+                                                            {
+                                                                toolStripStatusL1.Text = "Attendere prego... caricamento cartella";
+                                                            }
+                                                            else if (_language == "ja")
+                                                            {
+                                                                toolStripStatusL1.Text = "お待ちください...フォルダを読み込み中";
+                                                            }
+                                                            else                                                            
+                                                            {
+                                                                toolStripStatusL1.Text = "Please wait... loading folder";
+                                                            }
+                                                            progressBar1.Maximum = counter + 1;
+
+                                                            #region ## create report list ##
+                                                            if (tempLog != null)
+                                                            {                                                              
+                                                                fastObjectListView1.AddObject(tempLog);
+                                                                fastObjectListView1.RefreshObject(tempLog);
+                                                                fastObjectListView1.EnsureVisible(fastObjectListView1.GetItemCount() - 1);
+                                                            }
+                                                            #endregion
+                                                        }));
+                                                    }
+                                                    else
+                                                    {
+                                                        tempLog = new savingLogProgress();
+                                                        tempLog.mailbox_name = DestinationStoreName;
+                                                        tempLog.folder_path = FolderPath;
+                                                        tempLog.loaded_message_count = counter;
+                                                        tempLog.saved_message_count = 0;
+                                                        if (_language == "de")
+                                                        {
+                                                            toolStripStatusL1.Text = "Een ogenblik geduld... map wordt geladen";
+                                                        }
+                                                        else if (_language == "es")
+                                                        {
+                                                            toolStripStatusL1.Text = "Por favor espere... cargando carpeta";
+                                                        }
+                                                        else if (_language == "fr")
+                                                        {
+                                                            toolStripStatusL1.Text = "Veuillez patienter... chargement du dossier";
+                                                        }
+                                                        else if (_language == "it")
+                                                        {
+                                                            toolStripStatusL1.Text = "Attendere prego... caricamento cartella";
+                                                        }
+                                                        else if (_language == "ja")
+                                                        {
+                                                            toolStripStatusL1.Text = "お待ちください...フォルダを読み込み中";
+                                                        }
+                                                        else
+                                                        {
+                                                            toolStripStatusL1.Text = "Please wait... loading folder";
+                                                        }
+                                                        progressBar1.Maximum = counter + 1;
+
+                                                        #region ## create report list ##
+                                                        if (tempLog != null)
+                                                        {
+                                                            fastObjectListView1.AddObject(tempLog);
+                                                            fastObjectListView1.RefreshObject(tempLog);
+                                                            fastObjectListView1.EnsureVisible(fastObjectListView1.GetItemCount() - 1);
+                                                        }
+                                                        #endregion
+                                                    }
+                                                    #region === Summer Cold ==
+                                                    if (exservices != null)
+                                                    {
+                                                        IEnumerable<MessageInfo> messages = folder.GetContents(true);
+                                                        if (counter > 0 && cancel_process == false)
+                                                        {
+                                                            int cd = 0;
+                                                            foreach (MessageInfo mi in messages)
+                                                            {
+                                                                if (cancel_process)
+                                                                {
+                                                                    break;
+                                                                }
+                                                                if (cancel_process == false)
+                                                                {                                                                    
+                                                                    if (SoftwareAs == "Demo")
+                                                                    {
+                                                                        if (cd > 30)
+                                                                        {
+                                                                            break;
+                                                                        }
+                                                                    }
+                                                                   
+                                                                    try
+                                                                    {
+                                                                        MapiMessage msg = personalStorage.ExtractMessage(mi);
+                                                                        String FilePath = "";
+                                                                        int ty = 0;
+                                                                        do
+                                                                        {
+                                                                            // Log File Entry --- 
+                                                                            MessageEntryId = ReplaceInvalidChars(mi.EntryIdString);
+                                                                            MessageEntryIdPathError = PathCombine(LocalSourceStore, "Error_" + MessageEntryId + ".txt");
+                                                                            MessageEntryIdPathSuccess = PathCombine(LocalSourceStore, "Success_" + MessageEntryId + ".txt");
+                                                                            if (!File.Exists(MessageEntryIdPathSuccess))
+                                                                            {
+                                                                                if (o365_Lib.exservices != null && o365_Lib.EWS_CurrentFolder != null)
+                                                                                {
+                                                                                    FilePath = o365_Lib.ImportOffice365Server(msg.MessageClass, msg);
+                                                                                }
+                                                                            }
+
+                                                                            if ((FilePath.ToLower().Contains("error")&& FilePath.ToLower().Contains("the server cannot service this request right now"))){
+                                                                                ty++;
+                                                                                string ReportText = "Please wait - uploading again - Attept - " + ty.ToString() + Environment.NewLine;
+                                                                                ReportText += FilePath.Replace("--", Environment.NewLine);
+                                                                                ReportingMessage(ReportText, cd, tempLog);
+                                                                                System.Threading.Thread.Sleep(10000);
+                                                                            }
+                                                                            else
+                                                                            {
+                                                                                break;
+                                                                            }
+                                                                        } while (true);                                                                        
+                                                                        cd = cd + 1;
+                                                                        tempLog.saved_message_count = cd;
+                                                                        if (msg.Subject != null)
+                                                                        {
+                                                                            string ReportText = FilePath + " -- Saving Message " + cd.ToString() + "/" + counter.ToString() + ": ( " + msg.Subject.ToString() + " )";
+                                                                            ReportingMessage(ReportText, cd, tempLog);
+                                                                            
+                                                                        }                                                                       
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }
+                                                            }                                                            
+                                                        }
+                                                    }
+                                                    #endregion
+                                                }
+                                                catch
+                                                {
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                }
+
+                            }
+                            catch
+                            {
+
+                            }
+                        }
+
+
+                        sofList.Status = "Completed";
+
+                    }
+
+                    if (buttonMigration.InvokeRequired)
+                    {
+                        buttonMigration.Invoke(new MethodInvoker(delegate
+                        {
+
+                            buttonRefresh.Enabled = false;
+                            buttonMigration.Enabled = true;
+                            objectListView1.Enabled = true;
+                            
+                            checkBoxRootUpload.Enabled = true;
+                            progressBar1.Value = 0;
+                            buttonMapping.Enabled = true;
+                            objectListView1.RefreshObjects(sourceFileListData);
+
+                            buttonCancel.Text = "Exit";                          
+
+                            if (_language == "de")
+                            {
+                                toolStripStatusL1.Text = "Opslaan is succesvol afgerond";
+                            }
+                            else if (_language == "es")
+                            {
+                                toolStripStatusL1.Text = "El proceso de guardado se completó con éxito";
+                            }
+                            else if (_language == "fr")
+                            {
+                                toolStripStatusL1.Text = "Le processus d'enregistrement s'est terminé avec succès";
+                            }
+                            else if (_language == "it")
+                            {
+                                toolStripStatusL1.Text = "Il processo di salvataggio è stato completato con successo";
+                            }
+                            else if (_language == "ja")
+                            {
+                                toolStripStatusL1.Text = "保存処理が正常に完了しました";
+                            }
+                            else
+                            {
+                                toolStripStatusL1.Text = "Saving process has been completed successfully";
+                            }
+
+                           
+
+                        }));
+                    }
+                    else
+                    {
+                        buttonRefresh.Enabled = false;
+                        objectListView1.RefreshObjects(sourceFileListData);
+                        buttonMigration.Enabled = true;
+                        objectListView1.Enabled = true;
+                        checkBoxRootUpload.Enabled = true;
+                        progressBar1.Value = 0;
+                        buttonMapping.Enabled = true;
+                        buttonCancel.Text = "Exit";
+
+                        if (_language == "de")
+                        {
+                            toolStripStatusL1.Text = "Opslaan is succesvol afgerond";
+                        }
+                        else if (_language == "es")
+                        {
+                            toolStripStatusL1.Text = "El proceso de guardado se completó con éxito";
+                        }
+                        else if (_language == "fr")
+                        {
+                            toolStripStatusL1.Text = "Le processus d'enregistrement s'est terminé avec succès";
+                        }
+                        else if (_language == "it")
+                        {
+                            toolStripStatusL1.Text = "Il processo di salvataggio è stato completato con successo";
+                        }
+                        else if (_language == "ja")
+                        {
+                            toolStripStatusL1.Text = "保存処理が正常に完了しました";
+                        }
+                        else
+                        {
+                            toolStripStatusL1.Text = "Saving process has been completed successfully";
+                        }
+                    }
+                }
+                catch
+                {
+
+                }
+            }
+            
+        }
+        #endregion
+
+        public string ReplaceInvalidChars(string filename)
+        {
+            return string.Join("_", filename.Split(Path.GetInvalidFileNameChars()));
+        }      
+
+        private Folder CreateFolder(string folderPath, string FolderType)
+        {            
+            try
+            {
+                string[] folderList = folderPath.Split(new string[] { "\\", "/" }, StringSplitOptions.None);
+                if (FolderType.ToLower().Contains("appointment") || FolderType.ToLower().Contains("calendar"))
+                {
+                    FolderType = "IPF.Appointment";
+                }
+                else if (FolderType.ToLower().Contains("activity") || FolderType.ToLower().Contains("journal"))
+                {
+                    FolderType = "IPF.Activity";
+                }
+                else if (FolderType.ToLower().Contains("task") || FolderType.ToLower().Contains("task"))
+                {
+                    FolderType = "IPF.Task";
+                }
+                else if (FolderType.ToLower().Contains("StickyNote") || FolderType.ToLower().Contains("stickynote"))
+                {
+                    FolderType = "IPF.StickyNote";
+                }
+                else if (FolderType.ToLower().Contains("contact") || FolderType.ToLower().Contains("contact"))
+                {
+                    FolderType = "IPF.Contact";
+                }
+                Folder ParentFold = null;
+                FolderId helperSub = null;
+
+                if (!String.IsNullOrEmpty(currentmailbox))
+                {
+                    helperSub = new FolderId(WellKnownFolderName.MsgFolderRoot, currentmailbox);
+                }
+                else
+                {
+                    ParentFold = Folder.Bind(exservices, WellKnownFolderName.MsgFolderRoot);
+                    helperSub = ParentFold.Id;
+                }
+               
+
+                if (!String.IsNullOrEmpty(currentmailbox))
+                {
+                    // Get Contact Folder --- 
+                    helperSub = new FolderId(WellKnownFolderName.Contacts, currentmailbox);
+                    ContactCurrentFolder = Folder.Bind(exservices, helperSub);
+
+                    // Get Calendar Folder --- 
+                    helperSub = new FolderId(WellKnownFolderName.Calendar, currentmailbox);
+                    CalendarCurrentFolder = Folder.Bind(exservices, helperSub);
+
+                    // Get Tasks Folder --- 
+                    helperSub = new FolderId(WellKnownFolderName.Tasks, currentmailbox);
+                    TaskCurrentFolder = Folder.Bind(exservices, helperSub);
+                }
+                else
+                {
+                    // Get Contact Folder --- 
+                    ContactCurrentFolder = Folder.Bind(exservices, WellKnownFolderName.Contacts);
+
+                    // Get Calendar Folder --- 
+                    CalendarCurrentFolder = Folder.Bind(exservices, WellKnownFolderName.Calendar);
+
+                    // Get Tasks Folder --- 
+                    TaskCurrentFolder = Folder.Bind(exservices, WellKnownFolderName.Tasks);
+                }
+
+                foreach (string FoldItem in folderList)
+                {
+                    if (!String.IsNullOrEmpty(FoldItem))
+                    {
+                        if (exservices != null)
+                        {
+                            try
+                            {
+                                FindFoldersResults folderresults = exservices.FindFolders(helperSub, new FolderView(Int32.MaxValue));
+                                bool IsCreate = false;
+                                foreach (Folder Fold in folderresults)
+                                {
+                                    if (Fold.DisplayName.ToLower() == FoldItem.ToLower())
+                                    {
+                                        IsCreate = true;
+                                        ParentFold = Fold;
+                                        helperSub = Fold.Id;
+                                    }
+                                }
+                                if (IsCreate == false)
+                                {
+                                    if (FolderType == "")
+                                    {
+                                        if (FoldItem == "Inbox")
+                                        {
+                                            FolderType = "IPF.Note";
+                                        }
+                                        else if (FoldItem == "Contacts")
+                                        {
+                                            FolderType = "IPF.Contact";
+                                        }
+                                        else if (FoldItem == "Calendar")
+                                        {
+                                            FolderType = "IPF.Appointment";
+                                        }
+                                        else if (FoldItem == "Journal")
+                                        {
+                                            FolderType = "IPF.Activity";
+                                        }
+                                        else if (FoldItem == "Tasks")
+                                        {
+                                            FolderType = "IPF.Task";
+                                        }
+                                        else
+                                        {
+                                            FolderType = "IPF.Note";
+                                        }
+                                    }
+                                    Folder CreateFolder1 = new Folder(exservices)
+                                    {
+                                        DisplayName = FoldItem,
+                                        FolderClass = FolderType
+                                    };
+                                    CreateFolder1.Save(helperSub);
+                                    ParentFold = CreateFolder1;
+                                    helperSub = CreateFolder1.Id;
+                                }
+                            }
+                            catch (Exception ex)
+                            {
+                                Console.WriteLine(ex.Message);
+                            }
+                        }
+                    }
+                } 
+                
+                return ParentFold;
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+                return null;
+            }
+        }      
+
+        private Folder InitFolderPathID(string folderpath, string folderType)
+        {
+            try
+            {
+                return CreateFolder(folderpath,folderType);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            return Folder.Bind(exservices, WellKnownFolderName.Inbox);
+        }
+
+        private void ImportOffice365Server(String itemType, MapiMessage message)
+        {
+            try
+            {
+                if (CurrentFolder != null)
+                {
+                    try
+                    {
+                        if ((itemType == "IPF.Note") || (itemType == "IPM.Note"))
+                        {
+                            ImportMailItems(CurrentFolder.Id, message);
+                        }
+                        else if ((itemType == "IPF.Contact") || (itemType == "IPM.Contact"))
+                        {
+                            ImportContactItems(ContactCurrentFolder.Id, message);
+                        }
+                        else if ((itemType == "IPF.Appointment") || (itemType == "IPM.Appointment") || (itemType.Contains("Meeting")))
+                        {
+                            if (itemType.Contains("Meeting"))
+                            {
+                                ImportAppointmentItems(CalendarCurrentFolder.Id, message);
+                            }
+                            else
+                            {
+                                ImportAppointmentItems(CalendarCurrentFolder.Id, message);
+                            }
+                        }
+                        else if ((itemType == "IPF.Task") || (itemType == "IPM.Task"))
+                        {
+                            ImportTaskItems(TaskCurrentFolder.Id, message);
+                        }
+                        else if ((itemType == "IPF.StickyNote") || (itemType == "IPM.StickyNote"))
+                        {
+                            ImportStickyNoteItems(CurrentFolder.Id, message);
+                        }
+                        else
+                        {
+                            ImportMailItems(CurrentFolder.Id, message);
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }
+            catch { }
+        }
+
+        
+        private void WriteSuccess(String SuccessMessage)
+        {
+            try
+            {
+                File.WriteAllText(MessageEntryIdPathSuccess, SuccessMessage);
+                if (File.Exists(MessageEntryIdPathError))
+                {
+                    File.Delete(MessageEntryIdPathError);
+                }
+            }
+            catch { }
+        }
+
+        private void WriteError(String errorMessage)
+        {
+            try
+            {                
+                File.WriteAllText(MessageEntryIdPathError, errorMessage);
+            }
+            catch { }
+        }
+               
+
+        private void ImportMailItems(FolderId folder, MapiMessage message)
+        {
+            try
+            {
+                String myTempPath = tempPath + "\\temp" + GetFormNumber() + ".eml";
+                //Export temp MSG to EML
+                message.Save(myTempPath, Aspose.Email.SaveOptions.DefaultEml);
+
+                // Attempt to get entire mail content
+                Microsoft.Exchange.WebServices.Data.EmailMessage sendMessageItem = new Microsoft.Exchange.WebServices.Data.EmailMessage(exservices);
+                using (FileStream fs = new FileStream(myTempPath, FileMode.Open, FileAccess.Read))
+                {
+                    byte[] bytes = new byte[fs.Length];
+                    int numBytesToRead = (int)fs.Length;
+                    int numBytesRead = 0;
+                    while (numBytesToRead > 0)
+                    {
+                        int n = fs.Read(bytes, numBytesRead, numBytesToRead);
+
+                        if (n == 0)                    
+                            break;
+                        numBytesRead += n;
+                        numBytesToRead -= n;
+                    }
+                    sendMessageItem.MimeContent = new Microsoft.Exchange.WebServices.Data.MimeContent("UTF-8", bytes);
+                    fs.Close();
+                }
+
+                //get properties
+                ExtendedPropertyDefinition ips = new ExtendedPropertyDefinition(3591, Microsoft.Exchange.WebServices.Data.MapiPropertyType.Integer);
+                ExtendedPropertyDefinition DeliveryTime = new ExtendedPropertyDefinition(3590, Microsoft.Exchange.WebServices.Data.MapiPropertyType.SystemTime);
+                // Get Delivery Times
+                sendMessageItem.SetExtendedProperty(DeliveryTime, message.DeliveryTime);
+
+                // Witout this does not work, message is saved as draft email
+                sendMessageItem.SetExtendedProperty(ips, 1);
+
+                try
+                {
+                    sendMessageItem.Save(folder);
+                    WriteSuccess("Import Sucessfully");
+                    File.Delete(myTempPath);                    
+                    System.Threading.Thread.Sleep(500);
+                }
+                catch (Exception ex)
+                {
+                    WriteError(ex.Message);
+                }
+                sendMessageItem = null;
+
+
+            }
+            catch (Exception ex)
+            {
+                WriteError(ex.Message);
+            }
+        }
+        public string GetFormNumber()
+        {
+            byte[] buffer = Guid.NewGuid().ToByteArray();
+            uint iRoot = BitConverter.ToUInt32(buffer, 0) ^ BitConverter.ToUInt32(buffer, 4) ^ BitConverter.ToUInt32(buffer, 8) ^ BitConverter.ToUInt32(buffer, 12);
+            return iRoot.ToString("X");
+        }
+
+        private void ImportContactItems(FolderId folder, MapiContact mContact)
+        {
+            try
+            {
+                //Add Contact Items
+                Contact Item = new Contact(exservices);
+                if (Item != null)
+                {
+                    PhysicalAddressEntry home_address = new PhysicalAddressEntry();
+                    PhysicalAddressEntry bisness_address = new PhysicalAddressEntry();
+                    PhysicalAddressEntry Other_address = new PhysicalAddressEntry();
+                    EmailAddress emailAddress1 = new EmailAddress();
+                    EmailAddress emailAddress2 = new EmailAddress();
+                    EmailAddress emailAddress3 = new EmailAddress();
+
+                    #region===Contact Information===
+                    String DisplayName = mContact.NameInfo.DisplayName;
+                    if (!String.IsNullOrEmpty(DisplayName))
+                    {
+                        try { Item.DisplayName = DisplayName; }
+                        catch { }
+                    }
+                    // Individually name properties
+                    try
+                    {
+                        Item.GivenName = mContact.NameInfo.GivenName;
+                        Item.MiddleName = mContact.NameInfo.MiddleName;
+                        Item.Surname = mContact.NameInfo.Surname;
+                        Item.FileAsMapping = FileAsMapping.SurnameCommaGivenName;
+                    }
+                    catch { }       
+
+                    #endregion
+                    try
+                    {
+                        #region === Professional Information ==
+                        String CompanyName = mContact.ProfessionalInfo.CompanyName;
+                        if (!String.IsNullOrEmpty(CompanyName))
+                        {
+                            Item.CompanyName = CompanyName;
+                        }
+                        String DepartmentName = mContact.ProfessionalInfo.DepartmentName;
+                        if (!String.IsNullOrEmpty(DepartmentName))
+                        {
+                            Item.Department = DepartmentName;
+                        }
+                        String ManagerName = mContact.ProfessionalInfo.ManagerName;
+                        if (!String.IsNullOrEmpty(ManagerName))
+                        {
+                            Item.Manager = ManagerName;
+                        }
+                        String OfficeLocation = mContact.ProfessionalInfo.OfficeLocation;
+                        if (!String.IsNullOrEmpty(OfficeLocation))
+                        {
+                            Item.OfficeLocation = OfficeLocation;
+                        }
+                        String Profession = mContact.ProfessionalInfo.Profession;
+                        if (!String.IsNullOrEmpty(Profession))
+                        {
+                            Item.Profession = Profession;
+                        }
+                        String Title = mContact.ProfessionalInfo.Title;
+                        if (!String.IsNullOrEmpty(Title))
+                        {
+                            Item.Surname = Title;
+                        }
+                        String Assistant = mContact.ProfessionalInfo.Assistant;
+                        if (!String.IsNullOrEmpty(Assistant))
+                        {
+                            Item.AssistantName = Assistant;
+                        }
+                        #endregion
+                        #region === Personal Information === 
+                        String PersonalHomePage = mContact.PersonalInfo.PersonalHomePage;
+                        // Note: In the Object Model, the PersonalHomePage Property has a bit of a misnomer since it is actually the Primary Web URL.
+                        // The Object Model defines a second generic Web URL which is the BusinessHomePage Property... 
+                        // so be sure to use that when you are working with Exchange.                        
+                        String BusinessHomePage = mContact.PersonalInfo.BusinessHomePage;
+                        if (!String.IsNullOrEmpty(BusinessHomePage))
+                        {
+                            Item.BusinessHomePage = BusinessHomePage;
+                        }
+
+                        String SpouseName = mContact.PersonalInfo.SpouseName;
+                        if (!String.IsNullOrEmpty(SpouseName))
+                        {
+                            Item.SpouseName = SpouseName;
+                        }
+
+                        #region --- address home ---
+                        #region --- Address ---                        
+                        String Address = mContact.PhysicalAddresses.HomeAddress.Address;
+                        if (!String.IsNullOrEmpty(Address))
+                        {
+                            home_address.Street = Address;
+                        }
+                        String City = mContact.PhysicalAddresses.HomeAddress.City;
+                        if (!String.IsNullOrEmpty(City))
+                        {
+                            home_address.City = City;
+                        }
+                        String Country = mContact.PhysicalAddresses.HomeAddress.Country;
+                        if (!String.IsNullOrEmpty(Country))
+                        {
+                            home_address.CountryOrRegion = Country;
+                        }
+                        String CountryCode = mContact.PhysicalAddresses.HomeAddress.CountryCode;
+                        if (!String.IsNullOrEmpty(CountryCode))
+                        {
+                            home_address.CountryOrRegion += CountryCode;
+                        }
+                        String PostalCode = mContact.PhysicalAddresses.HomeAddress.PostalCode;
+                        if (!String.IsNullOrEmpty(PostalCode))
+                        {
+                            home_address.PostalCode = PostalCode;
+                        }
+                        String PostOfficeBox = mContact.PhysicalAddresses.HomeAddress.PostOfficeBox;
+                        String StateOrProvince = mContact.PhysicalAddresses.HomeAddress.StateOrProvince;
+                        if (!String.IsNullOrEmpty(StateOrProvince))
+                        {
+                            home_address.State = StateOrProvince;
+                        }
+                        String Street = mContact.PhysicalAddresses.HomeAddress.Street;
+                        if (!String.IsNullOrEmpty(Street))
+                        {
+                            home_address.Street = Street;
+                        }                       
+                        #endregion
+                        #endregion
+                        #region --- Address Business ---
+                        String BAddress = mContact.PhysicalAddresses.WorkAddress.Address;
+                        if (!String.IsNullOrEmpty(BAddress))
+                        {
+                            bisness_address.Street = BAddress;
+                        }
+                        String BCity = mContact.PhysicalAddresses.WorkAddress.City;
+                        if (!String.IsNullOrEmpty(BCity))
+                        {
+                            bisness_address.City = BCity;
+                        }
+                        String BCountry = mContact.PhysicalAddresses.WorkAddress.Country;
+                        if (!String.IsNullOrEmpty(BCountry))
+                        {
+                            bisness_address.CountryOrRegion = BCountry;
+                        }
+                        String BCountryCode = mContact.PhysicalAddresses.WorkAddress.CountryCode;
+                        String BPostalCode = mContact.PhysicalAddresses.WorkAddress.PostalCode;
+                        if (!String.IsNullOrEmpty(BPostalCode))
+                        {
+                            bisness_address.PostalCode = BPostalCode;
+                        }
+                        String BPostOfficeBox = mContact.PhysicalAddresses.WorkAddress.PostOfficeBox;
+                        String BStateOrProvince = mContact.PhysicalAddresses.WorkAddress.StateOrProvince;
+                        if (!String.IsNullOrEmpty(BStateOrProvince))
+                        {
+                            bisness_address.State = BStateOrProvince;
+                        }
+                        String BStreet = mContact.PhysicalAddresses.WorkAddress.Street;
+                        if (!String.IsNullOrEmpty(BStreet))
+                        {
+                            bisness_address.Street = BStreet;
+                        }
+                                               
+                        #endregion
+                        #region--- Other Address ---
+                        String OAddress = mContact.PhysicalAddresses.OtherAddress.Address;
+                        if (!String.IsNullOrEmpty(OAddress))
+                        {
+                            Other_address.Street = OAddress;
+                        }
+                        String OCity = mContact.PhysicalAddresses.OtherAddress.City;
+                        if (!String.IsNullOrEmpty(OCity))
+                        {
+                            Other_address.City = OCity;
+                        }
+                        String OCountry = mContact.PhysicalAddresses.OtherAddress.Country;
+                        if (!String.IsNullOrEmpty(OCountry))
+                        {
+                            Other_address.CountryOrRegion = OCountry;
+                        }
+                        String OCountryCode = mContact.PhysicalAddresses.OtherAddress.CountryCode;
+                        String OPostalCode = mContact.PhysicalAddresses.OtherAddress.PostalCode;
+                        if (!String.IsNullOrEmpty(OPostalCode))
+                        {
+                            Other_address.PostalCode = OPostalCode;
+                        }
+                        String OPostOfficeBox = mContact.PhysicalAddresses.OtherAddress.PostOfficeBox;
+                        String OStateOrProvince = mContact.PhysicalAddresses.OtherAddress.StateOrProvince;
+                        if (!String.IsNullOrEmpty(OStateOrProvince))
+                        {
+                            Other_address.State = OStateOrProvince;
+                        }
+                        String OStreet = mContact.PhysicalAddresses.OtherAddress.Street;
+                        if (!String.IsNullOrEmpty(OStreet))
+                        {
+                            Other_address.Street = OStreet;
+                        }
+                        
+                        #endregion
+
+                        // Add address 
+                        Item.PhysicalAddresses[PhysicalAddressKey.Home] = home_address;
+                        Item.PhysicalAddresses[PhysicalAddressKey.Business] = bisness_address;
+                        Item.PhysicalAddresses[PhysicalAddressKey.Other] = Other_address;
+                        #endregion
+                    }
+                    catch { }
+                    try
+                    {
+                        bool EmailFrom1 = false;
+                        String Email1DisplayName = mContact.ElectronicAddresses.Email1.DisplayName;
+                        if (!String.IsNullOrEmpty(Email1DisplayName))
+                        {
+                            emailAddress1.Name = Email1DisplayName;
+                            EmailFrom1 = true;
+                        }
+                        String Email1Address = mContact.ElectronicAddresses.Email1.EmailAddress;
+                        if (!String.IsNullOrEmpty(Email1Address))
+                        {
+                            emailAddress1.Address = Email1Address;
+                            EmailFrom1 = true;
+                        }
+
+                        bool EmailFrom2 = false;
+                        String Email2DisplayName = mContact.ElectronicAddresses.Email2.DisplayName;
+                        if (!String.IsNullOrEmpty(Email2DisplayName))
+                        {
+                            emailAddress2.Name = Email2DisplayName;
+                            EmailFrom2 = true;
+                        }
+                        String Email2Address = mContact.ElectronicAddresses.Email2.EmailAddress;
+                        if (!String.IsNullOrEmpty(Email2Address))
+                        {
+                            emailAddress2.Address = Email2Address;
+                            EmailFrom2 = true;
+                        }
+
+                        bool EmailFrom3 = false;
+                        String Email3DisplayName = mContact.ElectronicAddresses.Email3.DisplayName;
+                        if (!String.IsNullOrEmpty(Email3DisplayName))
+                        {
+                            emailAddress3.Name = Email3DisplayName;
+                            EmailFrom3 = true;
+                        }
+                        String Email3Address = mContact.ElectronicAddresses.Email3.EmailAddress;
+                        if (!String.IsNullOrEmpty(Email3Address))
+                        {
+                            emailAddress3.Address = Email3Address;
+                            EmailFrom3 = true;
+                        }
+                        
+                        #region === Email ID ==
+                        if (EmailFrom1 && emailAddress1.Address!=null)
+                        {
+                            Item.EmailAddresses[EmailAddressKey.EmailAddress1] = emailAddress1;
+                        }
+                        if (EmailFrom2 && emailAddress2.Address != null) {
+                            Item.EmailAddresses[EmailAddressKey.EmailAddress2] = emailAddress2;
+                        }
+                        if (EmailFrom3 && emailAddress3.Address != null) {
+                            Item.EmailAddresses[EmailAddressKey.EmailAddress3] = emailAddress3;
+                        }                       
+    
+                        #endregion
+                    }
+                    catch { }
+                    try
+                    {
+                        #region==Telephone Numbers==
+                        String AssistantTelephoneNumber = mContact.Telephones.AssistantTelephoneNumber;
+                        if (!String.IsNullOrEmpty(AssistantTelephoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.AssistantPhone] = AssistantTelephoneNumber;
+                        }
+
+                        String Business2TelephoneNumber = mContact.Telephones.Business2TelephoneNumber;
+                        if (!String.IsNullOrEmpty(Business2TelephoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.BusinessPhone2] = Business2TelephoneNumber;
+                        }
+
+                        String BusinessTelephoneNumber = mContact.Telephones.BusinessTelephoneNumber;
+                        if (!String.IsNullOrEmpty(BusinessTelephoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.BusinessPhone] = BusinessTelephoneNumber;
+                        }
+
+                        String CallbackTelephoneNumber = mContact.Telephones.CallbackTelephoneNumber;
+                        if (!String.IsNullOrEmpty(CallbackTelephoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.Callback] = CallbackTelephoneNumber;
+                        }
+
+                        String FaxNumber = mContact.ElectronicAddresses.HomeFax.FaxNumber;
+                        if (!String.IsNullOrEmpty(FaxNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.HomeFax] = FaxNumber;
+                        }
+                        String BFaxNumber = mContact.ElectronicAddresses.BusinessFax.FaxNumber;
+                        if (!String.IsNullOrEmpty(BFaxNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.BusinessFax] = BFaxNumber;
+                        }
+
+                        String CarTelephoneNumber = mContact.Telephones.CarTelephoneNumber;
+                        if (!String.IsNullOrEmpty(CarTelephoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.CarPhone] = CarTelephoneNumber;
+                        }
+
+                        String CompanyMainTelephoneNumber = mContact.Telephones.CompanyMainTelephoneNumber;
+                        if (!String.IsNullOrEmpty(CompanyMainTelephoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.CompanyMainPhone] = CompanyMainTelephoneNumber;
+                        }
+
+                        String HomeTelephoneNumber2 = mContact.Telephones.Home2TelephoneNumber;
+                        if (!String.IsNullOrEmpty(HomeTelephoneNumber2))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.HomePhone2] = HomeTelephoneNumber2;
+                        }
+
+                        String HomeTelephoneNumber = mContact.Telephones.HomeTelephoneNumber;
+                        if (!String.IsNullOrEmpty(HomeTelephoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.HomePhone] = HomeTelephoneNumber;
+                        }
+
+                        String IsdnNumber = mContact.Telephones.IsdnNumber;
+                        if (!String.IsNullOrEmpty(IsdnNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.Isdn] = IsdnNumber;
+                        }
+
+                        String MobileTelephoneNumber = mContact.Telephones.MobileTelephoneNumber;
+                        if (!String.IsNullOrEmpty(MobileTelephoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.MobilePhone] = MobileTelephoneNumber;
+                        }
+
+                        String OtherTelephoneNumber = mContact.Telephones.OtherTelephoneNumber;
+                        if (!String.IsNullOrEmpty(OtherTelephoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.OtherTelephone] = OtherTelephoneNumber;
+                        }
+
+                        String PagerTelephoneNumber = mContact.Telephones.PagerTelephoneNumber;
+                        if (!String.IsNullOrEmpty(PagerTelephoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.Pager] = PagerTelephoneNumber;
+                        }
+
+                        String PrimaryTelephoneNumber = mContact.Telephones.PrimaryTelephoneNumber;
+                        if (!String.IsNullOrEmpty(PrimaryTelephoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.PrimaryPhone] = PrimaryTelephoneNumber;
+                        }
+
+                        String RadioTelephoneNumber = mContact.Telephones.RadioTelephoneNumber;
+                        if (!String.IsNullOrEmpty(RadioTelephoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.RadioPhone] = RadioTelephoneNumber;
+                        }
+
+                        String TelexNumber = mContact.Telephones.TelexNumber;
+                        if (!String.IsNullOrEmpty(TelexNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.Telex] = TelexNumber;
+                        }
+
+                        String TtyTddPhoneNumber = mContact.Telephones.TtyTddPhoneNumber;
+                        if (!String.IsNullOrEmpty(TtyTddPhoneNumber))
+                        {
+                            Item.PhoneNumbers[PhoneNumberKey.TtyTddPhone] = TtyTddPhoneNumber;
+                        }
+                       
+                        #endregion
+
+                        #region === Name info ==
+                        String Initials = mContact.NameInfo.Initials;
+                        if (!String.IsNullOrEmpty(Initials))
+                        {
+                            Item.Initials = Initials;
+                        }
+                        String Nickname = mContact.NameInfo.Nickname;
+                        if (!String.IsNullOrEmpty(Nickname))
+                        {
+                            Item.NickName = Nickname;
+                        }
+                        String Body = mContact.Body;
+                        if (!String.IsNullOrEmpty(Body))
+                        {
+                            Item.Body = Body;
+                        }
+
+                        #endregion
+                    }
+                    catch { }
+                    //---------
+                    //Save the Contact
+                    //---------
+                    try
+                    {
+                        Item.Save(folder);
+                        WriteSuccess("Import Sucessfully");
+                    }
+                    catch (Exception ex)
+                    {
+                        WriteError(ex.Message);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteError(ex.Message);
+            }
+        }
+
+        private void ImportContactItems(FolderId folder, MapiMessage message)
+        {
+            try
+            {
+
+                MapiContact mContact = (MapiContact)message.ToMapiMessageItem();
+                if (mContact != null)
+                {
+                    ImportContactItems(folder, mContact);
+
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void ImportAppointmentItems(FolderId folder, MapiMessage message)
+        {
+            try
+            {
+                Microsoft.Exchange.WebServices.Data.Appointment appointment = new Microsoft.Exchange.WebServices.Data.Appointment(exservices);
+                MapiCalendar mCalend = new MapiCalendar();
+
+                #region === Build MapiCalendar ===
+                try
+                {
+
+                    mCalend = (MapiCalendar)message.ToMapiMessageItem();
+                    appointment.Body = mCalend.Body;
+                    if (mCalend.Attachments.Count > 0)
+                    {
+                        foreach (MapiAttachment attach in mCalend.Attachments)
+                        {
+                            try
+                            {
+                                if (attach.BinaryData != null)
+                                {
+                                    appointment.Attachments.AddFileAttachment(attach.FileName, attach.BinaryData);
+                                }
+                            }
+                            catch { }
+                        }
+                    }
+
+                    appointment.Start = mCalend.StartDate;
+                    appointment.Subject = mCalend.Subject;
+                    appointment.Location = mCalend.Location;
+                    appointment.End = mCalend.EndDate;
+                }
+
+                catch { }
+                #endregion
+                try
+                {
+                    appointment.Save(folder);
+                    WriteSuccess("Import Sucessfully");
+                }
+                catch (Exception ex)
+                {
+
+                    WriteError(ex.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+
+                WriteError(ex.Message);
+            }
+        }      
+
+        private void ImportStickyNoteItems(FolderId folder, MapiMessage message)
+        {
+            try
+            {
+                Microsoft.Exchange.WebServices.Data.EmailMessage sendMessageItem = new Microsoft.Exchange.WebServices.Data.EmailMessage(exservices);
+                try
+                {
+                    sendMessageItem.Body = new MessageBody(BodyType.Text,message.Body);
+
+                    #region --- Add DetailsItem ---  
+                    sendMessageItem.ItemClass = "IPM.StickyNote";
+                    sendMessageItem.Subject = message.Subject;
+                    #endregion
+
+                }
+                catch { }
+                try
+                {
+                    sendMessageItem.Save(folder);
+                    WriteSuccess("Import Sucessfully");
+                }
+                catch (Exception ex)
+                {
+
+                    WriteError(ex.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteError(ex.Message);
+            }
+        }
+
+        private void ImportActivityItems(ExchangeService service, FolderId folder, MapiMessage message)
+        {
+            try
+            {
+                  Microsoft.Exchange.WebServices.Data.Task task = new Microsoft.Exchange.WebServices.Data.Task(service);
+                  MapiTask mtask = new MapiTask();
+                  mtask = (MapiTask)message.ToMapiMessageItem();
+                  try
+                  {
+                      task.Body = mtask.Body;
+                      if (mtask.Attachments.Count > 0)
+                      {
+                          foreach (MapiAttachment attach in mtask.Attachments)
+                          {
+                              try
+                              {
+                                      task.Attachments.AddFileAttachment(attach.FileName, attach.BinaryData);
+                              }
+                              catch { }
+                          }
+                      }
+
+                      task.StartDate = mtask.StartDate;
+                      task.Subject = mtask.Subject;
+                      task.DueDate = mtask.DueDate;
+                  }
+                  catch { }
+
+                  try
+                  {                      
+                      task.Save(folder);
+                      WriteSuccess("Import Sucessfully");
+                  }
+                  catch (Exception ex)
+                  {
+
+                      WriteError(ex.Message);
+                  }  
+            }
+            catch (Exception ex)
+            {
+                WriteError(ex.Message);
+            }
+        }
+
+        private void ImportTaskItems(FolderId folder, MapiMessage message)
+        {
+
+            try
+            {
+                Microsoft.Exchange.WebServices.Data.Task task = new Microsoft.Exchange.WebServices.Data.Task(exservices);
+                MapiTask mtask = new MapiTask();
+                mtask = (MapiTask)message.ToMapiMessageItem();
+                try
+                {
+                    task.Body = mtask.Body;
+                    if (mtask.Attachments.Count > 0)
+                    {
+                        foreach (MapiAttachment attach in mtask.Attachments)
+                        {
+                            try
+                            {
+                                task.Attachments.AddFileAttachment(attach.FileName, attach.BinaryData);
+                            }
+                            catch { }
+                        }
+                    }
+                   
+                    task.StartDate = mtask.StartDate;
+                    task.Subject = mtask.Subject;
+                    task.DueDate = mtask.DueDate;
+                }
+                catch { }
+                //---------
+                //Save the task in the Tasks folder
+                //---------
+                try
+                {
+                    task.Save(folder);
+                    WriteSuccess("Import Sucessfully");
+                }
+                catch (Exception ex)
+                {
+
+                    WriteError(ex.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteError(ex.Message);
+            }
+        }
+       
+        #region---Helpers------------
+        private bool IsValidEmail(string email)
+        {
+            try
+            {
+                var addr = new System.Net.Mail.MailAddress(email);
+                return addr.Address == email;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+        #endregion
+
+        public void BuildTreeNodeList(List<TreeNode> Nodes, TreeNode Node)
+        {
+            foreach (TreeNode TN in Node.Nodes)
+            {
+                Nodes.Add(TN);
+                BuildTreeNodeList(Nodes,TN);
+            }
+        }
+
+        private bool CheckFolderForSave(string fullpath)
+        {
+            bool result = false;
+            foreach (TreeNode TN in ListTreeNode)
+            {
+                if (TN.FullPath == fullpath)
+                {
+                    if (TN.Checked)
+                    {
+                        result = true;
+                        break;
+                    }
+                    result = false;
+                    break;
+                }
+            }
+            return result;
+        }
+
+        private void OSTExportToOffice365_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                foreach (sourceFileList svFl in sourceFileListData)
+                {
+                    svFl.Mailbox = "";
+                    if (String.IsNullOrEmpty(svFl.Mailbox))
+                    {
+                        try
+                        {
+                            svFl.Status = "Pending";
+                            bool RecordVerified = false;
+                            var filename = svFl.FileName;
+                            //Split based on @ from email id
+                            string[] SplitEmailAddress = filename.Split('@');
+                            string Username = "";
+                            if (SplitEmailAddress.Count() > 1)
+                            {
+                                // Get Username
+                                Username = SplitEmailAddress[0];
+                            }
+                            else
+                            {
+                                // Get Username
+                                Username = filename;
+                            }
+
+                            foreach (string Email in MailBoxList)
+                            {                               
+                                try
+                                {
+                                    string IUsername = "";
+                                    string[] iSplitEmailAddress = Email.Split('@');
+                                    if (iSplitEmailAddress.Count() > 1)
+                                    {
+                                        // Get Username
+                                        IUsername = iSplitEmailAddress[0];
+                                    }
+
+                                    if (Username.ToLower() == IUsername.ToLower())
+                                    {                                        
+                                        RecordVerified = true;
+                                        svFl.Mailbox = Email;
+                                        break;
+                                    }
+                                }
+                                catch { }
+                            }
+                            if (RecordVerified == false)
+                            {
+                                svFl.Mailbox = defaultusername;
+                            }
+                        }
+                        catch { }
+                    }
+                }
+            }
+            catch { }
+          
+            this.objectListView1.AddObjects(this.sourceFileListData);
+            foreach (TreeNode node in treeView.Nodes)
+            {
+                BuildTreeNodeList(ListTreeNode, node);
+            }
+            if (String.IsNullOrEmpty(LocalSourceStore))
+            {
+                LocalSourceStore = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                LocalSourceStore = PathCombine(LocalSourceStore, "EXPORTLOG");               
+                if (!Directory.Exists(LocalSourceStore))
+                {
+                    Directory.CreateDirectory(LocalSourceStore);
+                }
+            }
+        }
+
+        public sourceFileList getSourceFileNode(string filepath)
+        {
+            sourceFileList FolderObj = new sourceFileList();
+            foreach (sourceFileList ObjData in sourceFileListData)
+            {
+                try
+                {
+                    if (ObjData.FilePath == filepath)
+                    {
+                        FolderObj = ObjData;
+                        break;
+                    }
+                }
+                catch
+                {
+
+                }
+            }
+            return FolderObj;
+        }
+        public void ChangeMappingField(string source, string destination)
+        {
+            if (MailBoxList.Count > 0)
+            {
+                foreach (sourceFileList ObjData in sourceFileListData)
+                {
+                    if (ObjData.FilePath == source)
+                    {
+                        ObjData.Mailbox = destination;
+                        objectListView1.RefreshObject(ObjData);
+                    }
+                }
+            }
+        }
+
+      
+        public void ColumnMapping()
+        {
+            if (objectListView1.Items.Count > 0)
+            {
+                // Select First Row
+                if (objectListView1.SelectedItem == null)
+                {
+                    objectListView1.Items[0].Selected = true;
+                    objectListView1.Select();
+                }
+                if (objectListView1.SelectedItem != null)
+                {
+                    string source = objectListView1.SelectedItem.Text.ToString();
+                    string destinatiion = objectListView1.SelectedItem.SubItems[1].Text.ToString();
+
+                    if ((source != "") && (MailBoxList.Count > 0) && (szFrmMapping == null))
+                    {
+                        sourceFileList node = getSourceFileNode(source);
+                        szFrmMapping = new EWS_Mapping();
+                        szFrmMapping.Owner = this;
+                        szFrmMapping.CurrentPSTFile = source;
+                        szFrmMapping.OutlookMappingText = destinatiion;
+                        szFrmMapping.MailBoxList = MailBoxList;                        
+                        szFrmMapping.exservices = exservices;
+                        szFrmMapping.StartPosition = FormStartPosition.CenterParent;
+                        szFrmMapping.FormClosed += (_, arg) =>
+                        {
+                            if ((szFrmMapping != null) && szFrmMapping.changeAction)
+                            {
+                                 string csved = szFrmMapping.CurrentPSTFile;
+                                 string therd = szFrmMapping.OutlookMappingText;                               
+                                 ChangeMappingField(csved, therd);
+                            }
+                            szFrmMapping = null;
+                            this.Enabled = true;
+                        };
+                        szFrmMapping.ShowDialog();
+                    }
+                }
+            }
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            ColumnMapping();
+        }
+
+        private void objectListView1_Click(object sender, EventArgs e)
+        {
+            ColumnMapping();
+        }
+
+        private void objectListView1_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == Convert.ToChar(Keys.Return))
+            {
+                ColumnMapping();
+            }
+        }
+
+        private void buttonMigration_Click(object sender, EventArgs e)
+        {
+            if (connecting_thread)
+            {
+                toolStripStatusL1.Text = "Please wait... Saving process in progress";          
+                var MigrationThread = new BackgroundWorker();
+                MigrationThread.DoWork += LoadData;
+                MigrationThread.RunWorkerAsync();
+            }
+        }
+
+        private void buttonCancel_Click(object sender, EventArgs e)
+        {
+            if (buttonCancel.Text == "Cancel")
+            {
+                cancel_process = true;
+            }
+            else
+            {
+                this.Close();
+            }
+        }
+
+        private void button1_Click_1(object sender, EventArgs e)
+        {
+            if (Directory.Exists(LocalSourceStore))
+            {
+                System.Diagnostics.Process.Start(LocalSourceStore);
+            }
+        }
+
+        private void buttonRefresh_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (_access_paramiter.exservices != null)
+                {                   
+                    RefreshTokan(true);
+                    while (ews_refresh)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(1000);
+                    }
+                }
+            }catch { }
+        }
+
+        private void button2_Click_1(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start("https://www.mailtools.example/setting/disable-ews-throttling-in-exchange-online.html");
+        }
+
+        private void _addMappingFolder(MappingFolderReplace items)
+        {
+            if (_mappingFolders == null) { _mappingFolders = new List<MappingFolderReplace>(); }
+            bool IsExist = false;
+            foreach (MappingFolderReplace map in _mappingFolders)
+            {
+                if (map.source_folder == items.source_folder)
+                {
+                    IsExist = true;
+                    break;
+                }
+            }
+            if (IsExist == false)
+            {
+                _mappingFolders.Add(items);
+            }
+        }
+
+        private void checkBoxRootUpload_CheckedChanged(object sender, EventArgs e)
+        {
+            if (checkBoxRootUpload.Checked)
+            {
+                if (_mappingFolders == null) { _mappingFolders = new List<MappingFolderReplace>(); }
+                MappingPath = Environment.ExpandEnvironmentVariables("%LOCALAPPDATA%");
+                MappingPath = PathCombine(MappingPath, "FolderMapping.ini");
+
+                if (_mappingFolders == null) { _mappingFolders = new List<MappingFolderReplace>(); }
+
+                try
+                {
+                    if (sourceFileListData != null)
+                    {                        
+                        
+                        foreach (sourceFileList sofList in sourceFileListData)
+                        {
+                            if (sofList.FolderList != null)
+                            {
+                                foreach (clsFolderList fItem in sofList.FolderList)
+                                {
+                                    if (fItem.TreeNode != null && fItem.FullPath != null && fItem.FullPath != null)
+                                    {
+                                        foreach (string splitItems in fItem.folderInfo.DisplayName.Split(new char[] { '\\' }))
+                                        {
+                                            string nFname = splitItems;
+                                            nFname = nFname.Replace("$", "");
+                                            nFname = nFname.Replace("{", "");
+                                            nFname = nFname.Replace("}", "");
+                                            nFname = nFname.Replace("(", "");
+                                            nFname = nFname.Replace(")", "");
+
+                                            MappingFolderReplace ENt = new MappingFolderReplace();
+                                            ENt.source_folder = splitItems;
+                                            ENt.destination_folder = nFname;   
+                                            _addMappingFolder(ENt);
+                                        }
+                                    }
+                                }
+                            }
+                        }                        
+                    }
+                }
+                catch { }                
+                
+                FolderMappingReplace newF = new FolderMappingReplace();                
+                newF._mappingFolders = _mappingFolders;
+                newF.MappingPath = MappingPath;
+                newF.StartPosition = FormStartPosition.CenterParent;
+                newF.FormClosed += (_, arg) =>
+                {
+                    try { _mappingFolders = newF._mappingFolders; } catch { }
+                };
+                newF.ShowDialog();
+            }
+        }
+
+        #region Windows Form Designer generated code
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Panel panelDesktop;
+        private System.Windows.Forms.Button buttonMapping;
+        private BrightIdeasSoftware.FastObjectListView objectListView1;
+        private BrightIdeasSoftware.OLVColumn FilePath;
+        private BrightIdeasSoftware.OLVColumn olvColumn2;
+        private BrightIdeasSoftware.OLVColumn olvColumn1;
+        private BrightIdeasSoftware.FastObjectListView fastObjectListView1;
+        private BrightIdeasSoftware.OLVColumn olvColumn3;
+        private BrightIdeasSoftware.OLVColumn olvColumn4;
+        private BrightIdeasSoftware.OLVColumn olvColumn5;
+        private System.Windows.Forms.Panel panel3;
+        private System.Windows.Forms.Button buttonCancel;
+        private System.Windows.Forms.Button buttonMigration;
+        private System.Windows.Forms.Label materialLabel1;
+        private System.Windows.Forms.ProgressBar progressBar1;
+        private System.Windows.Forms.Label toolStripStatusL1;
+        private System.Windows.Forms.CheckBox checkBoxRootUpload;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.CheckBox checkBoxCleenLog;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label labelTokan;
+        private System.Windows.Forms.Button buttonRefresh;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OSTExportToOffice365));
+            this.panelDesktop = new System.Windows.Forms.Panel();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.button2 = new System.Windows.Forms.Button();
+            this.label8 = new System.Windows.Forms.Label();
+            this.labelTokan = new System.Windows.Forms.Label();
+            this.button1 = new System.Windows.Forms.Button();
+            this.checkBoxCleenLog = new System.Windows.Forms.CheckBox();
+            this.checkBoxRootUpload = new System.Windows.Forms.CheckBox();
+            this.objectListView1 = new BrightIdeasSoftware.FastObjectListView();
+            this.FilePath = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumn2 = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumn1 = new BrightIdeasSoftware.OLVColumn();
+            this.fastObjectListView1 = new BrightIdeasSoftware.FastObjectListView();
+            this.olvColumn3 = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumn4 = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumn5 = new BrightIdeasSoftware.OLVColumn();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.buttonRefresh = new System.Windows.Forms.Button();
+            this.buttonCancel = new System.Windows.Forms.Button();
+            this.buttonMigration = new System.Windows.Forms.Button();
+            this.buttonMapping = new System.Windows.Forms.Button();
+            this.materialLabel1 = new System.Windows.Forms.Label();
+            this.progressBar1 = new System.Windows.Forms.ProgressBar();
+            this.toolStripStatusL1 = new System.Windows.Forms.Label();
+            this.panelDesktop.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.objectListView1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fastObjectListView1)).BeginInit();
+            this.panel3.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // panelDesktop
+            // 
+            this.panelDesktop.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.panelDesktop.BackColor = System.Drawing.Color.White;
+            this.panelDesktop.Controls.Add(this.groupBox1);
+            this.panelDesktop.Controls.Add(this.button1);
+            this.panelDesktop.Controls.Add(this.checkBoxCleenLog);
+            this.panelDesktop.Controls.Add(this.checkBoxRootUpload);
+            this.panelDesktop.Controls.Add(this.objectListView1);
+            this.panelDesktop.Controls.Add(this.fastObjectListView1);
+            this.panelDesktop.Controls.Add(this.panel3);
+            this.panelDesktop.Location = new System.Drawing.Point(12, 35);
+            this.panelDesktop.Name = "panelDesktop";
+            this.panelDesktop.Size = new System.Drawing.Size(624, 443);
+            this.panelDesktop.TabIndex = 78;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.button2);
+            this.groupBox1.Controls.Add(this.label8);
+            this.groupBox1.Controls.Add(this.labelTokan);
+            this.groupBox1.Location = new System.Drawing.Point(4, 339);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(617, 62);
+            this.groupBox1.TabIndex = 88;
+            this.groupBox1.TabStop = false;
+            // 
+            // button2
+            // 
+            this.button2.FlatAppearance.BorderColor = System.Drawing.Color.Gray;
+            this.button2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.button2.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.button2.Location = new System.Drawing.Point(538, 13);
+            this.button2.Name = "button2";
+            this.button2.Size = new System.Drawing.Size(74, 24);
+            this.button2.TabIndex = 84;
+            this.button2.Text = "Click Here";
+            this.button2.UseVisualStyleBackColor = true;
+            this.button2.Click += new System.EventHandler(this.button2_Click_1);
+            // 
+            // label8
+            // 
+            this.label8.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.label8.AutoSize = true;
+            this.label8.BackColor = System.Drawing.Color.Transparent;
+            this.label8.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.25F);
+            this.label8.ForeColor = System.Drawing.Color.IndianRed;
+            this.label8.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.label8.Location = new System.Drawing.Point(6, 16);
+            this.label8.Name = "label8";
+            this.label8.Size = new System.Drawing.Size(528, 16);
+            this.label8.TabIndex = 83;
+            this.label8.Text = "If Error Message Found : The server cannot service this request right now. Try again later";
+            // 
+            // labelTokan
+            // 
+            this.labelTokan.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.labelTokan.AutoSize = true;
+            this.labelTokan.BackColor = System.Drawing.Color.Transparent;
+            this.labelTokan.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.25F);
+            this.labelTokan.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(192)))));
+            this.labelTokan.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.labelTokan.Location = new System.Drawing.Point(8, 41);
+            this.labelTokan.Name = "labelTokan";
+            this.labelTokan.Size = new System.Drawing.Size(111, 16);
+            this.labelTokan.TabIndex = 82;
+            this.labelTokan.Text = "--------------------------";
+            // 
+            // button1
+            // 
+            this.button1.FlatAppearance.BorderColor = System.Drawing.Color.Silver;
+            this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.button1.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.button1.Location = new System.Drawing.Point(539, 138);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(80, 23);
+            this.button1.TabIndex = 35;
+            this.button1.Text = "Open Folder";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            // 
+            // checkBoxCleenLog
+            // 
+            this.checkBoxCleenLog.AutoSize = true;
+            this.checkBoxCleenLog.Location = new System.Drawing.Point(420, 141);
+            this.checkBoxCleenLog.Name = "checkBoxCleenLog";
+            this.checkBoxCleenLog.Size = new System.Drawing.Size(100, 17);
+            this.checkBoxCleenLog.TabIndex = 34;
+            this.checkBoxCleenLog.Text = "Clean Log Data";
+            this.checkBoxCleenLog.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxRootUpload
+            // 
+            this.checkBoxRootUpload.AutoSize = true;
+            this.checkBoxRootUpload.Checked = true;
+            this.checkBoxRootUpload.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.checkBoxRootUpload.Location = new System.Drawing.Point(6, 142);
+            this.checkBoxRootUpload.Name = "checkBoxRootUpload";
+            this.checkBoxRootUpload.Size = new System.Drawing.Size(223, 17);
+            this.checkBoxRootUpload.TabIndex = 33;
+            this.checkBoxRootUpload.Text = "When do you want to Upload Root Folder";
+            this.checkBoxRootUpload.UseVisualStyleBackColor = true;
+            this.checkBoxRootUpload.CheckedChanged += new System.EventHandler(this.checkBoxRootUpload_CheckedChanged);
+            // 
+            // objectListView1
+            // 
+            this.objectListView1.AllColumns.Add(this.FilePath);
+            this.objectListView1.AllColumns.Add(this.olvColumn2);
+            this.objectListView1.AllColumns.Add(this.olvColumn1);
+            this.objectListView1.AllowColumnReorder = true;
+            this.objectListView1.AllowDrop = true;
+            this.objectListView1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.objectListView1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.objectListView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.FilePath,
+            this.olvColumn2,
+            this.olvColumn1});
+            this.objectListView1.Cursor = System.Windows.Forms.Cursors.Default;
+            this.objectListView1.FullRowSelect = true;
+            this.objectListView1.GridLines = true;
+            this.objectListView1.HeaderWordWrap = true;
+            this.objectListView1.HideSelection = false;
+            this.objectListView1.IncludeColumnHeadersInCopy = true;
+            this.objectListView1.Location = new System.Drawing.Point(7, 3);
+            this.objectListView1.Name = "objectListView1";
+            this.objectListView1.RowHeight = 20;
+            this.objectListView1.SelectColumnsOnRightClickBehaviour = BrightIdeasSoftware.ObjectListView.ColumnSelectBehaviour.Submenu;
+            this.objectListView1.ShowGroups = false;
+            this.objectListView1.ShowImagesOnSubItems = true;
+            this.objectListView1.Size = new System.Drawing.Size(609, 129);
+            this.objectListView1.TabIndex = 4;
+            this.objectListView1.UseCompatibleStateImageBehavior = false;
+            this.objectListView1.UseSubItemCheckBoxes = true;
+            this.objectListView1.View = System.Windows.Forms.View.Details;
+            this.objectListView1.VirtualMode = true;
+            this.objectListView1.Click += new System.EventHandler(this.objectListView1_Click);
+            this.objectListView1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.objectListView1_KeyPress);
+            // 
+            // FilePath
+            // 
+            this.FilePath.AspectName = "FilePath";
+            this.FilePath.CellPadding = null;
+            this.FilePath.Text = "File Path";
+            this.FilePath.Width = 215;
+            // 
+            // olvColumn2
+            // 
+            this.olvColumn2.AspectName = "Mailbox";
+            this.olvColumn2.CellPadding = null;
+            this.olvColumn2.Text = "User Mailbox";
+            this.olvColumn2.Width = 189;
+            // 
+            // olvColumn1
+            // 
+            this.olvColumn1.AspectName = "Status";
+            this.olvColumn1.CellPadding = null;
+            this.olvColumn1.Text = "Status";
+            this.olvColumn1.Width = 64;
+            // 
+            // fastObjectListView1
+            // 
+            this.fastObjectListView1.AllColumns.Add(this.olvColumn3);
+            this.fastObjectListView1.AllColumns.Add(this.olvColumn4);
+            this.fastObjectListView1.AllColumns.Add(this.olvColumn5);
+            this.fastObjectListView1.AllowColumnReorder = true;
+            this.fastObjectListView1.AllowDrop = true;
+            this.fastObjectListView1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.fastObjectListView1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.fastObjectListView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.olvColumn3,
+            this.olvColumn4,
+            this.olvColumn5});
+            this.fastObjectListView1.Cursor = System.Windows.Forms.Cursors.Default;
+            this.fastObjectListView1.FullRowSelect = true;
+            this.fastObjectListView1.GridLines = true;
+            this.fastObjectListView1.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
+            this.fastObjectListView1.HeaderWordWrap = true;
+            this.fastObjectListView1.HideSelection = false;
+            this.fastObjectListView1.IncludeColumnHeadersInCopy = true;
+            this.fastObjectListView1.Location = new System.Drawing.Point(7, 176);
+            this.fastObjectListView1.Name = "fastObjectListView1";
+            this.fastObjectListView1.SelectColumnsOnRightClickBehaviour = BrightIdeasSoftware.ObjectListView.ColumnSelectBehaviour.Submenu;
+            this.fastObjectListView1.ShowGroups = false;
+            this.fastObjectListView1.ShowImagesOnSubItems = true;
+            this.fastObjectListView1.Size = new System.Drawing.Size(609, 156);
+            this.fastObjectListView1.TabIndex = 7;
+            this.fastObjectListView1.UseCompatibleStateImageBehavior = false;
+            this.fastObjectListView1.UseExplorerTheme = true;
+            this.fastObjectListView1.UseFiltering = true;
+            this.fastObjectListView1.View = System.Windows.Forms.View.Details;
+            this.fastObjectListView1.VirtualMode = true;
+            // 
+            // olvColumn3
+            // 
+            this.olvColumn3.AspectName = "folder_path";
+            this.olvColumn3.CellPadding = null;
+            this.olvColumn3.FillsFreeSpace = true;
+            this.olvColumn3.Text = "Folder Path";
+            this.olvColumn3.Width = 181;
+            // 
+            // olvColumn4
+            // 
+            this.olvColumn4.AspectName = "loaded_message_count";
+            this.olvColumn4.CellPadding = null;
+            this.olvColumn4.Text = "Folders Item";
+            this.olvColumn4.Width = 120;
+            // 
+            // olvColumn5
+            // 
+            this.olvColumn5.AspectName = "saved_message_count";
+            this.olvColumn5.CellPadding = null;
+            this.olvColumn5.Text = "Saved Item";
+            this.olvColumn5.Width = 120;
+            // 
+            // panel3
+            // 
+            this.panel3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.panel3.Controls.Add(this.buttonRefresh);
+            this.panel3.Controls.Add(this.buttonCancel);
+            this.panel3.Controls.Add(this.buttonMigration);
+            this.panel3.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel3.Location = new System.Drawing.Point(0, 398);
+            this.panel3.Name = "panel3";
+            this.panel3.Size = new System.Drawing.Size(624, 45);
+            this.panel3.TabIndex = 1;
+            // 
+            // buttonRefresh
+            // 
+            this.buttonRefresh.Enabled = false;
+            this.buttonRefresh.FlatAppearance.BorderColor = System.Drawing.Color.Red;
+            this.buttonRefresh.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonRefresh.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
+            this.buttonRefresh.ForeColor = System.Drawing.Color.Red;
+            this.buttonRefresh.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.buttonRefresh.Location = new System.Drawing.Point(512, 5);
+            this.buttonRefresh.Name = "buttonRefresh";
+            this.buttonRefresh.Size = new System.Drawing.Size(109, 33);
+            this.buttonRefresh.TabIndex = 87;
+            this.buttonRefresh.Text = "Refresh Token";
+            this.buttonRefresh.UseVisualStyleBackColor = true;
+            this.buttonRefresh.Click += new System.EventHandler(this.buttonRefresh_Click);
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.BackColor = System.Drawing.Color.Gray;
+            this.buttonCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonCancel.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.buttonCancel.ForeColor = System.Drawing.Color.White;
+            this.buttonCancel.Location = new System.Drawing.Point(198, 5);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(96, 37);
+            this.buttonCancel.TabIndex = 74;
+            this.buttonCancel.Text = "Exit";
+            this.buttonCancel.UseVisualStyleBackColor = false;
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
+            // 
+            // buttonMigration
+            // 
+            this.buttonMigration.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(140)))), ((int)(((byte)(186)))));
+            this.buttonMigration.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonMigration.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.buttonMigration.ForeColor = System.Drawing.Color.White;
+            this.buttonMigration.Location = new System.Drawing.Point(7, 5);
+            this.buttonMigration.Name = "buttonMigration";
+            this.buttonMigration.Size = new System.Drawing.Size(185, 37);
+            this.buttonMigration.TabIndex = 73;
+            this.buttonMigration.Text = "Import Now";
+            this.buttonMigration.UseVisualStyleBackColor = false;
+            this.buttonMigration.Click += new System.EventHandler(this.buttonMigration_Click);
+            // 
+            // buttonMapping
+            // 
+            this.buttonMapping.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonMapping.FlatAppearance.BorderColor = System.Drawing.Color.IndianRed;
+            this.buttonMapping.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonMapping.Location = new System.Drawing.Point(435, 4);
+            this.buttonMapping.Name = "buttonMapping";
+            this.buttonMapping.Size = new System.Drawing.Size(191, 28);
+            this.buttonMapping.TabIndex = 1;
+            this.buttonMapping.Text = "Click Here - Mapping Mailbox";
+            this.buttonMapping.UseVisualStyleBackColor = true;
+            this.buttonMapping.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // materialLabel1
+            // 
+            this.materialLabel1.AutoSize = true;
+            this.materialLabel1.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            this.materialLabel1.Location = new System.Drawing.Point(12, 6);
+            this.materialLabel1.Name = "materialLabel1";
+            this.materialLabel1.Size = new System.Drawing.Size(327, 17);
+            this.materialLabel1.TabIndex = 76;
+            this.materialLabel1.Text = "Click on Import Now Button Start Migration Process";
+            // 
+            // progressBar1
+            // 
+            this.progressBar1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.progressBar1.Location = new System.Drawing.Point(0, 483);
+            this.progressBar1.Margin = new System.Windows.Forms.Padding(2);
+            this.progressBar1.Name = "progressBar1";
+            this.progressBar1.Size = new System.Drawing.Size(643, 5);
+            this.progressBar1.TabIndex = 79;
+            // 
+            // toolStripStatusL1
+            // 
+            this.toolStripStatusL1.BackColor = System.Drawing.Color.White;
+            this.toolStripStatusL1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.toolStripStatusL1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.toolStripStatusL1.ForeColor = System.Drawing.Color.Black;
+            this.toolStripStatusL1.Location = new System.Drawing.Point(0, 488);
+            this.toolStripStatusL1.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            this.toolStripStatusL1.Name = "toolStripStatusL1";
+            this.toolStripStatusL1.Size = new System.Drawing.Size(643, 30);
+            this.toolStripStatusL1.TabIndex = 80;
+            this.toolStripStatusL1.Text = "-------";
+            this.toolStripStatusL1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // OSTExportToOffice365
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(643, 518);
+            this.Controls.Add(this.materialLabel1);
+            this.Controls.Add(this.buttonMapping);
+            this.Controls.Add(this.progressBar1);
+            this.Controls.Add(this.toolStripStatusL1);
+            this.Controls.Add(this.panelDesktop);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "OSTExportToOffice365";
+            this.Text = "Migrate OST to Office 365 Migration";
+            this.Load += new System.EventHandler(this.OSTExportToOffice365_Load);
+            this.panelDesktop.ResumeLayout(false);
+            this.panelDesktop.PerformLayout();
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.objectListView1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fastObjectListView1)).EndInit();
+            this.panel3.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+    }
+}
