@@ -341,7 +341,7 @@ namespace zenreRio
                 {
                     if (!string.IsNullOrEmpty(itempath))
                     {
-                        sourcePath = Path.Combine(sourcePath, itempath);
+                        sourcePath = string.IsNullOrEmpty(sourcePath) ? itempath : sourcePath + "\\" + itempath;
                     }
                 }
             }

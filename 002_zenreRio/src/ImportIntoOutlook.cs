@@ -330,6 +330,7 @@ namespace zenreRio
                 MessageBox.Show("This is trail version of software, trail version export the only 30 emails from each folders", pd.pd_title);
             }
             prStatus.Text = "Please wait... Saving process in progress";
+            export_mode = comboBoxConversionType.Text;
             BackgroundWorker bw = new BackgroundWorker();
             bw.DoWork += new DoWorkEventHandler(this.bw_DoWorkSaveMailbox);
             bw.RunWorkerAsync();

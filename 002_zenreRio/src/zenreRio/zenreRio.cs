@@ -818,7 +818,7 @@ namespace zenreRio
         #region toolStripButton3_Click
         private void toolStripButton3_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_buyurl);
+            System.Diagnostics.Process.Start("xdg-open", "\"" + pd.pd_buyurl + "\"");
         }
         #endregion
 

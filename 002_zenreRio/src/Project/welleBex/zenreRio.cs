@@ -216,7 +216,7 @@ namespace zenreRio
 
         private void MainHelp_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_helpurl);
+            System.Diagnostics.Process.Start("xdg-open", "\"" + pd.pd_helpurl + "\"");
         }
 
         private void galnoRoOSTTOPST_FormClosing(object sender, FormClosingEventArgs e)
@@ -334,7 +334,7 @@ namespace zenreRio
                         if (str.Contains(filename))
                         {
                             if (File.Exists(str))
-                                System.Diagnostics.Process.Start(str);
+                                System.Diagnostics.Process.Start("xdg-open", "\"" + str + "\"");
                         }
                     }
             }

@@ -296,7 +296,7 @@ namespace zenreRio
                     FileInfo fi = new FileInfo(Application.StartupPath + "\\" + "Aspose.Email.dll");
                     string keyvalue = fi.LastWriteTimeUtc.Year.ToString() + fi.LastWriteTimeUtc.Month.ToString() + fi.LastWriteTimeUtc.Day.ToString() + fi.LastWriteTimeUtc.Hour.ToString() + fi.LastWriteTimeUtc.Minute.ToString() + fi.LastWriteTimeUtc.Second.ToString();
                     keyvalue = keyvalue.Replace(":", "").Replace(" ", "").Replace("-", "");
-                    License apLicese = new License();
+                    Aspose.Email.License apLicese = new Aspose.Email.License();
 
                     license = Decrypt(license);
                     string licensevlaue = DecompressString(license);

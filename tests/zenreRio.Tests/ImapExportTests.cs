@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MailKit;
+using MailKit.Security;
+using Xunit;
+using MainWindow = global::zenreRio.zenreRio;
+
+namespace zenreRio.Tests
+{
+    // the dovecot of tests/imap-server.sh: the one in ZR_IMAP_* if set, else one started for these tests
+    public class ImapServer : IDisposable
+    {
+        readonly Dictionary<string, string> started = new Dictionary<string, string>();
+
+        public ImapServer()
+        {
+            if (Environment.GetEnvironmentVariable("ZR_IMAP_PORT") != null)
+                return;
+            string dir = Path.Combine(Path.GetTempPath(), "zr-imap-test-" + Process.GetCurrentProcess().Id);
+            string output = Script("start", dir);
+            foreach (string pair in output.Trim().Replace("export ", "").Split(' '))
+                started[pair.Split('=')[0]] = pair.Substring(pair.IndexOf('=') + 1);
+        }
+
+        static string Script(string command, string dir)
+        {
+            var psi = new ProcessStartInfo("bash", "\"" + Path.Combine(Ui.RepoDir(), "tests", "imap-server.sh") + "\" " + command) { UseShellExecute = false, RedirectStandardOutput = true };
+            psi.EnvironmentVariables["ZR_IMAP_DIR"] = dir;
+            using (var p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+
+        public string this[string name] => started.ContainsKey(name) ? started[name] : Environment.GetEnvironmentVariable(name);
+
+        public MailKit.Net.Imap.ImapClient Connect()
+        {
+            var client = new MailKit.Net.Imap.ImapClient();
+            client.Connect(this["ZR_IMAP_HOST"], int.Parse(this["ZR_IMAP_PORT"]), SecureSocketOptions.None);
+            client.Authenticate(this["ZR_IMAP_USER"], this["ZR_IMAP_PASSWORD"]);
+            return client;
+        }
+
+        public void Dispose()
+        {
+            if (started.Count > 0)
+                Script("stop", started["ZR_IMAP_DIR"]);
+        }
+    }
+
+    // Export to Gmail/IMAP: main window -> IMAPLogin -> ExportToIMAPSERVER -> ImapClient stand-in -> dovecot
+    public class ImapExportTests : IClassFixture<ImapServer>, IDisposable
+    {
+        static readonly string[] InboxSubjects = { "check sent date of this message", "HTML body", "message 1", "message 2", "Microsoft Office Outlook Test Message",
+            "Microsoft Outlook Test Message", "Multiple attachments", "this message contains embedded MSG" };
+        readonly ImapServer server;
+        MainWindow main;
+
+        public ImapExportTests(ImapServer server)
+        {
+            this.server = server;
+            using (var client = server.Connect())
+            {
+                foreach (var folder in client.GetFolders(client.PersonalNamespaces[0]).Where(f => f != client.Inbox).OrderByDescending(f => f.FullName.Length))
+                    folder.Delete();
+                client.Inbox.Open(FolderAccess.ReadWrite);
+                if (client.Inbox.Count > 0)
+                {
+                    client.Inbox.AddFlags(Enumerable.Range(0, client.Inbox.Count).ToList(), MessageFlags.Deleted, true);
+                    client.Inbox.Expunge();
+                }
+                client.Disconnect(true);
+            }
+        }
+
+        public void Dispose()
+        {
+            main?.Close();
+        }
+
+        void OpenMainWindow(params string[] checkedFolders)
+        {
+            main = new MainWindow();
+            main.Show();
+            main.OpenSourceFiles(new[] { Ui.Data("Outlook_1.pst") });
+            foreach (TreeNode node in Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes))
+                node.Checked = checkedFolders.Contains(node.Name);
+        }
+
+        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
+        void Login(IMAPLogin f, string password)
+        {
+            Ui.Get<TextBox>(f, "textBoxServer").Text = server["ZR_IMAP_HOST"];
+            Ui.Get<TextBox>(f, "textBoxPort").Text = server["ZR_IMAP_PORT"];
+            Ui.Get<ComboBox>(f, "comboBoxSecurity").SelectedIndex = 2;
+            Ui.Get<TextBox>(f, "textBoxEmail").Text = server["ZR_IMAP_USER"];
+            Ui.Get<TextBox>(f, "textBoxPassword").Text = password;
+            Ui.Click(f, "buttonLogin_Click");
+        }
+
+        // logs in, runs Import Now with the root-upload box as given; returns the file rows' status and the log rows
+        List<savingLogProgress> ImportNow(bool rootUpload)
+        {
+            var rows = new List<savingLogProgress>();
+            var login = Ui.Expect<IMAPLogin>(f => Login(f, server["ZR_IMAP_PASSWORD"]));
+            var export = Ui.Expect<ExportToIMAPSERVER>(f =>
+            {
+                Ui.Get<CheckBox>(f, "checkBoxRootUpload").Checked = rootUpload;
+                var files = Ui.Get<List<sourceFileList>>(f, "sourceFileListData");
+                Assert.Equal("Pending", files.Single().Status);
+                Ui.Click(f, "buttonMigration_Click");
+                Ui.Pump(() => files.Single().Status == "Completed" && Ui.Get<Button>(f, "buttonMigration").Enabled);
+                rows.AddRange(Ui.Get<ListView>(f, "fastObjectListView1").Items.Cast<ListViewItem>().Select(i => (savingLogProgress)i.Tag));
+                f.Close();
+            });
+            Ui.Click(main, "toolStripButton1_Click_1");
+            Assert.True(login.IsCompleted && export.IsCompleted);
+            return rows;
+        }
+
+        List<string> Subjects(string folderName)
+        {
+            using (var client = server.Connect())
+            {
+                var folder = client.GetFolder(folderName);
+                folder.Open(FolderAccess.ReadOnly);
+                return folder.Fetch(0, -1, MessageSummaryItems.Envelope).Select(m => m.Envelope.Subject).OrderBy(s => s).ToList();
+            }
+        }
+
+        [Fact]
+        public void ImportNowUploadsTheCheckedInboxToTheServer()
+        {
+            OpenMainWindow("Inbox");
+            var rows = ImportNow(true);
+
+            var row = rows.Single();
+            Assert.Equal("Inbox", row.folder_path);
+            Assert.Equal(8, Convert.ToInt32(row.loaded_message_count));
+            Assert.Equal(8, Convert.ToInt32(row.saved_message_count));
+            Assert.Equal(InboxSubjects.OrderBy(s => s), Subjects("INBOX"));
+        }
+
+        [Fact]
+        public void WithoutRootUploadTheFoldersSitUnderTheFileName()
+        {
+            OpenMainWindow("Inbox");
+            Assert.Equal("Outlook_1\\Top of Personal Folders\\Inbox", ImportNow(false).Single().folder_path);
+
+            Assert.Equal(InboxSubjects.OrderBy(s => s), Subjects("Outlook_1/Top of Personal Folders/Inbox"));
+            Assert.Empty(Subjects("INBOX"));
+        }
+
+        [Fact]
+        public void AWrongPasswordFailsTheLoginWithTheServersMessageAndOpensNoExport()
+        {
+            OpenMainWindow("Inbox");
+            string failure = null;
+            bool keptOpen = false;
+            var login = Ui.Expect<IMAPLogin>(f =>
+            {
+                var message = Ui.ExpectMessage();
+                Login(f, "wrong-password");
+                Ui.Pump(message);
+                failure = message.Result;
+                keptOpen = f.Visible;
+                f.Close();
+            });
+            Ui.Click(main, "toolStripButton1_Click_1");
+
+            Assert.True(login.IsCompleted && keptOpen);
+            Assert.Equal("Authentication failed.", failure);
+            Assert.Null(Ui.Get<object>(main, "imap_client"));
+            Assert.False(Ui.Get<bool>(main, "connecting_thread"));
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is ExportToIMAPSERVER);
+        }
+
+        [Fact]
+        public void AnEmptyFieldIsRefusedAndKeepsTheLoginOpen()
+        {
+            OpenMainWindow("Inbox");
+            string refused = null;
+            bool keptOpen = false;
+            var login = Ui.Expect<IMAPLogin>(f =>
+            {
+                var message = Ui.ExpectMessage();
+                Login(f, "");
+                Ui.Pump(message);
+                refused = message.Result;
+                keptOpen = f.Visible;
+                f.Close();
+            });
+            Ui.Click(main, "toolStripButton1_Click_1");
+
+            Assert.Equal("Please enter the password", refused);
+            Assert.True(login.IsCompleted && keptOpen);
+            Assert.Null(Ui.Get<object>(main, "imap_client"));
+        }
+    }
+}

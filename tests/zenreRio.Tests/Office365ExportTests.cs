@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using MimeKit;
+using Xunit;
+using MainWindow = global::zenreRio.zenreRio;
+
+namespace zenreRio.Tests
+{
+    // Export to Office 365: main window -> EWS_Office365Login -> OSTExportToOffice365 -> O365_Lib -> the EWS stand-in's mailbox
+    public class Office365ExportTests : IDisposable
+    {
+        readonly string mailboxRoot = Ui.TempDir();
+        MainWindow main;
+        // dialogs that showed a MessageBox: Mono keeps it as their owned form, and finalizing them undisposed crashes
+        readonly List<Form> dialogs = new List<Form>();
+
+        public Office365ExportTests()
+        {
+            Environment.SetEnvironmentVariable("EWS_STANDIN_ROOT", mailboxRoot);
+            Environment.SetEnvironmentVariable("MSAL_AUTHORITY", "https://127.0.0.1:9/");
+        }
+
+        public void Dispose()
+        {
+            dialogs.ForEach(f => f.Dispose());
+            main?.Close();
+            Directory.Delete(mailboxRoot, true);
+        }
+
+        void OpenMainWindow(params string[] checkedFolders)
+        {
+            main = new MainWindow();
+            main.Show();
+            main.OpenSourceFiles(new[] { Ui.Data("Outlook_1.pst") });
+            foreach (TreeNode node in Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes).ToList())
+                if (checkedFolders.Contains(node.Text))
+                    node.Checked = true;
+        }
+
+        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
+        static Task<string> ExpectBasicLogin(string user, string password = "secret")
+        {
+            return Ui.Expect<EWS_Office365Login>(f =>
+            {
+                Ui.Get<TextBox>(f, "textBoxUser").Text = user;
+                Ui.Get<TextBox>(f, "textBoxPassword").Text = password;
+                Ui.Click(f, "buttonLogin_Click");
+            });
+        }
+
+        static string[] ItemFiles(string folder, string pattern)
+        {
+            return Directory.Exists(folder) ? Directory.GetFiles(folder, pattern) : new string[0];
+        }
+
+        [Fact]
+        public void BasicLoginAndImportNowPutTheCheckedFoldersIntoTheMailbox()
+        {
+            OpenMainWindow("Inbox(8)", "Calendar(1)", "Contacts(1)");
+            var login = ExpectBasicLogin("user@example.com");
+            var export = Ui.Expect<OSTExportToOffice365>(f =>
+            {
+                Ui.Click(f, "buttonMigration_Click");
+                var files = Ui.Get<List<sourceFileList>>(f, "sourceFileListData");
+                Ui.Pump(() => files.All(s => s.Status == "Completed") && Ui.Get<Button>(f, "buttonMigration").Enabled);
+                f.Close();
+            });
+            Ui.Click(main, "toolStripButton6_Click");
+            Assert.True(login.IsCompleted && export.IsCompleted);
+
+            string mailbox = Path.Combine(mailboxRoot, "user@example.com");
+            var subjects = ItemFiles(Path.Combine(mailbox, "Inbox"), "*.eml").Select(f => MimeMessage.Load(f).Subject).OrderBy(s => s);
+            Assert.Equal(new[] { "check sent date of this message", "HTML body", "message 1", "message 2", "Microsoft Office Outlook Test Message",
+                "Microsoft Outlook Test Message", "Multiple attachments", "this message contains embedded MSG" }.OrderBy(s => s), subjects);
+            string appointment = File.ReadAllText(ItemFiles(Path.Combine(mailbox, "Calendar"), "*.txt").Single());
+            Assert.Contains("Subject=Weekly meeting\n", appointment);
+            Assert.Contains("Location=Room 5\n", appointment);
+            string contact = File.ReadAllText(ItemFiles(Path.Combine(mailbox, "Contacts"), "*.txt").Single());
+            Assert.Contains("DisplayName=Saqib Razzaq\n", contact);
+            Assert.Contains("GivenName=Saqib\n", contact);
+            Assert.Contains("EmailAddresses.EmailAddress1=Saqib Razzaq <saqib.razzaq@xp.local>\n", contact);
+        }
+
+        [Fact]
+        public void MfaLoginFailsWithTheSignInMessageAndOpensNoExport()
+        {
+            OpenMainWindow("Inbox(8)");
+            string failure = null;
+            bool keptOpen = false;
+            var login = Ui.Expect<EWS_Office365Login>(f =>
+            {
+                Ui.Get<RadioButton>(f, "radioButtonMFA").Checked = true;
+                Ui.Get<TextBox>(f, "textBoxClientId").Text = "00000000-0000-0000-0000-000000000001";
+                Ui.Get<TextBox>(f, "textBoxTenantId").Text = "contoso.example";
+                var message = Ui.ExpectMessage();
+                Ui.Click(f, "buttonLogin_Click");
+                Ui.Pump(message);
+                failure = message.Result;
+                keptOpen = f.Visible;
+                dialogs.Add(f);
+                f.Close();
+            });
+            Ui.Click(main, "toolStripButton6_Click");
+            Assert.True(login.IsCompleted && keptOpen);
+            Assert.StartsWith("Login failed: ", failure);
+            Assert.Null(Ui.Get<object>(main, "exservices"));
+            Assert.False(Ui.Get<bool>(main, "connecting_thread"));
+        }
+
+        [Fact]
+        public void EmptyFieldsAreRefusedAndKeepTheLoginOpen()
+        {
+            OpenMainWindow("Inbox(8)");
+            string refused = null;
+            bool keptOpen = false;
+            var login = Ui.Expect<EWS_Office365Login>(f =>
+            {
+                var message = Ui.ExpectMessage();
+                Ui.Click(f, "buttonLogin_Click");
+                Ui.Pump(message);
+                refused = message.Result;
+                keptOpen = f.Visible;
+                dialogs.Add(f);
+                f.Close();
+            });
+            Ui.Click(main, "toolStripButton6_Click");
+            Assert.Equal("Please enter the User Name and the Password", refused);
+            Assert.True(keptOpen);
+        }
+
+        [Fact]
+        public void MappingAFileToAnotherMailboxChangesItsTarget()
+        {
+            OpenMainWindow("Inbox(8)");
+            ExpectBasicLogin("user@example.com");
+            string target = null;
+            var export = Ui.Expect<OSTExportToOffice365>(f =>
+            {
+                Ui.Expect<EWS_Mapping>(m =>
+                {
+                    Ui.Get<ComboBox>(m, "comboBoxMailbox").Text = "archive@example.com";
+                    Ui.Click(m, "buttonOK_Click");
+                });
+                Ui.Click(f, "button1_Click");
+                target = Ui.Get<List<sourceFileList>>(f, "sourceFileListData").Single().Mailbox;
+                f.Close();
+            });
+            Ui.Click(main, "toolStripButton6_Click");
+            Assert.True(export.IsCompleted);
+            Assert.Equal("archive@example.com", target);
+        }
+
+        [Fact]
+        public void AFailedSaveReturnsAnErrorStatusWithTheServersMessage()
+        {
+            var service = new Microsoft.Exchange.WebServices.Data.ExchangeService { Credentials = new Microsoft.Exchange.WebServices.Data.WebCredentials("user@example.com", "secret") };
+            var lib = new O365_Lib(service, new AccessParameters(), "user@example.com");
+            lib.EWS_CurrentFolder = lib.InitFolderPathID("Inbox", "");
+            string inbox = Path.Combine(mailboxRoot, "user@example.com", "Inbox");
+            Directory.Delete(inbox);
+            File.WriteAllText(inbox, "not a folder");
+            using (var pst = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(Ui.Data("Outlook_1.pst")))
+            {
+                var folder = pst.RootFolder.GetSubFolders().Single(f => f.DisplayName == "Inbox");
+                var message = pst.ExtractMessage(folder.GetContents(true).First());
+                string status = lib.ImportOffice365Server(message.MessageClass, message);
+                Assert.StartsWith("Error -- ", status);
+                Assert.Contains(inbox, status);
+            }
+        }
+    }
+}
