@@ -10,6 +10,9 @@ namespace zenreRio
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Windows always sets %LOCALAPPDATA%, where the folder mapping is kept; Mono on Linux does not
+            if (Environment.GetEnvironmentVariable("LOCALAPPDATA") == null)
+                Environment.SetEnvironmentVariable("LOCALAPPDATA", Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
             Application.Run(new zenreRio());
         }
     }

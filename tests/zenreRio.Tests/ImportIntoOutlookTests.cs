@@ -43,8 +43,10 @@ namespace zenreRio.Tests
             foreach (TreeNode node in Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes))
                 node.Checked = folders.Contains(node.Name);
             var message = Ui.ExpectMessage();
+            ImportIntoOutlook shown = null;
             var dialog = Ui.Expect<ImportIntoOutlook>(f =>
             {
+                shown = f;
                 var combo = Ui.Get<ComboBox>(f, "comboBoxConversionType");
                 Ui.Pump(() => combo.SelectedIndex == 0);
                 offered = combo.Items.Cast<string>().ToArray();
@@ -57,6 +59,7 @@ namespace zenreRio.Tests
                 f.Close();
             });
             Ui.Click(main, "toolStripButtonImportOutlok_Click");
+            shown.Dispose();
             Assert.True(dialog.IsCompleted && message.IsCompleted);
             return message.Result;
         }
