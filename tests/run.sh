@@ -9,6 +9,8 @@ eval "$(bash tests/imap-server.sh start)"
 trap 'bash tests/imap-server.sh stop >/dev/null 2>&1 || true' EXIT
 export PATH="$PWD/stubs/xdg-open:$PATH"
 out=$(mktemp -d)
+# the launcher tests write Outlook's key into a registry of their own, not the machine's
+export MONO_REGISTRY_PATH="$out/registry"
 # the runner's exit code is not used: Mono may crash while finalizing undisposed forms after the
 # results are written; the results decide
 xvfb-run -a mono "$runner" tests/zenreRio.Tests/bin/zenreRio.Tests.dll -noshadow -noappdomain -xml "$out/tests.xml" "$@" || true
