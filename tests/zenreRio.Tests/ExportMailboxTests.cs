@@ -26,19 +26,10 @@ namespace zenreRio.Tests
             Directory.Delete(destination, true);
         }
 
-        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
-        }
-
         // opens Outlook_1.pst, checks the folders, saves through Export Mailbox; returns the first message shown
         string Export(string dest, int format, params string[] checkedFolders)
         {
-            main = new MainWindow();
-            main.Show();
-            main.OpenSourceFiles(new[] { Ui.Data("Outlook_1.pst") });
-            foreach (TreeNode node in Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes))
-                node.Checked = checkedFolders.Contains(node.Name);
+            main = Ui.OpenPst(checkedFolders);
             var message = Ui.ExpectMessage();
             var dialog = Ui.Expect<SaveostpstOptions>(f =>
             {

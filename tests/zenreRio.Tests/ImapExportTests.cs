@@ -85,20 +85,6 @@ namespace zenreRio.Tests
             main?.Close();
         }
 
-        void OpenMainWindow(params string[] checkedFolders)
-        {
-            main = new MainWindow();
-            main.Show();
-            main.OpenSourceFiles(new[] { Ui.Data("Outlook_1.pst") });
-            foreach (TreeNode node in Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes))
-                node.Checked = checkedFolders.Contains(node.Name);
-        }
-
-        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
-        }
-
         void Login(IMAPLogin f, string password)
         {
             Ui.Get<TextBox>(f, "textBoxServer").Text = server["ZR_IMAP_HOST"];
@@ -142,7 +128,7 @@ namespace zenreRio.Tests
         [Fact]
         public void ImportNowUploadsTheCheckedInboxToTheServer()
         {
-            OpenMainWindow("Inbox");
+            main = Ui.OpenPst("Inbox");
             var rows = ImportNow(true);
 
             var row = rows.Single();
@@ -155,7 +141,7 @@ namespace zenreRio.Tests
         [Fact]
         public void WithoutRootUploadTheFoldersSitUnderTheFileName()
         {
-            OpenMainWindow("Inbox");
+            main = Ui.OpenPst("Inbox");
             Assert.Equal("Outlook_1\\Top of Personal Folders\\Inbox", ImportNow(false).Single().folder_path);
 
             Assert.Equal(InboxSubjects.OrderBy(s => s), Subjects("Outlook_1/Top of Personal Folders/Inbox"));
@@ -165,7 +151,7 @@ namespace zenreRio.Tests
         [Fact]
         public void AWrongPasswordFailsTheLoginWithTheServersMessageAndOpensNoExport()
         {
-            OpenMainWindow("Inbox");
+            main = Ui.OpenPst("Inbox");
             string failure = null;
             bool keptOpen = false;
             var login = Ui.Expect<IMAPLogin>(f =>
@@ -189,7 +175,7 @@ namespace zenreRio.Tests
         [Fact]
         public void AnEmptyFieldIsRefusedAndKeepsTheLoginOpen()
         {
-            OpenMainWindow("Inbox");
+            main = Ui.OpenPst("Inbox");
             string refused = null;
             bool keptOpen = false;
             var login = Ui.Expect<IMAPLogin>(f =>

@@ -28,20 +28,11 @@ namespace zenreRio.Tests
             Directory.Delete(destination, true);
         }
 
-        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
-        }
-
         // opens Outlook_1.pst, checks the folders, picks the conversion type (null: the first) and Saves to dest;
         // setUp acts on the loaded dialog first. Returns the message shown on Save.
         string Import(string dest, string type, string[] folders, Action<ImportIntoOutlook> setUp = null)
         {
-            main = new MainWindow();
-            main.Show();
-            main.OpenSourceFiles(new[] { Ui.Data("Outlook_1.pst") });
-            foreach (TreeNode node in Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes))
-                node.Checked = folders.Contains(node.Name);
+            main = Ui.OpenPst(folders);
             var message = Ui.ExpectMessage();
             ImportIntoOutlook shown = null;
             var dialog = Ui.Expect<ImportIntoOutlook>(f =>

@@ -23,14 +23,9 @@ namespace zenreRio.Tests
 
         TreeView Tree(string name) { return Ui.Get<TreeView>(main, name); }
 
-        static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
-        }
-
         static TreeNode Node(TreeView tree, string text)
         {
-            return All(tree.Nodes).Single(n => n.Text == text);
+            return Ui.Nodes(tree.Nodes).Single(n => n.Text == text);
         }
 
         List<global::zenreRio.ExMailHeaderClass> Rows()
@@ -62,7 +57,7 @@ namespace zenreRio.Tests
             Assert.Equal(Node(Tree("treeView1"), "Contacts(1)").FullPath, Node(Tree("treeViewContact"), "Contacts(1)").FullPath);
             Assert.Equal(Node(Tree("treeView1"), "Calendar(1)").FullPath, Node(Tree("treeViewCalendar"), "Calendar(1)").FullPath);
             Assert.Equal(Node(Tree("treeView1"), "SubInbox").FullPath, Node(Tree("treeViewMails"), "SubInbox").FullPath);
-            Assert.DoesNotContain(All(Tree("treeViewMails").Nodes), n => n.Text == "Contacts(1)");
+            Assert.DoesNotContain(Ui.Nodes(Tree("treeViewMails").Nodes), n => n.Text == "Contacts(1)");
             Assert.Single(Ui.Get<List<global::zenreRio.clsFolderList>>(main, "FolderListContact"));
             Assert.Equal("Tasks", Ui.Get<List<global::zenreRio.clsFolderList>>(main, "FolderListTask").Single().folderInfo.DisplayName);
         }

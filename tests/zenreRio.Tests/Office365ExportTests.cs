@@ -31,21 +31,6 @@ namespace zenreRio.Tests
             Directory.Delete(mailboxRoot, true);
         }
 
-        void OpenMainWindow(params string[] checkedFolders)
-        {
-            main = new MainWindow();
-            main.Show();
-            main.OpenSourceFiles(new[] { Ui.Data("Outlook_1.pst") });
-            foreach (TreeNode node in Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes).ToList())
-                if (checkedFolders.Contains(node.Text))
-                    node.Checked = true;
-        }
-
-        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
-        }
-
         static Task<string> ExpectBasicLogin(string user, string password = "secret")
         {
             return Ui.Expect<EWS_Office365Login>(f =>
@@ -64,7 +49,7 @@ namespace zenreRio.Tests
         [Fact]
         public void BasicLoginAndImportNowPutTheCheckedFoldersIntoTheMailbox()
         {
-            OpenMainWindow("Inbox(8)", "Calendar(1)", "Contacts(1)");
+            main = Ui.OpenPst("Inbox", "Calendar", "Contacts");
             var login = ExpectBasicLogin("user@example.com");
             var export = Ui.Expect<OSTExportToOffice365>(f =>
             {
@@ -92,7 +77,7 @@ namespace zenreRio.Tests
         [Fact]
         public void MfaLoginFailsWithTheSignInMessageAndOpensNoExport()
         {
-            OpenMainWindow("Inbox(8)");
+            main = Ui.OpenPst("Inbox");
             string failure = null;
             bool keptOpen = false;
             var login = Ui.Expect<EWS_Office365Login>(f =>
@@ -118,7 +103,7 @@ namespace zenreRio.Tests
         [Fact]
         public void EmptyFieldsAreRefusedAndKeepTheLoginOpen()
         {
-            OpenMainWindow("Inbox(8)");
+            main = Ui.OpenPst("Inbox");
             string refused = null;
             bool keptOpen = false;
             var login = Ui.Expect<EWS_Office365Login>(f =>
@@ -139,7 +124,7 @@ namespace zenreRio.Tests
         [Fact]
         public void MappingAFileToAnotherMailboxChangesItsTarget()
         {
-            OpenMainWindow("Inbox(8)");
+            main = Ui.OpenPst("Inbox");
             ExpectBasicLogin("user@example.com");
             string target = null;
             var export = Ui.Expect<OSTExportToOffice365>(f =>

@@ -44,6 +44,22 @@ namespace zenreRio.Tests
             return Path.Combine(RepoDir(), "..", "shared", "data", file);
         }
 
+        public static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
+        // the main window with Outlook_1.pst open and only the named folders of its folder tree checked
+        public static global::zenreRio.zenreRio OpenPst(params string[] checkedFolders)
+        {
+            var main = new global::zenreRio.zenreRio();
+            main.Show();
+            main.OpenSourceFiles(new[] { Data("Outlook_1.pst") });
+            foreach (TreeNode node in Nodes(Get<TreeView>(main, "treeView1").Nodes))
+                node.Checked = checkedFolders.Contains(node.Name);
+            return main;
+        }
+
         public static string TempDir()
         {
             string p = Path.Combine(Path.GetTempPath(), "zenreRio-test-" + Guid.NewGuid().ToString("N"));
