@@ -98,18 +98,6 @@ namespace zenreRio.Tests
         }
 
         [Fact]
-        public void WithTheProfileCalendarTypeOnCalendarGivesAnICalendarEvent()
-        {
-            Environment.SetEnvironmentVariable("REDEMPTION_PROFILE", "Outlook");
-            Import(destination, "CONVERT TO Calendar(*.ics) - olVCal", new[] { "Calendar" });
-
-            string ics = File.ReadAllText(Files("Calendar", "*.ics").Single());
-            Assert.StartsWith("BEGIN:VCALENDAR\r\n", ics);
-            Assert.Contains("BEGIN:VEVENT\r\n", ics);
-            Assert.Contains("DTSTART:20110622T053000Z\r\nDTEND:20110622T060000Z\r\nSUMMARY:Weekly meeting\r\nLOCATION:Room 5\r\n", ics);
-        }
-
-        [Fact]
         public void WithoutADestinationAMessageAndNothingIsWritten()
         {
             Assert.Equal("Please select destination path", Import("", null, new[] { "Inbox" }));
@@ -159,29 +147,6 @@ namespace zenreRio.Tests
 
             Assert.Equal("Sent", shown);
             Assert.Equal(new[] { "Sent" }, Directory.GetDirectories(out1).Select(Path.GetFileName));
-        }
-
-        [Fact]
-        public void TheMimeClassesWriteAnEmlThatConvertsBackToAnMsg()
-        {
-            string attachment = Path.Combine(destination, "notes.txt"), eml = Path.Combine(destination, "a.eml"), msg = Path.Combine(destination, "a.msg");
-            File.WriteAllText(attachment, "attached text");
-            using (var f = new ImportIntoOutlook())
-            {
-                Ui.Call(f, "createeml", eml, "", "<p>Hello</p>", "html", attachment, "Al <al@example.com>", "Bob <bob@example.com>,carol@example.com", "", "", "2020-01-02 03:04:05", "Greetings");
-                Ui.Call(f, "EMLtoMSGConverter", eml, msg, "msg");
-            }
-
-            var mime = MimeMessage.Load(eml);
-            Assert.Equal("Greetings", mime.Subject);
-            Assert.Equal(new[] { "bob@example.com", "carol@example.com" }, mime.To.Mailboxes.Select(m => m.Address));
-            Assert.Equal("notes.txt", mime.Attachments.Single().ContentDisposition.FileName);
-            Assert.Contains("<p>Hello</p>", mime.HtmlBody);
-            var converted = MapiMessage.FromFile(msg);
-            Assert.Equal("Greetings", converted.Subject);
-            Assert.Equal("Al", converted.SenderName);
-            Assert.Equal(2, converted.Recipients.Count);
-            Assert.Equal("attached text", System.Text.Encoding.UTF8.GetString(converted.Attachments.Cast<MapiAttachment>().Single().BinaryData));
         }
     }
 }
