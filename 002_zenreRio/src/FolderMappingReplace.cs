@@ -18,10 +18,6 @@ namespace vsoftware_comman_api
         // MappingPath (FolderMapping.ini) holds one "source=destination" line per folder
         private void FolderMappingReplace_Load(object sender, EventArgs e)
         {
-            if (_mappingFolders == null)
-            {
-                _mappingFolders = new List<MappingFolderReplace>();
-            }
             try
             {
                 if (File.Exists(MappingPath))

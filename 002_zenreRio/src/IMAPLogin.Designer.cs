@@ -79,7 +79,6 @@ namespace zenreRio
             this.textBoxServer.Name = "textBoxServer";
             this.textBoxServer.Size = new System.Drawing.Size(270, 20);
             this.textBoxServer.TabIndex = 3;
-            this.textBoxServer.Text = "imap.gmail.com";
             // 
             // labelPort
             // 

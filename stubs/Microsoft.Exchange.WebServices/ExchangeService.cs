@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 
 namespace Microsoft.Exchange.WebServices.Data
 {
@@ -15,7 +14,7 @@ namespace Microsoft.Exchange.WebServices.Data
     public class WebCredentials : ExchangeCredentials
     {
         public WebCredentials(string username, string password) { UserName = username; }
-        public string UserName { get; }
+        internal string UserName { get; }
     }
 
     public class OAuthCredentials : ExchangeCredentials
@@ -28,7 +27,7 @@ namespace Microsoft.Exchange.WebServices.Data
         public Uri Url { get; set; }
         public ExchangeCredentials Credentials { get; set; }
         public IDictionary<string, string> HttpHeaders { get; } = new Dictionary<string, string>();
-        public int Timeout { get; set; } = 100000;
+        public int Timeout { get; set; }
 
         // the signed-in mailbox: the basic-login user, else the X-AnchorMailbox header
         internal string OwnMailbox
@@ -45,7 +44,7 @@ namespace Microsoft.Exchange.WebServices.Data
         public FindFoldersResults FindFolders(FolderId parentFolderId, FolderView view)
         {
             var results = new FindFoldersResults();
-            foreach (string dir in Directory.GetDirectories(parentFolderId.Resolve(this)).Take(view.PageSize))
+            foreach (string dir in Directory.GetDirectories(parentFolderId.Resolve(this)))
                 results.Add(new Folder(this) { DisplayName = Path.GetFileName(dir), Id = new FolderId(dir) });
             return results;
         }
@@ -61,7 +60,7 @@ namespace Microsoft.Exchange.WebServices.Data
     public class Mailbox
     {
         public Mailbox(string smtpAddress) { Address = smtpAddress; }
-        public string Address { get; }
+        internal string Address { get; }
         public static implicit operator Mailbox(string smtpAddress) { return new Mailbox(smtpAddress); }
     }
 
@@ -99,8 +98,7 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class FolderView
     {
-        public FolderView(int pageSize) { PageSize = pageSize; }
-        public int PageSize { get; }
+        public FolderView(int pageSize) { }
     }
 
     public class FindFoldersResults : List<Folder> { }

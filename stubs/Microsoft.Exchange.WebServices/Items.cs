@@ -24,16 +24,16 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class MessageBody
     {
-        public MessageBody(BodyType bodyType, string text) { Text = text; }
-        public string Text { get; }
+        readonly string text;
+        public MessageBody(BodyType bodyType, string text) { this.text = text; }
         public static implicit operator MessageBody(string text) { return new MessageBody(BodyType.Text, text); }
-        public override string ToString() { return Text; }
+        public override string ToString() { return text; }
     }
 
     public class MimeContent
     {
         public MimeContent(string characterSet, byte[] content) { Content = content; }
-        public byte[] Content { get; }
+        internal byte[] Content { get; }
     }
 
     public class ExtendedPropertyDefinition

@@ -10,9 +10,8 @@ namespace Guifreaks.NavigationBar
 
     public class NaviBandEventArgs : EventArgs
     {
-        public NaviBandEventArgs(NaviBand newActiveBand) { NewActiveBand = newActiveBand; }
+        internal NaviBandEventArgs(NaviBand newActiveBand) { NewActiveBand = newActiveBand; }
         public NaviBand NewActiveBand { get; }
-        public bool Cancel { get; set; }
     }
 
     public class NaviBand : Control
@@ -48,7 +47,7 @@ namespace Guifreaks.NavigationBar
         protected override void InsertItem(int index, NaviBand item)
         {
             base.InsertItem(index, item);
-            if (item.Parent != bar) bar.Controls.Add(item);
+            bar.Controls.Add(item);
             if (bar.ActiveBand == null) bar.ActiveBand = item;
             bar.PerformLayout();
         }
@@ -64,24 +63,16 @@ namespace Guifreaks.NavigationBar
 
         public event NaviBandEventHandler ActiveBandChanging;
 
-        public NaviBand ActiveBand
+        internal NaviBand ActiveBand
         {
             get => active;
             set
             {
                 if (value == active) return;
-                var e = new NaviBandEventArgs(value);
-                ActiveBandChanging?.Invoke(this, e);
-                if (e.Cancel) return;
+                ActiveBandChanging?.Invoke(this, new NaviBandEventArgs(value));
                 active = value;
                 PerformLayout();
             }
-        }
-
-        protected override void OnControlAdded(ControlEventArgs e)
-        {
-            base.OnControlAdded(e);
-            if (e.Control is NaviBand b && !Bands.Contains(b)) Bands.Add(b);
         }
 
         protected override void OnLayout(LayoutEventArgs e)

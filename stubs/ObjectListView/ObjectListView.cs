@@ -1,4 +1,4 @@
-// Stand-in for ObjectListView (BrightIdeasSoftware): a plain ListView with one row per model object; each OLVColumn shows the object's AspectName property or field.
+// Stand-in for ObjectListView (BrightIdeasSoftware): a plain ListView with one row per model object; each OLVColumn shows the object's AspectName property.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,19 +15,12 @@ namespace BrightIdeasSoftware
         public bool FillsFreeSpace { get; set; }
         public Rectangle? CellPadding { get; set; }
 
-        internal string GetText(object row)
-        {
-            if (row == null || string.IsNullOrEmpty(AspectName)) return "";
-            var t = row.GetType();
-            var p = t.GetProperty(AspectName);
-            object v = p != null ? p.GetValue(row, null) : t.GetField(AspectName)?.GetValue(row);
-            return v?.ToString() ?? "";
-        }
+        internal string GetText(object row) => row.GetType().GetProperty(AspectName)?.GetValue(row, null)?.ToString() ?? "";
     }
 
     public class ObjectListView : ListView, ISupportInitialize
     {
-        public enum ColumnSelectBehaviour { None, InlineMenu, Submenu, ModelDialog }
+        public enum ColumnSelectBehaviour { Submenu }
 
         public List<OLVColumn> AllColumns { get; } = new List<OLVColumn>();
         public bool HeaderUsesThemes { get; set; }
@@ -77,8 +70,7 @@ namespace BrightIdeasSoftware
 
         void Fill(ListViewItem item)
         {
-            var texts = Columns.Cast<ColumnHeader>().Select(c => (c as OLVColumn)?.GetText(item.Tag) ?? "").ToList();
-            if (texts.Count == 0) texts.Add(item.Tag?.ToString() ?? "");
+            var texts = Columns.Cast<OLVColumn>().Select(c => c.GetText(item.Tag)).ToList();
             item.Text = texts[0];
             while (item.SubItems.Count < texts.Count) item.SubItems.Add("");
             for (int i = 1; i < texts.Count; i++) item.SubItems[i].Text = texts[i];

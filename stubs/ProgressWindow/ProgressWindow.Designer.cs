@@ -1,3 +1,4 @@
+// Stand-in for the vsCommonUI ProgressWindow: the dialog's status label and Cancel button.
 namespace vsCommonUI
 {
     partial class ProgressWindow

@@ -23,11 +23,7 @@ namespace Redemption
 
     public interface _MAPIProp { }
 
-    public enum rdoDefaultFolders
-    {
-        olFolderDeletedItems = 3, olFolderOutbox = 4, olFolderSentMail = 5, olFolderInbox = 6, olFolderCalendar = 9,
-        olFolderContacts = 10, olFolderJournal = 11, olFolderTasks = 13, olFolderDrafts = 16
-    }
+    public enum rdoDefaultFolders { olFolderInbox = 6, olFolderDrafts = 16 }
 
     public class RDOSession
     {
@@ -91,7 +87,7 @@ namespace Redemption
 
     public class RDOStore
     {
-        public RDOStore()
+        internal RDOStore()
         {
             IPMRootFolder.Folders.Add("Inbox", rdoDefaultFolders.olFolderInbox);
             IPMRootFolder.Folders.Add("Drafts", rdoDefaultFolders.olFolderDrafts);
@@ -138,8 +134,6 @@ namespace Redemption
     public class RDOMail : _MAPIProp
     {
         private MapiMessage message = new MapiMessage();
-
-        public string Subject { get { return message.Subject; } set { message.Subject = value; } }
 
         // Type: rdoSaveAsType, of which the stand-in reads olMSG (3) only
         public void Import(string Path, object Type = null)

@@ -22,7 +22,7 @@ namespace zenreRio.Tests
 
         public void Dispose()
         {
-            main?.Close();
+            main?.Dispose();
             Directory.Delete(destination, true);
         }
 

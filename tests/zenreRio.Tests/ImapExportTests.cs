@@ -82,7 +82,7 @@ namespace zenreRio.Tests
 
         public void Dispose()
         {
-            main?.Close();
+            main?.Dispose();
         }
 
         void Login(IMAPLogin f, string password)

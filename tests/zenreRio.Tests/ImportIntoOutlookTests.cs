@@ -22,7 +22,7 @@ namespace zenreRio.Tests
 
         public void Dispose()
         {
-            main?.Close();
+            main?.Dispose();
             Environment.SetEnvironmentVariable("REDEMPTION_PROFILE", null);
             Environment.SetEnvironmentVariable("LOCALAPPDATA", localAppData);
             Directory.Delete(destination, true);

@@ -27,7 +27,7 @@ namespace zenreRio.Tests
         public void Dispose()
         {
             dialogs.ForEach(f => f.Dispose());
-            main?.Close();
+            main?.Dispose();
             Directory.Delete(mailboxRoot, true);
         }
 

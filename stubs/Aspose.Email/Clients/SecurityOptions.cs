@@ -5,7 +5,6 @@ namespace Aspose.Email.Clients
     {
         None,
         SSLExplicit,
-        SSLImplicit,
-        Auto
+        SSLImplicit
     }
 }

@@ -7,8 +7,6 @@ namespace Aspose.Email.Mapi
 {
     public class MapiMessage : MapiPropertyBag
     {
-        public MapiMessage() { }
-
         public MapiRecipientCollection Recipients { get; } = new MapiRecipientCollection();
         public MapiAttachmentCollection Attachments { get; } = new MapiAttachmentCollection();
 
@@ -44,7 +42,7 @@ namespace Aspose.Email.Mapi
             get
             {
                 byte[] b = Get(0x1009) as byte[];
-                return b == null ? null : Encoding.GetEncoding(28591).GetString(CompressedRtf.Decompress(b));
+                return b == null ? null : Encoding.GetEncoding(28591).GetString(CompressedRtf.Decompress(b)).TrimEnd('\0');
             }
         }
 

@@ -95,8 +95,7 @@ namespace Aspose.Email.Mapi
                 if (v is string || v is byte[])
                 {
                     byte[] data = v as byte[] ?? Encoding.Unicode.GetBytes((string)v);
-                    using (CfbStream s = st.CreateStream(Sub + (p.Key << 16 | type).ToString("X8")))
-                        s.Write(data, 0, data.Length);
+                    WriteStream(st, Sub + (p.Key << 16 | type).ToString("X8"), data);
                     w.Write(v is string ? data.Length + 2 : data.Length);
                     w.Write(0);
                 }
@@ -113,9 +112,7 @@ namespace Aspose.Email.Mapi
                 w.Write(-1);
                 w.Write(0);
             }
-            byte[] bytes = ((MemoryStream)w.BaseStream).ToArray();
-            using (CfbStream s = st.CreateStream(Props))
-                s.Write(bytes, 0, bytes.Length);
+            WriteStream(st, Props, ((MemoryStream)w.BaseStream).ToArray());
         }
 
         static ushort TypeOf(object v)

@@ -64,7 +64,6 @@ namespace zenreRio
                     service.Credentials = new WebCredentials(user, textBoxPassword.Text);
                 }
                 Folder.Bind(service, WellKnownFolderName.MsgFolderRoot);
-                service.Timeout = 900000;
                 access.exservices = service;
                 access.currentmailbox = user;
                 _access_paramiter = access;

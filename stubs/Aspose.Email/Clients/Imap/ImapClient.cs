@@ -14,8 +14,7 @@ namespace Aspose.Email.Clients.Imap
         {
             var socketOptions = securityOptions == SecurityOptions.None ? SecureSocketOptions.None
                 : securityOptions == SecurityOptions.SSLExplicit ? SecureSocketOptions.StartTls
-                : securityOptions == SecurityOptions.SSLImplicit ? SecureSocketOptions.SslOnConnect
-                : SecureSocketOptions.Auto;
+                : SecureSocketOptions.SslOnConnect;
             client.Connect(host, port, socketOptions);
             client.Authenticate(username, password);
         }
@@ -60,7 +59,7 @@ namespace Aspose.Email.Clients.Imap
 
     public class ImapFolderInfo
     {
-        public ImapFolderInfo(string name) { Name = name; }
+        internal ImapFolderInfo(string name) { Name = name; }
 
         public string Name { get; }
     }
