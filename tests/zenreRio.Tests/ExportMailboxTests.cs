@@ -22,6 +22,7 @@ namespace zenreRio.Tests
 
         public void Dispose()
         {
+            Ui.DisposeDialogs();
             main?.Dispose();
             Directory.Delete(destination, true);
         }

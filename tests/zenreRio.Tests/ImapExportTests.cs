@@ -82,6 +82,7 @@ namespace zenreRio.Tests
 
         public void Dispose()
         {
+            Ui.DisposeDialogs();
             main?.Dispose();
         }
 

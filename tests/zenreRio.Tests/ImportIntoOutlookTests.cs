@@ -22,6 +22,7 @@ namespace zenreRio.Tests
 
         public void Dispose()
         {
+            Ui.DisposeDialogs();
             main?.Dispose();
             Environment.SetEnvironmentVariable("REDEMPTION_PROFILE", null);
             Environment.SetEnvironmentVariable("LOCALAPPDATA", localAppData);

@@ -18,6 +18,7 @@ namespace zenreRio.Tests
 
         public void Dispose()
         {
+            Ui.DisposeDialogs();
             main.Dispose();
         }
 

@@ -27,6 +27,7 @@ namespace zenreRio.Tests
         public void Dispose()
         {
             dialogs.ForEach(f => f.Dispose());
+            Ui.DisposeDialogs();
             main?.Dispose();
             Directory.Delete(mailboxRoot, true);
         }

@@ -120,7 +120,10 @@ namespace zenreRio.Tests
                 {
                     try
                     {
-                        if (handled.Contains(f) || !f.IsHandleCreated || !f.Visible || !f.Modal)
+                        bool seen;
+                        lock (handled)
+                            seen = handled.Contains(f);
+                        if (seen || !f.IsHandleCreated || !f.Visible || !f.Modal)
                             continue;
                         Expectation e;
                         lock (expectations)
@@ -131,7 +134,8 @@ namespace zenreRio.Tests
                         }
                         if (e == null && !IsMessageBox(f))
                             continue;
-                        handled.Add(f);
+                        lock (handled)
+                            handled.Add(f);
                         // BeginInvoke: an action may open the next modal dialog, which this thread answers too
                         f.BeginInvoke((MethodInvoker)(() =>
                         {
@@ -156,6 +160,17 @@ namespace zenreRio.Tests
                         Console.WriteLine("Ui watcher: " + ex.Message);
                     }
                 }
+            }
+        }
+
+        // the dialogs the handlers showed and never disposed: Mono may crash finalizing them at exit
+        public static void DisposeDialogs()
+        {
+            lock (handled)
+            {
+                foreach (Form f in handled)
+                    f.Dispose();
+                handled.Clear();
             }
         }
 
