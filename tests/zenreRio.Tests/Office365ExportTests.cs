@@ -14,6 +14,9 @@ namespace zenreRio.Tests
     public class Office365ExportTests : IDisposable
     {
         readonly string mailboxRoot = Ui.TempDir();
+        readonly string mailbox;
+        // the export window's log folder (LocalSourceStore)
+        readonly string logDir;
         MainWindow main;
         // dialogs that showed a MessageBox: Mono keeps it as their owned form, and finalizing them undisposed crashes
         readonly List<Form> dialogs = new List<Form>();
@@ -22,6 +25,8 @@ namespace zenreRio.Tests
         {
             Environment.SetEnvironmentVariable("EWS_STANDIN_ROOT", mailboxRoot);
             Environment.SetEnvironmentVariable("MSAL_AUTHORITY", "https://127.0.0.1:9/");
+            mailbox = Path.Combine(mailboxRoot, "user@example.com");
+            logDir = Directory.CreateDirectory(Path.Combine(mailboxRoot, "EXPORTLOG")).FullName;
         }
 
         public void Dispose()
@@ -42,6 +47,27 @@ namespace zenreRio.Tests
             });
         }
 
+        // Export to Office 365 with a basic login as user@example.com; act runs in the export window, which logs to logDir
+        void Export(Action<OSTExportToOffice365> act)
+        {
+            ExpectBasicLogin("user@example.com");
+            var export = Ui.Expect<OSTExportToOffice365>(f =>
+            {
+                f.LocalSourceStore = logDir;
+                act(f);
+                f.Close();
+            });
+            Ui.Click(main, "toolStripButton6_Click");
+            Assert.True(export.Wait(0));
+        }
+
+        // Import Now, until the run has ended
+        static void ImportNow(OSTExportToOffice365 f)
+        {
+            Ui.Click(f, "buttonMigration_Click");
+            Ui.Pump(() => Ui.Get<Label>(f, "toolStripStatusL1").Text == "Saving process has been completed successfully");
+        }
+
         static string[] ItemFiles(string folder, string pattern)
         {
             return Directory.Exists(folder) ? Directory.GetFiles(folder, pattern) : new string[0];
@@ -51,18 +77,8 @@ namespace zenreRio.Tests
         public void BasicLoginAndImportNowPutTheCheckedFoldersIntoTheMailbox()
         {
             main = Ui.OpenPst("Inbox", "Calendar", "Contacts");
-            var login = ExpectBasicLogin("user@example.com");
-            var export = Ui.Expect<OSTExportToOffice365>(f =>
-            {
-                Ui.Click(f, "buttonMigration_Click");
-                var files = Ui.Get<List<sourceFileList>>(f, "sourceFileListData");
-                Ui.Pump(() => files.All(s => s.Status == "Completed") && Ui.Get<Button>(f, "buttonMigration").Enabled);
-                f.Close();
-            });
-            Ui.Click(main, "toolStripButton6_Click");
-            Assert.True(login.IsCompleted && export.IsCompleted);
+            Export(ImportNow);
 
-            string mailbox = Path.Combine(mailboxRoot, "user@example.com");
             var subjects = ItemFiles(Path.Combine(mailbox, "Inbox"), "*.eml").Select(f => MimeMessage.Load(f).Subject).OrderBy(s => s);
             Assert.Equal(new[] { "check sent date of this message", "HTML body", "message 1", "message 2", "Microsoft Office Outlook Test Message",
                 "Microsoft Outlook Test Message", "Multiple attachments", "this message contains embedded MSG" }.OrderBy(s => s), subjects);
@@ -73,6 +89,46 @@ namespace zenreRio.Tests
             Assert.Contains("DisplayName=Saqib Razzaq\n", contact);
             Assert.Contains("GivenName=Saqib\n", contact);
             Assert.Contains("EmailAddresses.EmailAddress1=Saqib Razzaq <saqib.razzaq@xp.local>\n", contact);
+        }
+
+        [Fact]
+        public void ImportNowSkipsTheItemsTheExportLogHoldsUntilCleanLogData()
+        {
+            main = Ui.OpenPst("Inbox", "Contacts");
+            var counts = new List<int>();
+            int logged = 0;
+            Export(f =>
+            {
+                ImportNow(f);
+                counts.Add(Directory.GetFiles(mailbox, "*", SearchOption.AllDirectories).Length);
+                logged = Directory.GetFiles(logDir, "Success_*.txt").Length;
+                ImportNow(f);
+                counts.Add(Directory.GetFiles(mailbox, "*", SearchOption.AllDirectories).Length);
+                Ui.Get<CheckBox>(f, "checkBoxCleenLog").Checked = true;
+                ImportNow(f);
+                counts.Add(Directory.GetFiles(mailbox, "*", SearchOption.AllDirectories).Length);
+            });
+            Assert.Equal(new[] { 9, 9, 18 }, counts);
+            Assert.Equal(9, logged);
+        }
+
+        [Fact]
+        public void ClickHereAndOpenFolderHandTheHelpAddressAndTheLogFolderToTheOpener()
+        {
+            main = Ui.OpenPst("Inbox");
+            string log = Path.Combine(mailboxRoot, "opened.log");
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
+            bool keptOpen = false;
+            Export(f =>
+            {
+                Ui.Click(f, "button2_Click_1");
+                Ui.Click(f, "button1_Click_1");
+                Ui.Pump(() => File.Exists(log) && File.ReadAllLines(log).Length == 2, 30);
+                keptOpen = f.Visible;
+            });
+            Assert.True(keptOpen);
+            Assert.Equal(new[] { "https://www.mailtools.example/setting/disable-ews-throttling-in-exchange-online.html", logDir }.OrderBy(l => l),
+                File.ReadAllLines(log).OrderBy(l => l));
         }
 
         [Fact]

@@ -143,10 +143,19 @@ namespace zenreRio.Tests
                             if (IsMessageBox(f))
                                 lock (Messages)
                                     Messages.Add(text);
-                            if (e != null)
-                                e.Done.TrySetResult(text);
-                            if (e != null && e.Act != null)
-                                e.Act(f);
+                            try
+                            {
+                                if (e != null && e.Act != null)
+                                    e.Act(f);
+                                if (e != null)
+                                    e.Done.TrySetResult(text);
+                            }
+                            catch (Exception ex)
+                            {
+                                // a step that throws ends its dialog and fails its task, so the test fails instead of hanging
+                                e.Done.TrySetException(ex);
+                                f.Close();
+                            }
                             if (IsMessageBox(f) && f.Visible)
                             {
                                 if (f.DialogResult == DialogResult.None)

@@ -16,6 +16,9 @@ namespace zenreRio
     {
         public ExchangeService exservices { get; set; }
         public Folder EWS_CurrentFolder { get { return CurrentFolder; } set { CurrentFolder = value; } }
+        // the export log files of the item being imported (LocalSourceStore\Success_<entry id>.txt, Error_<entry id>.txt)
+        public string MessageEntryIdPathSuccess { get; set; }
+        public string MessageEntryIdPathError { get; set; }
 
         string currentmailbox = "";
         string tempPath = Path.GetTempPath();
@@ -238,11 +241,25 @@ namespace zenreRio
         private void WriteSuccess(String SuccessMessage)
         {
             status = SuccessMessage;
+            try
+            {
+                File.WriteAllText(MessageEntryIdPathSuccess, SuccessMessage);
+                if (File.Exists(MessageEntryIdPathError))
+                {
+                    File.Delete(MessageEntryIdPathError);
+                }
+            }
+            catch { }
         }
 
         private void WriteError(String errorMessage)
         {
             status = "Error -- " + errorMessage;
+            try
+            {
+                File.WriteAllText(MessageEntryIdPathError, errorMessage);
+            }
+            catch { }
         }
                
 

@@ -933,6 +933,8 @@ namespace zenreRio
                                                                             MessageEntryId = ReplaceInvalidChars(mi.EntryIdString);
                                                                             MessageEntryIdPathError = PathCombine(LocalSourceStore, "Error_" + MessageEntryId + ".txt");
                                                                             MessageEntryIdPathSuccess = PathCombine(LocalSourceStore, "Success_" + MessageEntryId + ".txt");
+                                                                            o365_Lib.MessageEntryIdPathSuccess = MessageEntryIdPathSuccess;
+                                                                            o365_Lib.MessageEntryIdPathError = MessageEntryIdPathError;
                                                                             if (!File.Exists(MessageEntryIdPathSuccess))
                                                                             {
                                                                                 if (o365_Lib.exservices != null && o365_Lib.EWS_CurrentFolder != null)
@@ -1330,7 +1332,7 @@ namespace zenreRio
         {
             if (Directory.Exists(LocalSourceStore))
             {
-                System.Diagnostics.Process.Start(LocalSourceStore);
+                System.Diagnostics.Process.Start("xdg-open", "\"" + LocalSourceStore + "\"");
             }
         }
 
@@ -1352,7 +1354,7 @@ namespace zenreRio
 
         private void button2_Click_1(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://www.mailtools.example/setting/disable-ews-throttling-in-exchange-online.html");
+            System.Diagnostics.Process.Start("xdg-open", "https://www.mailtools.example/setting/disable-ews-throttling-in-exchange-online.html");
         }
 
         private void _addMappingFolder(MappingFolderReplace items)
