@@ -97,16 +97,17 @@ namespace zenreRio.Tests
             main = Ui.OpenPst("Inbox", "Contacts");
             var counts = new List<int>();
             int logged = 0;
+            void CountItems() { counts.Add(Directory.GetFiles(mailbox, "*", SearchOption.AllDirectories).Length); }
             Export(f =>
             {
                 ImportNow(f);
-                counts.Add(Directory.GetFiles(mailbox, "*", SearchOption.AllDirectories).Length);
+                CountItems();
                 logged = Directory.GetFiles(logDir, "Success_*.txt").Length;
                 ImportNow(f);
-                counts.Add(Directory.GetFiles(mailbox, "*", SearchOption.AllDirectories).Length);
+                CountItems();
                 Ui.Get<CheckBox>(f, "checkBoxCleenLog").Checked = true;
                 ImportNow(f);
-                counts.Add(Directory.GetFiles(mailbox, "*", SearchOption.AllDirectories).Length);
+                CountItems();
             });
             Assert.Equal(new[] { 9, 9, 18 }, counts);
             Assert.Equal(9, logged);
