@@ -61,6 +61,18 @@ namespace zenreRio.Tests
             Assert.True(export.Wait(0));
         }
 
+        // Login with "Modern Authentication (MFA)": the text of the message it shows
+        static string MfaLogin(EWS_Office365Login f)
+        {
+            Ui.Get<RadioButton>(f, "radioButtonMFA").Checked = true;
+            Ui.Get<TextBox>(f, "textBoxClientId").Text = "00000000-0000-0000-0000-000000000001";
+            Ui.Get<TextBox>(f, "textBoxTenantId").Text = "contoso.example";
+            var message = Ui.ExpectMessage();
+            Ui.Click(f, "buttonLogin_Click");
+            Ui.Pump(message);
+            return message.Result;
+        }
+
         // Import Now, until the run has ended
         static void ImportNow(OSTExportToOffice365 f)
         {
@@ -140,13 +152,7 @@ namespace zenreRio.Tests
             bool keptOpen = false;
             var login = Ui.Expect<EWS_Office365Login>(f =>
             {
-                Ui.Get<RadioButton>(f, "radioButtonMFA").Checked = true;
-                Ui.Get<TextBox>(f, "textBoxClientId").Text = "00000000-0000-0000-0000-000000000001";
-                Ui.Get<TextBox>(f, "textBoxTenantId").Text = "contoso.example";
-                var message = Ui.ExpectMessage();
-                Ui.Click(f, "buttonLogin_Click");
-                Ui.Pump(message);
-                failure = message.Result;
+                failure = MfaLogin(f);
                 keptOpen = f.Visible;
                 dialogs.Add(f);
                 f.Close();
@@ -156,6 +162,44 @@ namespace zenreRio.Tests
             Assert.StartsWith("Login failed: ", failure);
             Assert.Null(Ui.Get<object>(main, "exservices"));
             Assert.False(Ui.Get<bool>(main, "connecting_thread"));
+        }
+
+        // the sign-in stand-in that tests/run.sh started (stubs/SignInService)
+        [Fact]
+        public void MfaSignInThroughTheSignInServiceImportsAndRefreshesTheToken()
+        {
+            string user = Environment.GetEnvironmentVariable("ZR_SIGNIN_USER");
+            Environment.SetEnvironmentVariable("MSAL_AUTHORITY", "https://localhost:" + Environment.GetEnvironmentVariable("ZR_SIGNIN_PORT") + "/");
+            main = Ui.OpenPst("Inbox");
+            string target = null, expiry = null, shownExpiry = null, tokenBefore = null, tokenAfter = null;
+            var labels = new List<string>();
+            var login = Ui.Expect<EWS_Office365Login>(f =>
+            {
+                // a failed sign-in keeps the login open: failing here closes it
+                Assert.Contains(user + " is signed in", MfaLogin(f));
+            });
+            var export = Ui.Expect<OSTExportToOffice365>(f =>
+            {
+                target = Ui.Get<List<sourceFileList>>(f, "sourceFileListData").Single().Mailbox;
+                f.LocalSourceStore = logDir;
+                ImportNow(f);
+                var label = Ui.Get<Label>(f, "labelTokan");
+                var access = Ui.Get<AccessParameters>(f, "_access_paramiter");
+                expiry = user + " Tokan Expire Time : " + access.authResult.ExpiresOn.LocalDateTime + " (Minute :59.";
+                shownExpiry = label.Text;
+                tokenBefore = access.authResult.AccessToken;
+                label.TextChanged += (s, e) => labels.Add(label.Text);
+                Ui.Click(f, "buttonRefresh_Click");
+                tokenAfter = access.authResult.AccessToken;
+                f.Close();
+            });
+            Ui.Click(main, "toolStripButton6_Click");
+            Assert.True(login.Wait(0) && export.Wait(0));
+            Assert.Equal(user, target);
+            Assert.StartsWith(expiry, shownExpiry);
+            Assert.Equal(8, ItemFiles(Path.Combine(mailboxRoot, user, "Inbox"), "*.eml").Length);
+            Assert.Contains("Refresh tokan Successfully: " + user, labels);
+            Assert.NotEqual(tokenBefore, tokenAfter);
         }
 
         [Fact]
