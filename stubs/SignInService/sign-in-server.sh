@@ -10,7 +10,7 @@ set -e
 D=${ZR_SIGNIN_DIR:-/tmp/zr-signin.$PPID}
 # Mono's certificate store of this user, where cert-sync --user writes and the program looks
 STORE=${XDG_CONFIG_HOME:-$HOME/.config}/.mono
-store_files() { mkdir -p "$STORE" && (cd "$STORE" && find . -type f | sort); }
+store_files() { [ ! -d "$STORE" ] || find "$STORE" | sort; }
 case "$1" in
 start)
   mkdir -p "$D"
@@ -34,7 +34,7 @@ start)
 stop)
   [ -f "$D/pid" ] || { echo "no server in $D" >&2; exit 1; }
   kill "$(cat "$D/pid")" 2>/dev/null || true
-  (cd "$STORE" && xargs -r rm -f < "$D/store.added")
+  sort -r "$D/store.added" | xargs -r -d '\n' rm -df
   rm -rf "$D"
   ;;
 *)
