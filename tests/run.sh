@@ -6,8 +6,8 @@ cd "$(dirname "$0")/.."
 flock /tmp/build.lock dotnet build zenreRio.slnx -nologo -v q -clp:ErrorsOnly
 runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 eval "$(bash tests/imap-server.sh start)"
-eval "$(bash stubs/SignInService/sign-in-server.sh start)"
 trap 'bash tests/imap-server.sh stop >/dev/null 2>&1 || true; bash stubs/SignInService/sign-in-server.sh stop >/dev/null 2>&1 || true' EXIT
+eval "$(bash stubs/SignInService/sign-in-server.sh start)"
 export PATH="$PWD/stubs/xdg-open:$PATH"
 out=$(mktemp -d)
 # the launcher tests write Outlook's key into a registry of their own, not the machine's

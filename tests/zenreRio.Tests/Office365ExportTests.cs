@@ -47,10 +47,11 @@ namespace zenreRio.Tests
             });
         }
 
-        // Export to Office 365 with a basic login as user@example.com; act runs in the export window, which logs to logDir
-        void Export(Action<OSTExportToOffice365> act)
+        // Export to Office 365, signed in by login (default: a basic login as user@example.com); act runs in the export
+        // window, which logs to logDir
+        void Export(Action<OSTExportToOffice365> act, Action<EWS_Office365Login> login = null)
         {
-            ExpectBasicLogin("user@example.com");
+            var signedIn = login == null ? ExpectBasicLogin("user@example.com") : Ui.Expect(login);
             var export = Ui.Expect<OSTExportToOffice365>(f =>
             {
                 f.LocalSourceStore = logDir;
@@ -58,7 +59,7 @@ namespace zenreRio.Tests
                 f.Close();
             });
             Ui.Click(main, "toolStripButton6_Click");
-            Assert.True(export.Wait(0));
+            Assert.True(signedIn.Wait(0) && export.Wait(0));
         }
 
         // Login with "Modern Authentication (MFA)": the text of the message it shows
@@ -173,15 +174,9 @@ namespace zenreRio.Tests
             main = Ui.OpenPst("Inbox");
             string target = null, expiry = null, shownExpiry = null, tokenBefore = null, tokenAfter = null;
             var labels = new List<string>();
-            var login = Ui.Expect<EWS_Office365Login>(f =>
-            {
-                // a failed sign-in keeps the login open: failing here closes it
-                Assert.Contains(user + " is signed in", MfaLogin(f));
-            });
-            var export = Ui.Expect<OSTExportToOffice365>(f =>
+            Export(f =>
             {
                 target = Ui.Get<List<sourceFileList>>(f, "sourceFileListData").Single().Mailbox;
-                f.LocalSourceStore = logDir;
                 ImportNow(f);
                 var label = Ui.Get<Label>(f, "labelTokan");
                 var access = Ui.Get<AccessParameters>(f, "_access_paramiter");
@@ -191,10 +186,9 @@ namespace zenreRio.Tests
                 label.TextChanged += (s, e) => labels.Add(label.Text);
                 Ui.Click(f, "buttonRefresh_Click");
                 tokenAfter = access.authResult.AccessToken;
-                f.Close();
-            });
-            Ui.Click(main, "toolStripButton6_Click");
-            Assert.True(login.Wait(0) && export.Wait(0));
+            },
+            // a failed sign-in keeps the login open: failing here closes it
+            f => Assert.Contains(user + " is signed in", MfaLogin(f)));
             Assert.Equal(user, target);
             Assert.StartsWith(expiry, shownExpiry);
             Assert.Equal(8, ItemFiles(Path.Combine(mailboxRoot, user, "Inbox"), "*.eml").Length);
