@@ -53,13 +53,13 @@ namespace zenreRio.Tests
         {
             RegisterOutlook();
             string bin = Path.Combine(Ui.RepoDir(), "bin");
-            Assert.True(File.Exists(Path.Combine(bin, "zenreRio-x64.exe")));
+            Assert.True(File.Exists(Path.Combine(bin, "zenreRio.exe")));
             var launcher = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "WinAppLuncher.exe") + "\"") { UseShellExecute = false });
             try
             {
-                // sigcheck.exe is absent here, so the launcher takes a 64-bit Outlook
+                // sigcheck.exe is absent here, so the launcher cannot tell Outlook's bitness and keeps its x86 default
                 Process started = null;
-                Ui.Pump(() => (started = ChildRunning("zenreRio-x64.exe")) != null || launcher.HasExited, 60);
+                Ui.Pump(() => (started = ChildRunning("zenreRio.exe")) != null || launcher.HasExited, 60);
                 Assert.NotNull(started);
                 Assert.False(launcher.HasExited);
                 started.Kill();

@@ -118,9 +118,10 @@ namespace WinAppLuncher
                     p.Kill();
                 }
                 catch { }
+                p.Dispose();
             }
             catch { }
-            if (outlookBitness == "32-bit")
+            if (outlookBitness == "32-bit" || outlookBitness == "")
             {
                 outlookBitness = "x86";
             }
@@ -157,6 +158,7 @@ namespace WinAppLuncher
                     else
                     {
                         MessageBox.Show("We are not detected ms-outlook installed on your machine - Please check and install MS-Outlook", "IXRENIX GROUPS");
+                        return;
                     }
 
                     string exeController = "";
@@ -188,9 +190,9 @@ namespace WinAppLuncher
                     MessageBox.Show("We are not detected ms-outlook installed on your machine - Please check and install MS-Outlook", "IXRENIX GROUPS");
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                MessageBox.Show("We are not detected ms-outlook installed on your machine - Please check and install MS-Outlook", "IXRENIX GROUPS");
+                MessageBox.Show(ex.Message, "IXRENIX GROUPS");
             }
         }
         #endregion
