@@ -192,39 +192,48 @@ namespace zenreRio
                         }
                     }
                 }
-                if (IntPtr.Size == 8)
+                Invoke(new MethodInvoker(delegate ()
                 {
-                    prStatus.Text = "----------This Application Supported Outlook Bitness 64 Bits  ------";
-                }
-                else
-                {
-                    prStatus.Text = "----------This Application Supported Outlook Bitness 32 Bits  ------";
-                }
-                prStatus.ForeColor = System.Drawing.Color.Green;
+                    if (IntPtr.Size == 8)
+                    {
+                        prStatus.Text = "----------This Application Supported Outlook Bitness 64 Bits  ------";
+                    }
+                    else
+                    {
+                        prStatus.Text = "----------This Application Supported Outlook Bitness 32 Bits  ------";
+                    }
+                    prStatus.ForeColor = System.Drawing.Color.Green;
+                }));
             }
             catch (Exception ex)
             {
-                prStatus.Text = "Outlook is not install on your machine";
+                Invoke(new MethodInvoker(delegate ()
+                {
+                    prStatus.Text = "Outlook is not install on your machine";
+                }));
             }
 
-            comboBoxConversionType.Items.Clear();
-            if (!string.IsNullOrEmpty(ProfileName))
+            Invoke(new MethodInvoker(delegate ()
             {
-                comboBoxConversionType.Items.Add("CONVERT TO EML(*.eml) - olRFC822_Redemption");
-                comboBoxConversionType.Items.Add("CONVERT TO EML(*.eml) - olRFC822");
-                comboBoxConversionType.Items.Add("CONVERT TO EML(*.eml) - olRFC822_Outlook");
-                comboBoxConversionType.Items.Add("CONVERT TO MSG(*.msg) - olMSG");
-                comboBoxConversionType.Items.Add("CONVERT TO MSG(*.msg) - olMSGUnicode");
-                comboBoxConversionType.Items.Add("CONVERT TO Calendar(*.ics) - olVCal");
-                comboBoxConversionType.Items.Add("CONVERT TO Contact(*.vcf) - olVCard");
-            }
-            else
-            {
-                comboBoxConversionType.Items.Add("CONVERT TO EML(*.eml)");
-            }
+                comboBoxConversionType.Items.Clear();
+                if (!string.IsNullOrEmpty(ProfileName))
+                {
+                    comboBoxConversionType.Items.Add("CONVERT TO EML(*.eml) - olRFC822_Redemption");
+                    comboBoxConversionType.Items.Add("CONVERT TO EML(*.eml) - olRFC822");
+                    comboBoxConversionType.Items.Add("CONVERT TO EML(*.eml) - olRFC822_Outlook");
+                    comboBoxConversionType.Items.Add("CONVERT TO MSG(*.msg) - olMSG");
+                    comboBoxConversionType.Items.Add("CONVERT TO MSG(*.msg) - olMSGUnicode");
+                    comboBoxConversionType.Items.Add("CONVERT TO Calendar(*.ics) - olVCal");
+                    comboBoxConversionType.Items.Add("CONVERT TO Contact(*.vcf) - olVCard");
+                }
+                else
+                {
+                    comboBoxConversionType.Items.Add("CONVERT TO EML(*.eml)");
+                }
 
-            comboBoxConversionType.SelectedIndex = 0;
-            export_mode = comboBoxConversionType.Text;
+                comboBoxConversionType.SelectedIndex = 0;
+                export_mode = comboBoxConversionType.Text;
+            }));
         }
         private void button3_Click(object sender, EventArgs e)
         {
@@ -343,7 +352,7 @@ namespace zenreRio
                 Mime mime = new Mime();
                 MimeEntity mainEntity = mime.MainEntity;
                 mainEntity.To = new AddressList();
-                emlto.Trim();
+                emlto = emlto.Trim();
                 if (emlto != "")
                 {
                     try
@@ -393,7 +402,7 @@ namespace zenreRio
                     try
                     {
                         mainEntity.From = new AddressList();
-                        emlfrom.Trim();
+                        emlfrom = emlfrom.Trim();
                         string[] froms = System.Text.RegularExpressions.Regex.Split(emlfrom, ",");
                         foreach (string from in froms)
                         {
@@ -437,7 +446,7 @@ namespace zenreRio
                     try
                     {
                         mainEntity.Cc = new AddressList();
-                        emlcc.Trim();
+                        emlcc = emlcc.Trim();
                         string[] ccs = System.Text.RegularExpressions.Regex.Split(emlcc, ",");
                         foreach (string cc in ccs)
                         {
@@ -482,7 +491,7 @@ namespace zenreRio
                     try
                     {
                         mainEntity.Bcc = new AddressList();
-                        emlbcc.Trim();
+                        emlbcc = emlbcc.Trim();
                         string[] bccs = System.Text.RegularExpressions.Regex.Split(emlbcc, ",");
                         foreach (string bcc in bccs)
                         {
@@ -594,6 +603,7 @@ namespace zenreRio
             }
             catch
             {
+                return "";
             }
             return emlpath;
         }
@@ -836,7 +846,7 @@ namespace zenreRio
                 currentFolder.AddMessage(message);
             }
         }
-        private void EMLtoMSGConverter(string emlPath, string destinationPath, string format)
+        private bool EMLtoMSGConverter(string emlPath, string destinationPath, string format)
         {
             try
             {
@@ -928,9 +938,11 @@ namespace zenreRio
                 {
                     message.Save(destinationPath);
                 }
+                return true;
             }
             catch
             {
+                return false;
             }
         }
         #endregion
@@ -1183,15 +1195,15 @@ namespace zenreRio
                                         folder = destinationOutlookSession.GetDefaultFolder(rdoDefaultFolders.olFolderInbox);
                                     }
                                     int type = 0;
-                                    if (spv.ToLower().Contains("Deleted Items"))
+                                    if (spv.ToLower().Contains("deleted items"))
                                     {
                                         type = 3;
                                     }
-                                    else if (spv.ToLower().Contains("Outbox"))
+                                    else if (spv.ToLower().Contains("outbox"))
                                     {
                                         type = 4;
                                     }
-                                    else if (spv.ToLower().Contains("Sent Mail"))
+                                    else if (spv.ToLower().Contains("sent mail"))
                                     {
                                         type = 5;
                                     }
@@ -1341,15 +1353,15 @@ namespace zenreRio
                                                 rdoDefaultFolders.olFolderInbox);
                                         }
                                         int type = 0;
-                                        if (spv.ToLower().Contains("Deleted Items"))
+                                        if (spv.ToLower().Contains("deleted items"))
                                         {
                                             type = 3;
                                         }
-                                        else if (spv.ToLower().Contains("Outbox"))
+                                        else if (spv.ToLower().Contains("outbox"))
                                         {
                                             type = 4;
                                         }
-                                        else if (spv.ToLower().Contains("Sent Mail"))
+                                        else if (spv.ToLower().Contains("sent mail"))
                                         {
                                             type = 5;
                                         }
@@ -1541,7 +1553,6 @@ namespace zenreRio
                                                         foreach (MessageInfo msg in enumerable)
                                                         {
                                                             index++;
-                                                            tempLog.saved_message_count = index;
                                                             if (cancel_process)
                                                             {
                                                                 break;
@@ -1611,6 +1622,7 @@ namespace zenreRio
                                                                         PathCombine(folderName, index + ".eml");
                                                                         message.Save(destinationEmlPath,
                                                                         Aspose.Email.SaveOptions.DefaultEml);
+                                                                        tempLog.saved_message_count++;
                                                                     }
                                                                     else
                                                                     {
@@ -1655,6 +1667,7 @@ namespace zenreRio
                                                                                 {
                                                                                     msgt.SaveAs(destinationEmlPath, rdoSaveAsType.olVCard);
                                                                                 }
+                                                                                tempLog.saved_message_count++;
                                                                             }
                                                                             msgt = null;
                                                                         }
@@ -1801,7 +1814,7 @@ namespace zenreRio
                 settings.NewLineOnAttributes = true;
 
                 // create a writer
-                var Writer = new XmlTextWriter(xmlpath, null);
+                using var Writer = new XmlTextWriter(xmlpath, null);
 
                 // open the Writer for writing
                 Writer.WriteStartElement("emails");
@@ -1823,7 +1836,7 @@ namespace zenreRio
                     Writer.WriteAttributeString("xml", "space", null, "preserve");
                     foreach (MapiAttachment attachment in message.Attachments)
                     {
-                        var attachFileName = DateTime.Now.ToString("yyyyMMddHHmmss");
+                        var attachFileName = DateTime.Now.ToString("yyyyMMddHHmmss") + GetFormNumber();
                         var dirFileName = AttachmentLocation + @"\" + attachFileName;
                         ByteArrayToFile(dirFileName, attachment.BinaryData);
                         var len = new FileInfo(dirFileName).Length;
@@ -1859,7 +1872,7 @@ namespace zenreRio
 
                 Writer.WriteStartElement("OPFMessageCopyGetFlagStatus");
                 Writer.WriteAttributeString("xml", "space", null, "preserve");
-                if (message.Flags == MapiMessageFlags.MSGFLAG_READ)
+                if ((message.Flags & MapiMessageFlags.MSGFLAG_READ) == MapiMessageFlags.MSGFLAG_READ)
                 {
                     Writer.WriteString("1");
                 }
@@ -1968,7 +1981,7 @@ namespace zenreRio
 
                 Writer.WriteStartElement("OPFMessageGetIsRead");
                 Writer.WriteAttributeString("xml", "space", null, "preserve");
-                if (message.Flags == MapiMessageFlags.MSGFLAG_READ)
+                if ((message.Flags & MapiMessageFlags.MSGFLAG_READ) == MapiMessageFlags.MSGFLAG_READ)
                 {
                     Writer.WriteString("1");
                 }
@@ -2058,13 +2071,15 @@ namespace zenreRio
             try
             {
                 // Open file for writing
-                var _FileStream = new System.IO.FileStream(_FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                // Writes a block of bytes to this stream using data from
-                // a byte array.
-                _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
+                using (var _FileStream = new System.IO.FileStream(_FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                {
+                    // Writes a block of bytes to this stream using data from
+                    // a byte array.
+                    _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
 
-                // close file stream
-                _FileStream.Close();
+                    // close file stream
+                    _FileStream.Close();
+                }
 
                 return true;
             }
