@@ -41,8 +41,9 @@ namespace vsoftware_comman_api
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             foreach (MappingFolderReplace map in _mappingFolders)
             {
@@ -67,14 +68,16 @@ namespace vsoftware_comman_api
                 mappings.Add(map);
                 lines.Add(source + "=" + map.destination_folder);
             }
-            _mappingFolders = mappings;
             try
             {
                 File.WriteAllLines(MappingPath, lines);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
+                return;
             }
+            _mappingFolders = mappings;
             Close();
         }
 

@@ -66,6 +66,17 @@ namespace zenreRio.Tests
         }
 
         [Fact]
+        public void SavingAgainToTheSameDestinationKeepsTheFilesOfTheFirstSave()
+        {
+            Export(destination, 0, "Inbox");
+            main.Dispose();
+            Export(destination, 0, "Inbox");
+
+            Assert.Equal(Enumerable.Range(1, 16).Select(n => n + ".eml").OrderBy(s => s), Files("Inbox", "*").Select(Path.GetFileName).OrderBy(s => s));
+            Assert.Equal(InboxSubjects.Concat(InboxSubjects).OrderBy(s => s), Files("Inbox", "*.eml").Select(f => MimeMessage.Load(f).Subject).OrderBy(s => s));
+        }
+
+        [Fact]
         public void MsgFormatGivesMsgFilesThatReadBack()
         {
             Export(destination, 1, "Sent Items");

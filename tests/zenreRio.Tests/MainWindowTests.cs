@@ -86,6 +86,62 @@ namespace zenreRio.Tests
         }
 
         [Fact]
+        public void AfterImportingAnotherFolderThePreviewStillShowsTheListedMail()
+        {
+            string destination = Ui.TempDir();
+            Environment.SetEnvironmentVariable("REDEMPTION_PROFILE", "Outlook");
+            try
+            {
+                main.OpenSourceFiles(new[] { Ui.Data("Outlook_1.pst") });
+                Tree("treeView1").SelectedNode = Node(Tree("treeView1"), "Inbox(8)");
+                Node(Tree("treeView1"), "Sent Items(6)").Checked = true;
+                var dialog = Ui.Expect<global::zenreRio.ImportIntoOutlook>(f =>
+                {
+                    var combo = Ui.Get<ComboBox>(f, "comboBoxConversionType");
+                    Ui.Pump(() => combo.SelectedIndex == 0);
+                    combo.SelectedItem = "CONVERT TO MSG(*.msg) - olMSG";
+                    Ui.Set(f, "destinationPath", destination);
+                    Ui.Click(f, "SaveMailboxBtn_Click");
+                    Ui.Pump(() => Ui.Get<Label>(f, "prStatus").Text.EndsWith("conversion process has been completed"));
+                    f.Close();
+                });
+                Ui.Click(main, "toolStripButtonImportOutlok_Click");
+                Assert.True(dialog.IsCompleted);
+
+                Preview("Multiple attachments");
+                var attachments = Ui.Get<ListView>(main, "listView1").Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+                Assert.Equal(new[] { "text file.txt", "Sunset.jpg", "Blue hills.jpg" }, attachments);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REDEMPTION_PROFILE", null);
+                Directory.Delete(destination, true);
+            }
+        }
+
+        [Fact]
+        public void WhenLoadingAFolderFailsTheTreeIsEnabledAgain()
+        {
+            main.OpenSourceFiles(new[] { Ui.Data("Outlook_1.pst") });
+            // the temporary folder the items are loaded into cannot be made again
+            string temp = Ui.Get<string>(main, "EDBTempPath");
+            Directory.Delete(temp, true);
+            File.WriteAllText(temp.TrimEnd(Path.DirectorySeparatorChar), "");
+            try
+            {
+                Tree("treeView1").SelectedNode = Node(Tree("treeView1"), "Inbox(8)");
+
+                Assert.True(Tree("treeView1").Enabled);
+                Assert.True(Ui.Get<Control>(main, "naviBar1").Enabled);
+                Assert.False(Ui.Get<ProgressBar>(main, "progressBar1").Visible);
+            }
+            finally
+            {
+                File.Delete(temp.TrimEnd(Path.DirectorySeparatorChar));
+            }
+        }
+
+        [Fact]
         public void PreviewingAContactFromTheContactTreeShowsItsFields()
         {
             main.OpenSourceFiles(new[] { Ui.Data("Outlook_1.pst") });

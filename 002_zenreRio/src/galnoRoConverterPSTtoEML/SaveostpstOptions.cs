@@ -201,6 +201,7 @@ namespace zenreRio
                                     fastObjectListView1.EnsureVisible(fastObjectListView1.GetItemCount() - 1);
                                 });
                                 int index = 0;
+                                int fileNumber = 0;
                                 foreach (MessageInfo msg in folderInfo.GetContents(true))
                                 {
                                     if (cancel_process || (SoftwareAs != "Full" && index >= 30))
@@ -211,13 +212,18 @@ namespace zenreRio
                                     try
                                     {
                                         MapiMessage message = personalStorage.ExtractMessage(msg);
+                                        // the first number not yet taken, so what an earlier save left in the folder is kept
+                                        do
+                                        {
+                                            fileNumber++;
+                                        } while (File.Exists(PathCombine(folderName, fileNumber + (saveAsMsg ? ".msg" : ".eml"))));
                                         if (saveAsMsg)
                                         {
-                                            message.Save(PathCombine(folderName, index + ".msg"), SaveOptions.DefaultMsgUnicode);
+                                            message.Save(PathCombine(folderName, fileNumber + ".msg"), SaveOptions.DefaultMsgUnicode);
                                         }
                                         else
                                         {
-                                            message.Save(PathCombine(folderName, index + ".eml"), SaveOptions.DefaultEml);
+                                            message.Save(PathCombine(folderName, fileNumber + ".eml"), SaveOptions.DefaultEml);
                                         }
                                         tempLog.saved_message_count++;
                                         UpdateUI(delegate
@@ -236,8 +242,12 @@ namespace zenreRio
                                     }
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                UpdateUI(delegate
+                                {
+                                    MessageBox.Show(ex.Message, pd.pd_title);
+                                });
                             }
                         }
                     }

@@ -68,7 +68,7 @@ namespace zenreRio
                             {
                                 try
                                 {
-                                    string cFileName = Path.GetTempPath() + att.FileName;
+                                    string cFileName = Path.GetTempPath() + Path.GetFileName(att.FileName);
                                     this.ByteArrayToFile(cFileName, att.BinaryData);
                                     this.listView1.Items.Add(att.FileName, this._iconListManager.AddFileIcon(cFileName));
                                     this.attachmentList.Add(cFileName);
@@ -90,7 +90,7 @@ namespace zenreRio
                         }
                         else
                         {
-                            cfilepath = cfilepath + "temp.txt";
+                            cfilepath = cfilepath + "temp.html";
                             File.WriteAllText(cfilepath, HTMLFromRtf(msg.BodyRtf));
                         }
                         if (msg.MessageClass.ToLower().Contains("contact"))
@@ -582,8 +582,9 @@ namespace zenreRio
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message.ToString());
                 }
             }
             
@@ -591,7 +592,7 @@ namespace zenreRio
         #endregion
 
         #region FileBinaryWriter
-        private void FileBinaryWriter(string sAttFilePath, byte[] Mail_temp, string CodePageValue)
+        private bool FileBinaryWriter(string sAttFilePath, byte[] Mail_temp, string CodePageValue)
         {
             try
             {
@@ -616,7 +617,7 @@ namespace zenreRio
                             }
                             fsOriginalAttFile.Close();
                             fsOriginalAttFile.Dispose();
-
+                            return true;
                         }
                     }
                     catch
@@ -636,6 +637,7 @@ namespace zenreRio
             catch
             {
             }
+            return false;
         }
         #endregion
 

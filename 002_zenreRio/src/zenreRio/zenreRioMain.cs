@@ -239,7 +239,7 @@ namespace zenreRio
                             header.szFrom = string.IsNullOrEmpty(msg.SenderEmailAddress) ? msg.SenderName : msg.SenderName + "<" + msg.SenderEmailAddress + ">";
                             header.szSubject = msg.Subject;
                             header.szDate = msg.DeliveryTime == DateTime.MinValue ? "" : msg.DeliveryTime.ToString();
-                            header.cPath = EDBTempPath + index + ".msg";
+                            header.cPath = EDBTempPath + folder.folderInfo.EntryId + "_" + index + ".msg";
                             msg.Save(header.cPath, Aspose.Email.SaveOptions.DefaultMsgUnicode);
                             tempMessageHeaderList.Add(header);
                             callback.SetText("Loading Message : " + index + " of " + folderInfo.ContentCount);
@@ -250,8 +250,12 @@ namespace zenreRio
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                fastObjectListView1.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(ex.Message, pd.pd_title);
+                });
             }
             folder.MessageHeaderList = tempMessageHeaderList;
             fastObjectListView1.Invoke((MethodInvoker)delegate

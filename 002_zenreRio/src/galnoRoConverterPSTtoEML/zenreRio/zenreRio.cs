@@ -810,7 +810,7 @@ namespace zenreRio
                             {
                                 if (dataLine.ToLower().Contains("from:"))
                                 {
-                                    if (dataLine.Substring(0, 6) == "From: ")
+                                    if (dataLine.StartsWith("From: "))
                                     {
                                         if (string.IsNullOrEmpty(sFromOutAdd))
                                         {
@@ -820,7 +820,7 @@ namespace zenreRio
                                 }
                                 else if (dataLine.ToLower().Contains("to:"))
                                 {
-                                    if (dataLine.Substring(0, 4) == "To: ")
+                                    if (dataLine.StartsWith("To: "))
                                     {
                                         if (string.IsNullOrEmpty(sToAdd))
                                         {
@@ -830,11 +830,11 @@ namespace zenreRio
                                 }
                                 else if (dataLine.ToLower().Contains("cc:"))
                                 {
-                                    if (dataLine.Substring(0, 4) == "CC: ")
+                                    if (dataLine.StartsWith("CC: ", StringComparison.OrdinalIgnoreCase))
                                     {
                                         if (string.IsNullOrEmpty(sCCAdd))
                                         {
-                                            sCCAdd = dataLine.Replace("CC:", "").Trim();
+                                            sCCAdd = dataLine.Substring(3).Trim();
                                         }
                                     }
                                 }
@@ -1006,6 +1006,13 @@ namespace zenreRio
                     ExtractMessageItems(currentFolderInfo);
 
                 }
+            }
+            catch
+            {
+
+            }
+            finally
+            {
                 if (treeView1.InvokeRequired)
                 {
                     treeView1.Invoke((MethodInvoker)delegate
@@ -1023,10 +1030,6 @@ namespace zenreRio
                     this.progressBar1.Style = ProgressBarStyle.Marquee;
                     this.progressBar1.Visible = false;
                 }
-            }
-            catch
-            {
-
             }
             this.callback.End();
             callback = null;
