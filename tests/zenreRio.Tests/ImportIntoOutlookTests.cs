@@ -128,6 +128,29 @@ namespace zenreRio.Tests
         }
 
         [Fact]
+        public void AMappingFileThatCannotBeWrittenIsReportedAndTheMappingDialogStaysOpen()
+        {
+            string missing = Path.Combine(destination, "missing");
+            Environment.SetEnvironmentVariable("LOCALAPPDATA", missing);
+            bool stillOpen = false;
+            Import(Path.Combine(destination, "out"), null, new[] { "Inbox" }, f =>
+            {
+                var mapping = Ui.Expect<FolderMappingReplace>(m =>
+                {
+                    Ui.Click(m, "buttonSave_Click");
+                    stillOpen = m.Visible;
+                    Ui.Click(m, "buttonCancel_Click");
+                });
+                Ui.Get<CheckBox>(f, "checkBoxMappingFolder").Checked = true;
+                Assert.True(mapping.IsCompleted);
+            });
+
+            lock (Ui.Messages)
+                Assert.Contains(Ui.Messages, t => t.Contains(missing));
+            Assert.True(stillOpen);
+        }
+
+        [Fact]
         public void TheMappingDialogReadsBackTheMappingFileAndCancelKeepsIt()
         {
             string out1 = Path.Combine(destination, "out");
