@@ -197,6 +197,40 @@ namespace zenreRio.Tests
         }
 
         [Fact]
+        public void ASignInThatFailsAtImportNowEndsTheRunInsteadOfWaitingForIt()
+        {
+            main = Ui.OpenPst("Inbox");
+            Export(f =>
+            {
+                // an export window without a connection signs in at Import Now; MSAL_AUTHORITY is a closed port here
+                f.exservices = null;
+                f._access_paramiter = new AccessParameters { _login_type = "MFA", enterprise_client_id = "00000000-0000-0000-0000-000000000001", enterprise_tenant_id = "contoso.example" };
+                ImportNow(f);
+            });
+            Assert.Empty(ItemFiles(Path.Combine(mailbox, "Inbox"), "*.eml"));
+        }
+
+        [Fact]
+        public void ASourceFileThatCannotBeOpenedIsNotShownAsCompleted()
+        {
+            string pst = Path.Combine(mailboxRoot, "Outlook_1.pst");
+            File.Copy(Ui.Data("Outlook_1.pst"), pst);
+            main = new MainWindow();
+            main.Show();
+            main.OpenSourceFiles(new[] { pst });
+            foreach (TreeNode node in Ui.Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes))
+                node.Checked = node.Name == "Inbox";
+            File.Delete(pst);
+            string status = null;
+            Export(f =>
+            {
+                ImportNow(f);
+                status = Ui.Get<List<sourceFileList>>(f, "sourceFileListData").Single().Status;
+            });
+            Assert.StartsWith("Error -- ", status);
+        }
+
+        [Fact]
         public void EmptyFieldsAreRefusedAndKeepTheLoginOpen()
         {
             main = Ui.OpenPst("Inbox");

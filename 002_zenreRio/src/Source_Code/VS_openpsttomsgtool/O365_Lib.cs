@@ -160,6 +160,7 @@ namespace zenreRio
                             catch (Exception ex)
                             {
                                 Console.WriteLine(ex.Message);
+                                return null;
                             }
                         }
                     }
@@ -228,8 +229,9 @@ namespace zenreRio
                             ImportMailItems(CurrentFolder.Id, message);
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        WriteError(ex.Message);
                     }
                 }
             }
@@ -757,8 +759,9 @@ namespace zenreRio
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                WriteError(ex.Message);
             }
         }
 
@@ -796,7 +799,7 @@ namespace zenreRio
                     appointment.End = mCalend.EndDate;
                 }
 
-                catch { }
+                catch (Exception ex) { WriteError(ex.Message); return; }
                 #endregion
                 try
                 {
@@ -831,7 +834,7 @@ namespace zenreRio
                     #endregion
 
                 }
-                catch { }
+                catch (Exception ex) { WriteError(ex.Message); return; }
                 try
                 {
                     sendMessageItem.Save(folder);
@@ -921,7 +924,7 @@ namespace zenreRio
                     task.Subject = mtask.Subject;
                     task.DueDate = mtask.DueDate;
                 }
-                catch { }
+                catch (Exception ex) { WriteError(ex.Message); return; }
                 //---------
                 //Save the task in the Tasks folder
                 //---------

@@ -293,19 +293,19 @@ namespace zenreRio
                                 }
                                 catch (MsalException msex)
                                 {
-                                    labelTokan.Text = "Error acquiring access token: " + msex.Message;
+                                    labelTokan.Invoke(new MethodInvoker(delegate { labelTokan.Text = "Error acquiring access token: " + msex.Message; }));
                                 }
                             }
                             catch (Exception ex)
                             {
-                                labelTokan.Text = ex.Message;
+                                labelTokan.Invoke(new MethodInvoker(delegate { labelTokan.Text = ex.Message; }));
                             }                            
                         }
                     }                   
                 }
                 catch (Exception ex)
                 {
-                    labelTokan.Text = ex.Message;
+                    labelTokan.Invoke(new MethodInvoker(delegate { labelTokan.Text = ex.Message; }));
                 }
             }
             else
@@ -416,7 +416,7 @@ namespace zenreRio
             {
                 labelTokan.Text = TokanStatus;
             }
-            
+            ews_refresh = false;
         }
 
         private async void RefreshTokan(bool forceRefresh)
@@ -619,7 +619,7 @@ namespace zenreRio
         {
             try
             {
-                RefreshTokan();
+                if (!ews_refresh) { RefreshTokan(); }
                 if (toolStripStatusL1.InvokeRequired)
                 {
                     toolStripStatusL1.Invoke(new MethodInvoker(delegate
@@ -823,7 +823,7 @@ namespace zenreRio
                                                             tempLog.saved_message_count = 0;
                                                             if (_language == "de")
                                                             {
-                                                                toolStripStatusL1.Text = "Een ogenblik geduld... map wordt geladen";
+                                                                toolStripStatusL1.Text = "Bitte warten... Ordner wird geladen";
                                                             }
                                                             else if (_language == "es")
                                                             {
@@ -866,7 +866,7 @@ namespace zenreRio
                                                         tempLog.saved_message_count = 0;
                                                         if (_language == "de")
                                                         {
-                                                            toolStripStatusL1.Text = "Een ogenblik geduld... map wordt geladen";
+                                                            toolStripStatusL1.Text = "Bitte warten... Ordner wird geladen";
                                                         }
                                                         else if (_language == "es")
                                                         {
@@ -943,7 +943,7 @@ namespace zenreRio
                                                                                 }
                                                                             }
 
-                                                                            if ((FilePath.ToLower().Contains("error")&& FilePath.ToLower().Contains("the server cannot service this request right now"))){
+                                                                            if ((FilePath.ToLower().Contains("error")&& FilePath.ToLower().Contains("the server cannot service this request right now")) && ty < 5 && cancel_process == false){
                                                                                 ty++;
                                                                                 string ReportText = "Please wait - uploading again - Attept - " + ty.ToString() + Environment.NewLine;
                                                                                 ReportText += FilePath.Replace("--", Environment.NewLine);
@@ -964,8 +964,9 @@ namespace zenreRio
                                                                             
                                                                         }                                                                       
                                                                     }
-                                                                    catch
+                                                                    catch (Exception ex)
                                                                     {
+                                                                        ReportingMessage("Error -- " + ex.Message, cd, tempLog);
                                                                     }
                                                                 }
                                                             }                                                            
@@ -983,9 +984,10 @@ namespace zenreRio
                                 }
 
                             }
-                            catch
+                            catch (Exception ex)
                             {
-
+                                sofList.Status = "Error -- " + ex.Message;
+                                continue;
                             }
                         }
 
@@ -1012,7 +1014,7 @@ namespace zenreRio
 
                             if (_language == "de")
                             {
-                                toolStripStatusL1.Text = "Opslaan is succesvol afgerond";
+                                toolStripStatusL1.Text = "Der Speichervorgang wurde erfolgreich abgeschlossen";
                             }
                             else if (_language == "es")
                             {
@@ -1052,7 +1054,7 @@ namespace zenreRio
 
                         if (_language == "de")
                         {
-                            toolStripStatusL1.Text = "Opslaan is succesvol afgerond";
+                            toolStripStatusL1.Text = "Der Speichervorgang wurde erfolgreich abgeschlossen";
                         }
                         else if (_language == "es")
                         {
