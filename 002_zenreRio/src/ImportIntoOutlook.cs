@@ -1544,6 +1544,7 @@ namespace zenreRio
                                                     if (counter > 0)
                                                     {
                                                         int index = 0;
+                                                        int fileNumber = 0;
                                                         RDOItems items = null;
                                                         if (sourceOutlookSession != null && sourceOutlookSession.LoggedOn && sourcefolder != null)
                                                         {
@@ -1567,48 +1568,53 @@ namespace zenreRio
                                                             try
                                                             {
                                                                 string tempSaveMSG = Path.Combine(tempPath, index + ".msg");
+                                                                // the first number not yet taken, so what an earlier import left in the folder is kept
+                                                                do
+                                                                {
+                                                                    fileNumber++;
+                                                                } while (Directory.Exists(folderName) && Directory.GetFiles(folderName, fileNumber + ".*").Length > 0);
                                                                 string destinationEmlPath = "";
                                                                 if (!string.IsNullOrEmpty(folderName) && Directory.Exists(folderName))
                                                                 {
                                                                     if (export_mode == "CONVERT TO EML(*.eml) - olRFC822_Redemption")
                                                                     {
-                                                                        destinationEmlPath = PathCombine(folderName, index + ".eml");
+                                                                        destinationEmlPath = PathCombine(folderName, fileNumber + ".eml");
                                                                     }
                                                                     else if (export_mode == "CONVERT TO EML(*.eml) - olRFC822")
                                                                     {
-                                                                        destinationEmlPath = PathCombine(folderName, index + ".eml");
+                                                                        destinationEmlPath = PathCombine(folderName, fileNumber + ".eml");
                                                                     }
                                                                     else if (export_mode == "CONVERT TO EML(*.eml) - olRFC822_Outlook")
                                                                     {
                                                                         destinationEmlPath =
-                                                                        PathCombine(folderName, index + ".eml");
+                                                                        PathCombine(folderName, fileNumber + ".eml");
                                                                     }
                                                                     else if (export_mode ==
                                                                     "CONVERT TO MSG(*.msg) - olMSG")
                                                                     {
-                                                                        destinationEmlPath = PathCombine(folderName, index + ".msg");
+                                                                        destinationEmlPath = PathCombine(folderName, fileNumber + ".msg");
                                                                     }
                                                                     else if (export_mode ==
                                                                     "CONVERT TO MSG(*.msg) - olMSGUnicode")
                                                                     {
-                                                                        destinationEmlPath = PathCombine(folderName, index + ".msg");
+                                                                        destinationEmlPath = PathCombine(folderName, fileNumber + ".msg");
                                                                     }
                                                                     else if (export_mode ==
                                                                     "CONVERT TO Calendar(*.ics) - olVCal")
                                                                     {
                                                                         destinationEmlPath =
-                                                                        PathCombine(folderName, index + ".ics");
+                                                                        PathCombine(folderName, fileNumber + ".ics");
                                                                     }
                                                                     else if (export_mode ==
                                                                     "CONVERT TO Contact(*.vcf) - olVCard")
                                                                     {
                                                                         destinationEmlPath =
-                                                                        PathCombine(folderName, index + ".vcf");
+                                                                        PathCombine(folderName, fileNumber + ".vcf");
                                                                     }
                                                                     else if (export_mode ==
                                                                     "CONVERT TO EML(*.eml)")
                                                                     {
-                                                                        destinationEmlPath = PathCombine(folderName, index + ".eml");
+                                                                        destinationEmlPath = PathCombine(folderName, fileNumber + ".eml");
                                                                     }
                                                                 }
                                                                 MapiMessage message =
@@ -1619,7 +1625,7 @@ namespace zenreRio
                                                                     "CONVERT TO EML(*.eml)")
                                                                     {
                                                                         destinationEmlPath =
-                                                                        PathCombine(folderName, index + ".eml");
+                                                                        PathCombine(folderName, fileNumber + ".eml");
                                                                         message.Save(destinationEmlPath,
                                                                         Aspose.Email.SaveOptions.DefaultEml);
                                                                         tempLog.saved_message_count++;

@@ -76,6 +76,16 @@ namespace zenreRio.Tests
         }
 
         [Fact]
+        public void ImportingAgainToTheSameDestinationKeepsTheFilesOfTheFirstImport()
+        {
+            Import(destination, null, new[] { "Sent Items" });
+            main.Dispose();
+            Import(destination, null, new[] { "Sent Items" });
+
+            Assert.Equal(Enumerable.Range(1, 12).Select(n => n + ".eml").OrderBy(s => s), Files("Sent Items", "*").Select(Path.GetFileName).OrderBy(s => s));
+        }
+
+        [Fact]
         public void WithTheProfileTheChosenMsgTypeGivesMsgFiles()
         {
             Environment.SetEnvironmentVariable("REDEMPTION_PROFILE", "Outlook");
