@@ -77,6 +77,30 @@ namespace zenreRio.Tests
         }
 
         [Fact]
+        public void ASourceFileThatCannotBeOpenedIsReported()
+        {
+            string pst = Path.Combine(destination, "Outlook_1.pst");
+            File.Copy(Ui.Data("Outlook_1.pst"), pst);
+            main = new MainWindow();
+            main.Show();
+            main.OpenSourceFiles(new[] { pst });
+            File.Delete(pst);
+            var trial = Ui.ExpectMessage();
+            var error = Ui.ExpectMessage();
+            var dialog = Ui.Expect<SaveostpstOptions>(f =>
+            {
+                Ui.Get<TextBox>(f, "textBox1").Text = destination;
+                Ui.Click(f, "buttonSave_Click");
+                Ui.Pump(() => Ui.Get<Label>(f, "toolStripStatusL1").Text.StartsWith("Saving process has been"));
+                f.Close();
+            });
+            Ui.Click(main, "toolStripButton2_Click");
+            Assert.True(dialog.IsCompleted && trial.IsCompleted);
+            Assert.True(error.IsCompleted);
+            Assert.Equal("File not found", error.Result);
+        }
+
+        [Fact]
         public void MsgFormatGivesMsgFilesThatReadBack()
         {
             Export(destination, 1, "Sent Items");

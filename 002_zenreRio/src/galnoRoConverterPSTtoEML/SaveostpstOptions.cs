@@ -257,6 +257,7 @@ namespace zenreRio
                     UpdateUI(delegate
                     {
                         toolStripStatusL1.Text = ex.Message;
+                        MessageBox.Show(ex.Message, pd.pd_title);
                     });
                 }
             }
