@@ -225,10 +225,11 @@ namespace zenreRio
                 ImapFolderInfo finalFolder = null;
                 string folderPathtemp;
                 bool retry;
+                prefixInbox = false;
                 do
                 {
                     retry = false;
-                    if (prefixInbox)
+                    if (prefixInbox && !folderPath.StartsWith("Inbox\\"))
                     {
                         folderPath = "Inbox\\" + folderPath;
                     }
@@ -516,7 +517,7 @@ namespace zenreRio
                                                             tempLog.saved_message_count = Convert.ToInt64(0);
                                                             if (_language == "de")
                                                             {
-                                                                toolStripStatusL1.Text = "Een ogenblik geduld... map wordt geladen";
+                                                                toolStripStatusL1.Text = "Bitte warten... Ordner wird geladen";
                                                             }
                                                             else if (_language == "es")
                                                             {
@@ -556,7 +557,7 @@ namespace zenreRio
                                                         tempLog.saved_message_count = Convert.ToInt64(0);
                                                         if (_language == "de")
                                                         {
-                                                            toolStripStatusL1.Text = "Een ogenblik geduld... map wordt geladen";
+                                                            toolStripStatusL1.Text = "Bitte warten... Ordner wird geladen";
                                                         }
                                                         else if (_language == "es")
                                                         {
@@ -621,12 +622,14 @@ namespace zenreRio
                                                                     MapiMessage message = personalStorage.ExtractMessage(message_Info);
                                                                     if (!message.MessageClass.ToLower().Contains("activity") && !message.MessageClass.ToLower().Contains("contact") && !message.MessageClass.ToLower().Contains("appointment") && !message.MessageClass.ToLower().Contains("task") && !message.MessageClass.ToLower().Contains("stickynote") && !message.MessageClass.ToLower().Contains("distlist"))
                                                                     {
-                                                                        this.ImportOffice365Server(message.MessageClass, message);
+                                                                        if (this.ImportOffice365Server(message.MessageClass, message))
+                                                                        {
+                                                                            tempLog.saved_message_count++;
+                                                                        }
                                                                     }
                                                                     int icounter = tmpCnt;
                                                                     icounter++;
                                                                     tmpCnt++;
-                                                                    tempLog.saved_message_count = icounter;
                                                                     if (buttonMigration.InvokeRequired)
                                                                     {
                                                                         buttonMigration.Invoke(new MethodInvoker(delegate
@@ -636,7 +639,7 @@ namespace zenreRio
                                                                             {
                                                                                 if (_language == "de")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Bericht opslaan " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Nachricht wird gespeichert " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
                                                                                 }
                                                                                 else if (_language == "es")
                                                                                 {
@@ -672,7 +675,7 @@ namespace zenreRio
                                                                         {
                                                                             if (_language == "de")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Bericht opslaan " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Nachricht wird gespeichert " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
                                                                             }
                                                                             else if (_language == "es")
                                                                             {
@@ -713,11 +716,15 @@ namespace zenreRio
                                     }
                                 }
                             }
-                            catch { }
+                            catch { sofList.Status = "Failed"; }
                         }
-                        sofList.Status = "Completed";
+                        if (sofList.Status == "In Progress")
+                        {
+                            sofList.Status = cancel_process ? "Cancelled" : "Completed";
+                        }
 
                     }
+                    bool completed = sourceFileListData.All(s => s.Status == "Completed");
                     if (buttonMigration.InvokeRequired)
                     {
                         buttonMigration.Invoke(new MethodInvoker(delegate
@@ -730,27 +737,27 @@ namespace zenreRio
                             buttonCancel.Text = "Exit";
                             if (_language == "de")
                             {
-                                toolStripStatusL1.Text = "Het opslagproces is met succes voltooid";
+                                toolStripStatusL1.Text = completed ? "Der Speichervorgang wurde erfolgreich abgeschlossen" : "Der Speichervorgang wurde nicht abgeschlossen";
                             }
                             else if (_language == "es")
                             {
-                                toolStripStatusL1.Text = "El proceso de guardado se completó con éxito";
+                                toolStripStatusL1.Text = completed ? "El proceso de guardado se completó con éxito" : "El proceso de guardado no se completó";
                             }
                             else if (_language == "fr")
                             {
-                                toolStripStatusL1.Text = "Le processus d'enregistrement s'est terminé avec succès";
+                                toolStripStatusL1.Text = completed ? "Le processus d'enregistrement s'est terminé avec succès" : "Le processus d'enregistrement n'a pas été terminé";
                             }
                             else if (_language == "it")
                             {
-                                toolStripStatusL1.Text = "Il processo di salvataggio è stato completato con successo";
+                                toolStripStatusL1.Text = completed ? "Il processo di salvataggio è stato completato con successo" : "Il processo di salvataggio non è stato completato";
                             }
                             else if (_language == "ja")
                             {
-                                toolStripStatusL1.Text = "保存処理が正常に完了しました";
+                                toolStripStatusL1.Text = completed ? "保存処理が正常に完了しました" : "保存処理は完了しませんでした";
                             }
                             else
                             {
-                                toolStripStatusL1.Text = "Saving process has been completed successfully";
+                                toolStripStatusL1.Text = completed ? "Saving process has been completed successfully" : "Saving process has not been completed";
                             }
 
                         }));
@@ -766,27 +773,27 @@ namespace zenreRio
                         buttonCancel.Text = "Exit";
                         if (_language == "de")
                         {
-                            toolStripStatusL1.Text = "Het opslagproces is met succes voltooid";
+                            toolStripStatusL1.Text = completed ? "Der Speichervorgang wurde erfolgreich abgeschlossen" : "Der Speichervorgang wurde nicht abgeschlossen";
                         }
                         else if (_language == "es")
                         {
-                            toolStripStatusL1.Text = "El proceso de guardado se completó con éxito";
+                            toolStripStatusL1.Text = completed ? "El proceso de guardado se completó con éxito" : "El proceso de guardado no se completó";
                         }
                         else if (_language == "fr")
                         {
-                            toolStripStatusL1.Text = "Le processus d'enregistrement s'est terminé avec succès";
+                            toolStripStatusL1.Text = completed ? "Le processus d'enregistrement s'est terminé avec succès" : "Le processus d'enregistrement n'a pas été terminé";
                         }
                         else if (_language == "it")
                         {
-                            toolStripStatusL1.Text = "Il processo di salvataggio è stato completato con successo";
+                            toolStripStatusL1.Text = completed ? "Il processo di salvataggio è stato completato con successo" : "Il processo di salvataggio non è stato completato";
                         }
                         else if (_language == "ja")
                         {
-                            toolStripStatusL1.Text = "保存処理が正常に完了しました";
+                            toolStripStatusL1.Text = completed ? "保存処理が正常に完了しました" : "保存処理は完了しませんでした";
                         }
                         else
                         {
-                            toolStripStatusL1.Text = "Saving process has been completed successfully";
+                            toolStripStatusL1.Text = completed ? "Saving process has been completed successfully" : "Saving process has not been completed";
                         }
                     }
                 }
@@ -796,7 +803,7 @@ namespace zenreRio
             }
         }
       
-        private void ImportOffice365Server(string itemType, MapiMessage message)
+        private bool ImportOffice365Server(string itemType, MapiMessage message)
         {
             try
             {
@@ -806,11 +813,11 @@ namespace zenreRio
                     {
                         if ((itemType == "IPF.Note" || (itemType == "IPM.Note")))
                         {
-                            this.ImportMailItems(message);
+                            return this.ImportMailItems(message);
                         }
                         else
                         {
-                            this.ImportMailItems(message);
+                            return this.ImportMailItems(message);
                         }
                     }
                     catch (Exception ex)
@@ -821,9 +828,10 @@ namespace zenreRio
             catch
             {
             }
+            return false;
         }
        
-        private void ImportMailItems(MapiMessage message)
+        private bool ImportMailItems(MapiMessage message)
         {
             try
             {
@@ -831,17 +839,22 @@ namespace zenreRio
                 message.Save(tempfile, SaveOptions.DefaultEml);
                 try
                 {
-                    imapclientservices.AppendMessage(imapclientservices.CurrentFolder.Name, tempfile);
-                    File.Delete(tempfile);
+                    imapclientservices.AppendMessage(CurrentFolder.Name, tempfile);
+                    return true;
                 }
                 catch (Exception ex)
                 {
 
                 }
+                finally
+                {
+                    File.Delete(tempfile);
+                }
             }
             catch (Exception ex)
             {
             }
+            return false;
         }
 
         public string GetFormNumber()
@@ -860,7 +873,7 @@ namespace zenreRio
                 {
                     if (_language == "de")
                     {
-                        toolStripStatusL1.Text = "Een ogenblik geduld... Bezig met opslaan";
+                        toolStripStatusL1.Text = "Bitte warten... Speichervorgang läuft";
                     }
                     else if (_language == "es")
                     {

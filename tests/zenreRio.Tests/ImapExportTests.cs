@@ -116,6 +116,43 @@ namespace zenreRio.Tests
             return rows;
         }
 
+        // logs in and opens the export; act drives it, the form is closed after it
+        void Export(Action<ExportToIMAPSERVER, List<sourceFileList>> act)
+        {
+            var login = Ui.Expect<IMAPLogin>(f => Login(f, server["ZR_IMAP_PASSWORD"]));
+            var export = Ui.Expect<ExportToIMAPSERVER>(f =>
+            {
+                act(f, Ui.Get<List<sourceFileList>>(f, "sourceFileListData"));
+                f.Close();
+            });
+            Ui.Click(main, "toolStripButton1_Click_1");
+            Assert.True(login.IsCompleted);
+            export.GetAwaiter().GetResult();
+        }
+
+        // Import Now until every file has its final status; returns the log rows
+        static List<savingLogProgress> Run(ExportToIMAPSERVER f, List<sourceFileList> files)
+        {
+            Ui.Click(f, "buttonMigration_Click");
+            Ui.Pump(() => files.All(s => s.Status != "Pending" && s.Status != "In Progress") && Ui.Get<Button>(f, "buttonMigration").Enabled);
+            return Ui.Get<ListView>(f, "fastObjectListView1").Items.Cast<ListViewItem>().Select(i => (savingLogProgress)i.Tag).ToList();
+        }
+
+        // a link to Outlook_1.pst under another name, in a folder of its own
+        static string LinkPst(string name)
+        {
+            string link = Path.Combine(Ui.TempDir(), name);
+            using (var p = Process.Start(new ProcessStartInfo("ln", "-s \"" + Ui.Data("Outlook_1.pst") + "\" \"" + link + "\"") { UseShellExecute = false }))
+                p.WaitForExit();
+            return link;
+        }
+
+        List<string> FolderNames()
+        {
+            using (var client = server.Connect())
+                return client.GetFolders(client.PersonalNamespaces[0]).Select(f => f.FullName).OrderBy(n => n).ToList();
+        }
+
         List<string> Subjects(string folderName)
         {
             using (var client = server.Connect())
@@ -193,6 +230,118 @@ namespace zenreRio.Tests
             Assert.Equal("Please enter the password", refused);
             Assert.True(login.IsCompleted && keptOpen);
             Assert.Null(Ui.Get<object>(main, "imap_client"));
+        }
+
+        [Fact]
+        public void AFolderTheServerRefusesIsNotRetriedUnderNestedInboxesNorMovesTheNextFilesFolders()
+        {
+            // dovecot's Maildir++ refuses a '.' in a folder name, so "john.doe" cannot be made
+            main = new MainWindow();
+            main.Show();
+            main.OpenSourceFiles(new[] { LinkPst("john.doe.pst"), Ui.Data("Outlook_1.pst") });
+            foreach (TreeNode node in Ui.Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes))
+                node.Checked = node.Name == "Inbox";
+            Export((f, files) => Run(f, files));
+
+            Assert.Equal(new[] { "INBOX", "Outlook_1", "Outlook_1/Top of Personal Folders", "Outlook_1/Top of Personal Folders/Inbox" }, FolderNames());
+            Assert.Equal(InboxSubjects.OrderBy(s => s), Subjects("Outlook_1/Top of Personal Folders/Inbox"));
+        }
+
+        [Fact]
+        public void ACancelledMigrationIsNotShownAsCompletedAndALaterOneRunsAgain()
+        {
+            main = Ui.OpenPst("Inbox");
+            string cancelledStatus = null, cancelledText = null, status = null, text = null;
+            Export((f, files) =>
+            {
+                Ui.Get<CheckBox>(f, "checkBoxRootUpload").Checked = true;
+                // Cancel as soon as the button offers it, before the first message goes up
+                var cancel = Ui.Get<Button>(f, "buttonCancel");
+                EventHandler click = (_, e) => { if (cancel.Text == "Cancel") Ui.Click(f, "buttonCancel_Click"); };
+                cancel.TextChanged += click;
+                Run(f, files);
+                cancel.TextChanged -= click;
+                cancelledStatus = files.Single().Status;
+                cancelledText = Ui.Get<Label>(f, "toolStripStatusL1").Text;
+                Ui.Click(f, "buttonMigration_Click");
+                Ui.Pump(() => files.Single().Status == "Completed" && Ui.Get<Button>(f, "buttonMigration").Enabled);
+                status = files.Single().Status;
+                text = Ui.Get<Label>(f, "toolStripStatusL1").Text;
+            });
+
+            Assert.Equal("Cancelled", cancelledStatus);
+            Assert.Equal("Saving process has not been completed", cancelledText);
+            Assert.Equal("Completed", status);
+            Assert.Equal("Saving process has been completed successfully", text);
+            Assert.Equal(InboxSubjects.OrderBy(s => s), Subjects("INBOX"));
+        }
+
+        [Fact]
+        public void AFileThatCannotBeOpenedIsShownAsFailed()
+        {
+            string link = LinkPst("Outlook_1.pst");
+            main = new MainWindow();
+            main.Show();
+            main.OpenSourceFiles(new[] { link });
+            foreach (TreeNode node in Ui.Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes))
+                node.Checked = node.Name == "Inbox";
+            File.Delete(link);
+            string status = null, text = null;
+            Export((f, files) =>
+            {
+                Run(f, files);
+                status = files.Single().Status;
+                text = Ui.Get<Label>(f, "toolStripStatusL1").Text;
+            });
+
+            Assert.Equal("Failed", status);
+            Assert.Equal("Saving process has not been completed", text);
+        }
+
+        [Fact]
+        public void AMessageTheServerDoesNotTakeIsNotCountedAsSavedAndLeavesNoTemporaryFile()
+        {
+            main = Ui.OpenPst("Inbox");
+            List<savingLogProgress> rows = null;
+            Export((f, files) =>
+            {
+                // the destination folder is deleted on the server (as by another mail program) once it is selected, before the messages go up
+                var status = Ui.Get<Label>(f, "toolStripStatusL1");
+                status.TextChanged += (_, e) =>
+                {
+                    if (status.Text == "Please wait... loading folder")
+                        using (var client = server.Connect())
+                            client.GetFolder("Outlook_1/Top of Personal Folders/Inbox").Delete();
+                };
+                rows = Run(f, files);
+            });
+
+            Assert.Equal(0, Convert.ToInt32(rows.Single().saved_message_count));
+            Assert.Empty(Directory.GetFiles(Ui.Get<string>(main, "EDBTempPath"), "*.eml"));
+        }
+
+        [Fact]
+        public void MessagesOfAFolderThatCannotBeSelectedDoNotGoToThePreviousFolder()
+        {
+            // "Sent Items" deleted while it has a subfolder: the server still lists it but cannot select it
+            using (var client = server.Connect())
+            {
+                var sent = client.GetFolder(client.PersonalNamespaces[0]).Create("Sent Items", true);
+                sent.Create("Old", true);
+                sent.Delete();
+            }
+            try
+            {
+                main = Ui.OpenPst("Inbox", "Sent Items");
+                Assert.Equal(new[] { "Inbox", "Sent Items" }, ImportNow(true).Select(r => r.folder_path));
+
+                Assert.Equal(InboxSubjects.OrderBy(s => s), Subjects("INBOX"));
+            }
+            finally
+            {
+                using (var client = server.Connect())
+                    client.GetFolder("Sent Items/Old").Delete();
+            }
         }
     }
 }
