@@ -78,7 +78,7 @@ namespace zenreRio.Tests
         static void ImportNow(OSTExportToOffice365 f)
         {
             Ui.Click(f, "buttonMigration_Click");
-            Ui.Pump(() => Ui.Get<Label>(f, "toolStripStatusL1").Text == "Saving process has been completed successfully");
+            Ui.Pump(() => Ui.Get<Label>(f, "toolStripStatusL1").Text.StartsWith("Saving process has "));
         }
 
         static string[] ItemFiles(string folder, string pattern)
@@ -221,13 +221,33 @@ namespace zenreRio.Tests
             foreach (TreeNode node in Ui.Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes))
                 node.Checked = node.Name == "Inbox";
             File.Delete(pst);
-            string status = null;
+            string status = null, text = null;
             Export(f =>
             {
                 ImportNow(f);
                 status = Ui.Get<List<sourceFileList>>(f, "sourceFileListData").Single().Status;
+                text = Ui.Get<Label>(f, "toolStripStatusL1").Text;
             });
             Assert.StartsWith("Error -- ", status);
+            Assert.Equal("Saving process has not been completed", text);
+        }
+
+        [Fact]
+        public void ACancelledImportIsNotShownAsCompleted()
+        {
+            main = Ui.OpenPst("Inbox");
+            string status = null, text = null;
+            Export(f =>
+            {
+                // Cancel as soon as the button offers it, before the first item goes up
+                var cancel = Ui.Get<Button>(f, "buttonCancel");
+                cancel.TextChanged += (_, e) => { if (cancel.Text == "Cancel") Ui.Click(f, "buttonCancel_Click"); };
+                ImportNow(f);
+                status = Ui.Get<List<sourceFileList>>(f, "sourceFileListData").Single().Status;
+                text = Ui.Get<Label>(f, "toolStripStatusL1").Text;
+            });
+            Assert.Equal("Cancelled", status);
+            Assert.Equal("Saving process has not been completed", text);
         }
 
         [Fact]

@@ -992,9 +992,10 @@ namespace zenreRio
                         }
 
 
-                        sofList.Status = "Completed";
+                        sofList.Status = cancel_process ? "Cancelled" : "Completed";
 
                     }
+                    bool completed = sourceFileListData.All(s => s.Status == "Completed");
 
                     if (buttonMigration.InvokeRequired)
                     {
@@ -1014,27 +1015,27 @@ namespace zenreRio
 
                             if (_language == "de")
                             {
-                                toolStripStatusL1.Text = "Der Speichervorgang wurde erfolgreich abgeschlossen";
+                                toolStripStatusL1.Text = completed ? "Der Speichervorgang wurde erfolgreich abgeschlossen" : "Der Speichervorgang wurde nicht abgeschlossen";
                             }
                             else if (_language == "es")
                             {
-                                toolStripStatusL1.Text = "El proceso de guardado se completó con éxito";
+                                toolStripStatusL1.Text = completed ? "El proceso de guardado se completó con éxito" : "El proceso de guardado no se completó";
                             }
                             else if (_language == "fr")
                             {
-                                toolStripStatusL1.Text = "Le processus d'enregistrement s'est terminé avec succès";
+                                toolStripStatusL1.Text = completed ? "Le processus d'enregistrement s'est terminé avec succès" : "Le processus d'enregistrement n'a pas été terminé";
                             }
                             else if (_language == "it")
                             {
-                                toolStripStatusL1.Text = "Il processo di salvataggio è stato completato con successo";
+                                toolStripStatusL1.Text = completed ? "Il processo di salvataggio è stato completato con successo" : "Il processo di salvataggio non è stato completato";
                             }
                             else if (_language == "ja")
                             {
-                                toolStripStatusL1.Text = "保存処理が正常に完了しました";
+                                toolStripStatusL1.Text = completed ? "保存処理が正常に完了しました" : "保存処理は完了しませんでした";
                             }
                             else
                             {
-                                toolStripStatusL1.Text = "Saving process has been completed successfully";
+                                toolStripStatusL1.Text = completed ? "Saving process has been completed successfully" : "Saving process has not been completed";
                             }
 
                            
@@ -1054,27 +1055,27 @@ namespace zenreRio
 
                         if (_language == "de")
                         {
-                            toolStripStatusL1.Text = "Der Speichervorgang wurde erfolgreich abgeschlossen";
+                            toolStripStatusL1.Text = completed ? "Der Speichervorgang wurde erfolgreich abgeschlossen" : "Der Speichervorgang wurde nicht abgeschlossen";
                         }
                         else if (_language == "es")
                         {
-                            toolStripStatusL1.Text = "El proceso de guardado se completó con éxito";
+                            toolStripStatusL1.Text = completed ? "El proceso de guardado se completó con éxito" : "El proceso de guardado no se completó";
                         }
                         else if (_language == "fr")
                         {
-                            toolStripStatusL1.Text = "Le processus d'enregistrement s'est terminé avec succès";
+                            toolStripStatusL1.Text = completed ? "Le processus d'enregistrement s'est terminé avec succès" : "Le processus d'enregistrement n'a pas été terminé";
                         }
                         else if (_language == "it")
                         {
-                            toolStripStatusL1.Text = "Il processo di salvataggio è stato completato con successo";
+                            toolStripStatusL1.Text = completed ? "Il processo di salvataggio è stato completato con successo" : "Il processo di salvataggio non è stato completato";
                         }
                         else if (_language == "ja")
                         {
-                            toolStripStatusL1.Text = "保存処理が正常に完了しました";
+                            toolStripStatusL1.Text = completed ? "保存処理が正常に完了しました" : "保存処理は完了しませんでした";
                         }
                         else
                         {
-                            toolStripStatusL1.Text = "Saving process has been completed successfully";
+                            toolStripStatusL1.Text = completed ? "Saving process has been completed successfully" : "Saving process has not been completed";
                         }
                     }
                 }
