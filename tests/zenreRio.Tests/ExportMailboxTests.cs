@@ -81,9 +81,7 @@ namespace zenreRio.Tests
         {
             string pst = Path.Combine(destination, "Outlook_1.pst");
             File.Copy(Ui.Data("Outlook_1.pst"), pst);
-            main = new MainWindow();
-            main.Show();
-            main.OpenSourceFiles(new[] { pst });
+            main = Ui.OpenFiles(new[] { pst }, "Inbox");
             File.Delete(pst);
             var trial = Ui.ExpectMessage();
             var error = Ui.ExpectMessage();

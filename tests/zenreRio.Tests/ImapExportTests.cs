@@ -236,11 +236,7 @@ namespace zenreRio.Tests
         public void AFolderTheServerRefusesIsNotRetriedUnderNestedInboxesNorMovesTheNextFilesFolders()
         {
             // dovecot's Maildir++ refuses a '.' in a folder name, so "john.doe" cannot be made
-            main = new MainWindow();
-            main.Show();
-            main.OpenSourceFiles(new[] { LinkPst("john.doe.pst"), Ui.Data("Outlook_1.pst") });
-            foreach (TreeNode node in Ui.Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes))
-                node.Checked = node.Name == "Inbox";
+            main = Ui.OpenFiles(new[] { LinkPst("john.doe.pst"), Ui.Data("Outlook_1.pst") }, "Inbox");
             Export((f, files) => Run(f, files));
 
             Assert.Equal(new[] { "INBOX", "Outlook_1", "Outlook_1/Top of Personal Folders", "Outlook_1/Top of Personal Folders/Inbox" }, FolderNames());
@@ -280,11 +276,7 @@ namespace zenreRio.Tests
         public void AFileThatCannotBeOpenedIsShownAsFailed()
         {
             string link = LinkPst("Outlook_1.pst");
-            main = new MainWindow();
-            main.Show();
-            main.OpenSourceFiles(new[] { link });
-            foreach (TreeNode node in Ui.Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes))
-                node.Checked = node.Name == "Inbox";
+            main = Ui.OpenFiles(new[] { link }, "Inbox");
             File.Delete(link);
             string status = null, text = null;
             Export((f, files) =>

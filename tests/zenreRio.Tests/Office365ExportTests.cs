@@ -81,6 +81,20 @@ namespace zenreRio.Tests
             Ui.Pump(() => Ui.Get<Label>(f, "toolStripStatusL1").Text.StartsWith("Saving process has "));
         }
 
+        // Import Now in the export window, after prepare: the file's status and the closing text
+        (string, string) ImportNowOutcome(Action<OSTExportToOffice365> prepare = null)
+        {
+            string status = null, text = null;
+            Export(f =>
+            {
+                prepare?.Invoke(f);
+                ImportNow(f);
+                status = Ui.Get<List<sourceFileList>>(f, "sourceFileListData").Single().Status;
+                text = Ui.Get<Label>(f, "toolStripStatusL1").Text;
+            });
+            return (status, text);
+        }
+
         static string[] ItemFiles(string folder, string pattern)
         {
             return Directory.Exists(folder) ? Directory.GetFiles(folder, pattern) : new string[0];
@@ -215,19 +229,9 @@ namespace zenreRio.Tests
         {
             string pst = Path.Combine(mailboxRoot, "Outlook_1.pst");
             File.Copy(Ui.Data("Outlook_1.pst"), pst);
-            main = new MainWindow();
-            main.Show();
-            main.OpenSourceFiles(new[] { pst });
-            foreach (TreeNode node in Ui.Nodes(Ui.Get<TreeView>(main, "treeView1").Nodes))
-                node.Checked = node.Name == "Inbox";
+            main = Ui.OpenFiles(new[] { pst }, "Inbox");
             File.Delete(pst);
-            string status = null, text = null;
-            Export(f =>
-            {
-                ImportNow(f);
-                status = Ui.Get<List<sourceFileList>>(f, "sourceFileListData").Single().Status;
-                text = Ui.Get<Label>(f, "toolStripStatusL1").Text;
-            });
+            var (status, text) = ImportNowOutcome();
             Assert.StartsWith("Error -- ", status);
             Assert.Equal("Saving process has not been completed", text);
         }
@@ -236,15 +240,11 @@ namespace zenreRio.Tests
         public void ACancelledImportIsNotShownAsCompleted()
         {
             main = Ui.OpenPst("Inbox");
-            string status = null, text = null;
-            Export(f =>
+            var (status, text) = ImportNowOutcome(f =>
             {
                 // Cancel as soon as the button offers it, before the first item goes up
                 var cancel = Ui.Get<Button>(f, "buttonCancel");
                 cancel.TextChanged += (_, e) => { if (cancel.Text == "Cancel") Ui.Click(f, "buttonCancel_Click"); };
-                ImportNow(f);
-                status = Ui.Get<List<sourceFileList>>(f, "sourceFileListData").Single().Status;
-                text = Ui.Get<Label>(f, "toolStripStatusL1").Text;
             });
             Assert.Equal("Cancelled", status);
             Assert.Equal("Saving process has not been completed", text);

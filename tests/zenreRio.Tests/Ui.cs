@@ -52,9 +52,15 @@ namespace zenreRio.Tests
         // the main window with Outlook_1.pst open and only the named folders of its folder tree checked
         public static global::zenreRio.zenreRio OpenPst(params string[] checkedFolders)
         {
+            return OpenFiles(new[] { Data("Outlook_1.pst") }, checkedFolders);
+        }
+
+        // the main window with the files open and only the named folders of their folder trees checked
+        public static global::zenreRio.zenreRio OpenFiles(string[] files, params string[] checkedFolders)
+        {
             var main = new global::zenreRio.zenreRio();
             main.Show();
-            main.OpenSourceFiles(new[] { Data("Outlook_1.pst") });
+            main.OpenSourceFiles(files);
             foreach (TreeNode node in Nodes(Get<TreeView>(main, "treeView1").Nodes))
                 node.Checked = checkedFolders.Contains(node.Name);
             return main;
