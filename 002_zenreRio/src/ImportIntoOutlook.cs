@@ -1741,8 +1741,12 @@ namespace zenreRio
                                                 }
                                             }
                                         }
-                                        catch
+                                        catch (Exception ex)
                                         {
+                                            Invoke(new MethodInvoker(delegate ()
+                                            {
+                                                MessageBox.Show(ex.Message, pd.pd_title);
+                                            }));
                                         }
                                     }
                                 }
