@@ -616,7 +616,7 @@ namespace zenreRio
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "zenreRio";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.galnoRoOSTTOPST_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.zenreRio_FormClosing);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.toolStrip1.ResumeLayout(false);

@@ -219,7 +219,7 @@ namespace zenreRio
             System.Diagnostics.Process.Start("xdg-open", "\"" + pd.pd_helpurl + "\"");
         }
 
-        private void galnoRoOSTTOPST_FormClosing(object sender, FormClosingEventArgs e)
+        private void zenreRio_FormClosing(object sender, FormClosingEventArgs e)
         {
 
         }
