@@ -87,7 +87,6 @@ namespace WinAppLuncher
                 psi.ErrorDialog = false;
                 psi.CreateNoWindow = true;
                 psi.RedirectStandardOutput = true;
-                String strValue = "";
                 Process p = Process.Start(psi);
                 StreamReader mStreamReader;
                 mStreamReader = p.StandardOutput;
@@ -98,14 +97,8 @@ namespace WinAppLuncher
                     if (strLine != null && strLine.Contains("MachineType:"))
                     {
                         int colonPos = strLine.LastIndexOf(":");
-                        strValue = strLine.Substring(colonPos + 1);
-                        strValue = strValue.Trim();
-                        try
-                        {
-                            outlookBitness = strValue;
-                            break;
-                        }
-                        catch { }
+                        outlookBitness = strLine.Substring(colonPos + 1).Trim();
+                        break;
                     }
                 } while (mStreamReader != null && strLine != null);
                 if (mStreamReader != null)
