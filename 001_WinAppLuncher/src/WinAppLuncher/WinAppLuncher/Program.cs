@@ -137,12 +137,12 @@ namespace WinAppLuncher
             try
             {
                 RegistryKey lm = Registry.LocalMachine;
-                var valueName = lm.OpenSubKey(@"Software\microsoft\windows\currentversion\app paths\OUTLOOK.EXE");
+                var outlookKey = lm.OpenSubKey(@"Software\microsoft\windows\currentversion\app paths\OUTLOOK.EXE");
 
                 string outLookPath;
-                if (valueName != null)
+                if (outlookKey != null)
                 {
-                    outLookPath = (string)valueName.GetValue("Path");
+                    outLookPath = (string)outlookKey.GetValue("Path");
                     if (!string.IsNullOrEmpty(outLookPath))
                     {
                         outLookPath = outLookPath + "OUTLOOK.EXE";
