@@ -131,8 +131,8 @@ namespace WinAppLuncher
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            string PSTToEMLPST = "";
-            string PSTToEMLx64PST = "";
+            string zenreRioExe = "";
+            string zenreRioX64Exe = "";
 
             try
             {
@@ -158,13 +158,13 @@ namespace WinAppLuncher
 
                     if (OutlookBitness == "x64")
                     {
-                        PSTToEMLx64PST = @"zenreRio-x64.exe";
-                        exeController = Path.Combine(Application.StartupPath, Environment.ExpandEnvironmentVariables(PSTToEMLx64PST));
+                        zenreRioX64Exe = @"zenreRio-x64.exe";
+                        exeController = Path.Combine(Application.StartupPath, Environment.ExpandEnvironmentVariables(zenreRioX64Exe));
                     }
                     else
                     {
-                        PSTToEMLPST = @"zenreRio.exe";
-                        exeController = Path.Combine(Application.StartupPath, Environment.ExpandEnvironmentVariables(PSTToEMLPST));
+                        zenreRioExe = @"zenreRio.exe";
+                        exeController = Path.Combine(Application.StartupPath, Environment.ExpandEnvironmentVariables(zenreRioExe));
                     }
                      
                     if (File.Exists(exeController))
