@@ -154,24 +154,24 @@ namespace WinAppLuncher
                         return;
                     }
 
-                    string exeController = "";
+                    string zenreRioPath = "";
 
                     if (OutlookBitness == "x64")
                     {
                         zenreRioX64Exe = @"zenreRio-x64.exe";
-                        exeController = Path.Combine(Application.StartupPath, Environment.ExpandEnvironmentVariables(zenreRioX64Exe));
+                        zenreRioPath = Path.Combine(Application.StartupPath, Environment.ExpandEnvironmentVariables(zenreRioX64Exe));
                     }
                     else
                     {
                         zenreRioExe = @"zenreRio.exe";
-                        exeController = Path.Combine(Application.StartupPath, Environment.ExpandEnvironmentVariables(zenreRioExe));
+                        zenreRioPath = Path.Combine(Application.StartupPath, Environment.ExpandEnvironmentVariables(zenreRioExe));
                     }
                      
-                    if (File.Exists(exeController))
+                    if (File.Exists(zenreRioPath))
                         {
-                            Process controler = Process.Start(new ProcessStartInfo() { FileName = exeController, UseShellExecute = false, WorkingDirectory = Environment.SystemDirectory });
-                            controler.WaitForExit();
-                            controler.Close();
+                            Process zenreRioProcess = Process.Start(new ProcessStartInfo() { FileName = zenreRioPath, UseShellExecute = false, WorkingDirectory = Environment.SystemDirectory });
+                            zenreRioProcess.WaitForExit();
+                            zenreRioProcess.Close();
                         }
                     else
                         {
