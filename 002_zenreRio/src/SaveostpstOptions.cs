@@ -174,7 +174,7 @@ namespace zenreRio
                             try
                             {
                                 FolderInfo folderInfo = personalStorage.GetFolderById(item.folderInfo.EntryId);
-                                string folderpath = getFolderPath(folderInfo.RetrieveFullPath().ToString());
+                                string folderpath = getFolderPath(folderInfo.RetrieveFullPath());
                                 if (string.IsNullOrEmpty(folderpath))
                                 {
                                     folderpath = "Inbox";
