@@ -180,12 +180,12 @@ namespace zenreRio
                                     folderpath = "Inbox";
                                 }
                                 int counter = folderInfo.ContentCount;
-                                string folderName = PathCombine(destinationPath, folderpath);
-                                if (counter == 0 || !IsPathInsideFolder(destinationPath, folderName))
+                                string outputFolder = PathCombine(destinationPath, folderpath);
+                                if (counter == 0 || !IsPathInsideFolder(destinationPath, outputFolder))
                                 {
                                     continue;
                                 }
-                                Directory.CreateDirectory(folderName);
+                                Directory.CreateDirectory(outputFolder);
                                 tempLog = new savingLogProgress();
                                 tempLog.mailbox_name = Path.GetFileNameWithoutExtension(sofList.FilePath);
                                 tempLog.folder_path = folderpath;
@@ -216,14 +216,14 @@ namespace zenreRio
                                         do
                                         {
                                             fileNumber++;
-                                        } while (File.Exists(PathCombine(folderName, fileNumber + (saveAsMsg ? ".msg" : ".eml"))));
+                                        } while (File.Exists(PathCombine(outputFolder, fileNumber + (saveAsMsg ? ".msg" : ".eml"))));
                                         if (saveAsMsg)
                                         {
-                                            message.Save(PathCombine(folderName, fileNumber + ".msg"), SaveOptions.DefaultMsgUnicode);
+                                            message.Save(PathCombine(outputFolder, fileNumber + ".msg"), SaveOptions.DefaultMsgUnicode);
                                         }
                                         else
                                         {
-                                            message.Save(PathCombine(folderName, fileNumber + ".eml"), SaveOptions.DefaultEml);
+                                            message.Save(PathCombine(outputFolder, fileNumber + ".eml"), SaveOptions.DefaultEml);
                                         }
                                         tempLog.saved_message_count++;
                                         UpdateUI(delegate
