@@ -61,21 +61,21 @@ namespace zenreRio
                     FolderType = "IPF.Contact";
                 }
                 Folder ParentFold = null;
-                FolderId helperSub = null;
+                FolderId folderId = null;
 
                 if (!String.IsNullOrEmpty(currentmailbox))
                 {
                     // Get Contact Folder --- 
-                    helperSub = new FolderId(WellKnownFolderName.Contacts, currentmailbox);
-                    ContactCurrentFolder = Folder.Bind(exservices, helperSub);
+                    folderId = new FolderId(WellKnownFolderName.Contacts, currentmailbox);
+                    ContactCurrentFolder = Folder.Bind(exservices, folderId);
 
                     // Get Calendar Folder --- 
-                    helperSub = new FolderId(WellKnownFolderName.Calendar, currentmailbox);
-                    CalendarCurrentFolder = Folder.Bind(exservices, helperSub);
+                    folderId = new FolderId(WellKnownFolderName.Calendar, currentmailbox);
+                    CalendarCurrentFolder = Folder.Bind(exservices, folderId);
 
                     // Get Tasks Folder --- 
-                    helperSub = new FolderId(WellKnownFolderName.Tasks, currentmailbox);
-                    TaskCurrentFolder = Folder.Bind(exservices, helperSub);
+                    folderId = new FolderId(WellKnownFolderName.Tasks, currentmailbox);
+                    TaskCurrentFolder = Folder.Bind(exservices, folderId);
                 }
                 else
                 {
@@ -91,12 +91,12 @@ namespace zenreRio
 
                 if (!String.IsNullOrEmpty(currentmailbox))
                 {
-                    helperSub = new FolderId(WellKnownFolderName.MsgFolderRoot, currentmailbox);
+                    folderId = new FolderId(WellKnownFolderName.MsgFolderRoot, currentmailbox);
                 }
                 else
                 {
                     ParentFold = Folder.Bind(exservices, WellKnownFolderName.MsgFolderRoot);
-                    helperSub = ParentFold.Id;
+                    folderId = ParentFold.Id;
                 }
 
                 foreach (string FoldItem in folderList)
@@ -107,7 +107,7 @@ namespace zenreRio
                         {
                             try
                             {
-                                FindFoldersResults folderresults = exservices.FindFolders(helperSub, new FolderView(Int32.MaxValue));
+                                FindFoldersResults folderresults = exservices.FindFolders(folderId, new FolderView(Int32.MaxValue));
                                 bool IsCreate = false;
                                 foreach (Folder Fold in folderresults)
                                 {
@@ -115,7 +115,7 @@ namespace zenreRio
                                     {
                                         IsCreate = true;
                                         ParentFold = Fold;
-                                        helperSub = Fold.Id;
+                                        folderId = Fold.Id;
                                     }
                                 }
                                 if (IsCreate == false)
@@ -152,9 +152,9 @@ namespace zenreRio
                                         DisplayName = FoldItem,
                                         FolderClass = FolderType
                                     };
-                                    CreateFolder1.Save(helperSub);
+                                    CreateFolder1.Save(folderId);
                                     ParentFold = CreateFolder1;
-                                    helperSub = CreateFolder1.Id;
+                                    folderId = CreateFolder1.Id;
                                 }
                             }
                             catch (Exception ex)
