@@ -108,17 +108,17 @@ namespace zenreRio
                             try
                             {
                                 FindFoldersResults folderresults = exservices.FindFolders(folderId, new FolderView(Int32.MaxValue));
-                                bool IsCreate = false;
+                                bool IsFound = false;
                                 foreach (Folder Fold in folderresults)
                                 {
                                     if (Fold.DisplayName.ToLower() == FoldItem.ToLower())
                                     {
-                                        IsCreate = true;
+                                        IsFound = true;
                                         ParentFold = Fold;
                                         folderId = Fold.Id;
                                     }
                                 }
-                                if (IsCreate == false)
+                                if (IsFound == false)
                                 {
                                     if (FolderType == "")
                                     {
