@@ -147,14 +147,14 @@ namespace zenreRio
                                             FolderType = "IPF.Note";
                                         }
                                     }
-                                    Folder CreateFolder1 = new Folder(exservices)
+                                    Folder newFolder = new Folder(exservices)
                                     {
                                         DisplayName = FoldItem,
                                         FolderClass = FolderType
                                     };
-                                    CreateFolder1.Save(folderId);
-                                    ParentFold = CreateFolder1;
-                                    folderId = CreateFolder1.Id;
+                                    newFolder.Save(folderId);
+                                    ParentFold = newFolder;
+                                    folderId = newFolder.Id;
                                 }
                             }
                             catch (Exception ex)
