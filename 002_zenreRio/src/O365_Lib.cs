@@ -294,13 +294,13 @@ namespace zenreRio
                 }
 
                 //get properties
-                ExtendedPropertyDefinition ips = new ExtendedPropertyDefinition(3591, Microsoft.Exchange.WebServices.Data.MapiPropertyType.Integer);
+                ExtendedPropertyDefinition messageFlags = new ExtendedPropertyDefinition(3591, Microsoft.Exchange.WebServices.Data.MapiPropertyType.Integer);
                 ExtendedPropertyDefinition DeliveryTime = new ExtendedPropertyDefinition(3590, Microsoft.Exchange.WebServices.Data.MapiPropertyType.SystemTime);
                 // Get Delivery Times
                 sendMessageItem.SetExtendedProperty(DeliveryTime, message.DeliveryTime);
 
                 // Witout this does not work, message is saved as draft email
-                sendMessageItem.SetExtendedProperty(ips, 1);
+                sendMessageItem.SetExtendedProperty(messageFlags, 1);
 
                 try
                 {
