@@ -857,8 +857,7 @@ namespace zenreRio
             try
             {
                   Microsoft.Exchange.WebServices.Data.Task task = new Microsoft.Exchange.WebServices.Data.Task(service);
-                  MapiTask mtask = new MapiTask();
-                  mtask = (MapiTask)message.ToMapiMessageItem();
+                  MapiTask mtask = (MapiTask)message.ToMapiMessageItem();
                   try
                   {
                       task.Body = mtask.Body;
@@ -903,8 +902,7 @@ namespace zenreRio
             try
             {
                 Microsoft.Exchange.WebServices.Data.Task task = new Microsoft.Exchange.WebServices.Data.Task(exservices);
-                MapiTask mtask = new MapiTask();
-                mtask = (MapiTask)message.ToMapiMessageItem();
+                MapiTask mtask = (MapiTask)message.ToMapiMessageItem();
                 try
                 {
                     task.Body = mtask.Body;
