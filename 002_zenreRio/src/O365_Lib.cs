@@ -61,21 +61,21 @@ namespace zenreRio
                     FolderType = "IPF.Contact";
                 }
                 Folder ParentFold = null;
-                FolderId helperSub = null;
+                FolderId folderId = null;
 
                 if (!String.IsNullOrEmpty(currentmailbox))
                 {
                     // Get Contact Folder --- 
-                    helperSub = new FolderId(WellKnownFolderName.Contacts, currentmailbox);
-                    ContactCurrentFolder = Folder.Bind(exservices, helperSub);
+                    folderId = new FolderId(WellKnownFolderName.Contacts, currentmailbox);
+                    ContactCurrentFolder = Folder.Bind(exservices, folderId);
 
                     // Get Calendar Folder --- 
-                    helperSub = new FolderId(WellKnownFolderName.Calendar, currentmailbox);
-                    CalendarCurrentFolder = Folder.Bind(exservices, helperSub);
+                    folderId = new FolderId(WellKnownFolderName.Calendar, currentmailbox);
+                    CalendarCurrentFolder = Folder.Bind(exservices, folderId);
 
                     // Get Tasks Folder --- 
-                    helperSub = new FolderId(WellKnownFolderName.Tasks, currentmailbox);
-                    TaskCurrentFolder = Folder.Bind(exservices, helperSub);
+                    folderId = new FolderId(WellKnownFolderName.Tasks, currentmailbox);
+                    TaskCurrentFolder = Folder.Bind(exservices, folderId);
                 }
                 else
                 {
@@ -91,12 +91,12 @@ namespace zenreRio
 
                 if (!String.IsNullOrEmpty(currentmailbox))
                 {
-                    helperSub = new FolderId(WellKnownFolderName.MsgFolderRoot, currentmailbox);
+                    folderId = new FolderId(WellKnownFolderName.MsgFolderRoot, currentmailbox);
                 }
                 else
                 {
                     ParentFold = Folder.Bind(exservices, WellKnownFolderName.MsgFolderRoot);
-                    helperSub = ParentFold.Id;
+                    folderId = ParentFold.Id;
                 }
 
                 foreach (string FoldItem in folderList)
@@ -107,18 +107,18 @@ namespace zenreRio
                         {
                             try
                             {
-                                FindFoldersResults folderresults = exservices.FindFolders(helperSub, new FolderView(Int32.MaxValue));
-                                bool IsCreate = false;
+                                FindFoldersResults folderresults = exservices.FindFolders(folderId, new FolderView(Int32.MaxValue));
+                                bool IsFound = false;
                                 foreach (Folder Fold in folderresults)
                                 {
                                     if (Fold.DisplayName.ToLower() == FoldItem.ToLower())
                                     {
-                                        IsCreate = true;
+                                        IsFound = true;
                                         ParentFold = Fold;
-                                        helperSub = Fold.Id;
+                                        folderId = Fold.Id;
                                     }
                                 }
-                                if (IsCreate == false)
+                                if (IsFound == false)
                                 {
                                     if (FolderType == "")
                                     {
@@ -147,14 +147,14 @@ namespace zenreRio
                                             FolderType = "IPF.Note";
                                         }
                                     }
-                                    Folder CreateFolder1 = new Folder(exservices)
+                                    Folder newFolder = new Folder(exservices)
                                     {
                                         DisplayName = FoldItem,
                                         FolderClass = FolderType
                                     };
-                                    CreateFolder1.Save(helperSub);
-                                    ParentFold = CreateFolder1;
-                                    helperSub = CreateFolder1.Id;
+                                    newFolder.Save(folderId);
+                                    ParentFold = newFolder;
+                                    folderId = newFolder.Id;
                                 }
                             }
                             catch (Exception ex)
@@ -294,13 +294,13 @@ namespace zenreRio
                 }
 
                 //get properties
-                ExtendedPropertyDefinition ips = new ExtendedPropertyDefinition(3591, Microsoft.Exchange.WebServices.Data.MapiPropertyType.Integer);
+                ExtendedPropertyDefinition messageFlags = new ExtendedPropertyDefinition(3591, Microsoft.Exchange.WebServices.Data.MapiPropertyType.Integer);
                 ExtendedPropertyDefinition DeliveryTime = new ExtendedPropertyDefinition(3590, Microsoft.Exchange.WebServices.Data.MapiPropertyType.SystemTime);
                 // Get Delivery Times
                 sendMessageItem.SetExtendedProperty(DeliveryTime, message.DeliveryTime);
 
                 // Witout this does not work, message is saved as draft email
-                sendMessageItem.SetExtendedProperty(ips, 1);
+                sendMessageItem.SetExtendedProperty(messageFlags, 1);
 
                 try
                 {
@@ -857,8 +857,7 @@ namespace zenreRio
             try
             {
                   Microsoft.Exchange.WebServices.Data.Task task = new Microsoft.Exchange.WebServices.Data.Task(service);
-                  MapiTask mtask = new MapiTask();
-                  mtask = (MapiTask)message.ToMapiMessageItem();
+                  MapiTask mtask = (MapiTask)message.ToMapiMessageItem();
                   try
                   {
                       task.Body = mtask.Body;
@@ -903,8 +902,7 @@ namespace zenreRio
             try
             {
                 Microsoft.Exchange.WebServices.Data.Task task = new Microsoft.Exchange.WebServices.Data.Task(exservices);
-                MapiTask mtask = new MapiTask();
-                mtask = (MapiTask)message.ToMapiMessageItem();
+                MapiTask mtask = (MapiTask)message.ToMapiMessageItem();
                 try
                 {
                     task.Body = mtask.Body;
