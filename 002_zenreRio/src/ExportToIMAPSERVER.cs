@@ -622,7 +622,7 @@ namespace zenreRio
                                                                     MapiMessage message = personalStorage.ExtractMessage(message_Info);
                                                                     if (!message.MessageClass.ToLower().Contains("activity") && !message.MessageClass.ToLower().Contains("contact") && !message.MessageClass.ToLower().Contains("appointment") && !message.MessageClass.ToLower().Contains("task") && !message.MessageClass.ToLower().Contains("stickynote") && !message.MessageClass.ToLower().Contains("distlist"))
                                                                     {
-                                                                        if (this.ImportOffice365Server(message.MessageClass, message))
+                                                                        if (this.ImportImapServer(message.MessageClass, message))
                                                                         {
                                                                             tempLog.saved_message_count++;
                                                                         }
@@ -803,7 +803,7 @@ namespace zenreRio
             }
         }
       
-        private bool ImportOffice365Server(string itemType, MapiMessage message)
+        private bool ImportImapServer(string itemType, MapiMessage message)
         {
             try
             {
