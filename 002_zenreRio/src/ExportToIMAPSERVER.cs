@@ -240,13 +240,13 @@ namespace zenreRio
 
                     try
                     {
-                        foreach (var py in folderPath.Split(new[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (var folderName in folderPath.Split(new[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             try
                             {
-                                if (!string.IsNullOrEmpty(py))
+                                if (!string.IsNullOrEmpty(folderName))
                                 {
-                                    folderPathtemp += py;
+                                    folderPathtemp += folderName;
                                     if (!imapclientservices.ExistFolder(folderPathtemp))
                                     {
                                         imapclientservices.CreateFolder(folderPathtemp);
@@ -288,7 +288,7 @@ namespace zenreRio
 
                 return finalFolder;
             }
-            catch (Exception pop)
+            catch (Exception ex)
             {
                 return null;
             }
@@ -316,7 +316,7 @@ namespace zenreRio
                 }
 
             }
-            catch (Exception s)
+            catch (Exception ex)
             {
                 if (folderInfoColl != null)
                 {
