@@ -474,13 +474,13 @@ namespace zenreRio
                                         if (CheckFolderForSave(path.TreeNode.FullPath))
                                         {
                                             FolderInfo folderx = personalStorage.GetFolderById(path.folderInfo.EntryId);
-                                            var FolderPath = folderx.RetrieveFullPath().ToString();
+                                            var FolderPath = folderx.RetrieveFullPath();
                                             FolderPath = PathCombine(DestinationStoreName, FolderPath);
                                             try
                                             {
                                                 if ( checkBoxRootUpload.Checked)
                                                 {
-                                                    FolderPath = folderx.RetrieveFullPath().ToString();
+                                                    FolderPath = folderx.RetrieveFullPath();
                                                     FolderPath = getFolderPath(FolderPath);
                                                     if (string.IsNullOrEmpty(FolderPath))
                                                     {
@@ -514,7 +514,7 @@ namespace zenreRio
                                                             tempLog.mailbox_name = DestinationStoreName;
                                                             tempLog.folder_path = FolderPath;
                                                             tempLog.loaded_message_count = counter;
-                                                            tempLog.saved_message_count = Convert.ToInt64(0);
+                                                            tempLog.saved_message_count = 0;
                                                             if (_language == "de")
                                                             {
                                                                 toolStripStatusL1.Text = "Bitte warten... Ordner wird geladen";
@@ -554,7 +554,7 @@ namespace zenreRio
                                                         tempLog.mailbox_name = DestinationStoreName;
                                                         tempLog.folder_path = FolderPath;
                                                         tempLog.loaded_message_count = counter;
-                                                        tempLog.saved_message_count = Convert.ToInt64(0);
+                                                        tempLog.saved_message_count = 0;
                                                         if (_language == "de")
                                                         {
                                                             toolStripStatusL1.Text = "Bitte warten... Ordner wird geladen";
@@ -639,27 +639,27 @@ namespace zenreRio
                                                                             {
                                                                                 if (_language == "de")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Nachricht wird gespeichert " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Nachricht wird gespeichert " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 else if (_language == "es")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Guardando mensaje " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Guardando mensaje " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 else if (_language == "fr")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Enregistrement du message " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Enregistrement du message " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 else if (_language == "it")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Messaggio di salvataggio " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Messaggio di salvataggio " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 else if (_language == "ja")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "メッセージを保存する " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "メッセージを保存する " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Saving Message " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Saving Message " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 if (tempLog != null)
                                                                                 {
@@ -675,27 +675,27 @@ namespace zenreRio
                                                                         {
                                                                             if (_language == "de")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Nachricht wird gespeichert " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Nachricht wird gespeichert " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                             }
                                                                             else if (_language == "es")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Guardando mensaje " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Guardando mensaje " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                             }
                                                                             else if (_language == "fr")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Enregistrement du message " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Enregistrement du message " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                             }
                                                                             else if (_language == "it")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Messaggio di salvataggio " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Messaggio di salvataggio " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                             }
                                                                             else if (_language == "ja")
                                                                             {
-                                                                                toolStripStatusL1.Text = "メッセージを保存する " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "メッセージを保存する " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                             }
                                                                             else
                                                                             {
-                                                                                toolStripStatusL1.Text = "Saving Message " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Saving Message " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                             }
                                                                             if (tempLog != null)
                                                                             {
