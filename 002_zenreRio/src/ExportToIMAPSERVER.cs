@@ -464,23 +464,23 @@ namespace zenreRio
                                
                                 using (personalStorage = PersonalStorage.FromFile(SourceOSTPath))
                                 {
-                                    foreach (var path in FolderList)
+                                    foreach (var folderItem in FolderList)
                                     {
                                         if (cancel_process)
                                         {
                                             break;
                                         }
 
-                                        if (CheckFolderForSave(path.TreeNode.FullPath))
+                                        if (CheckFolderForSave(folderItem.TreeNode.FullPath))
                                         {
-                                            FolderInfo folderx = personalStorage.GetFolderById(path.folderInfo.EntryId);
-                                            var FolderPath = folderx.RetrieveFullPath();
+                                            FolderInfo folder = personalStorage.GetFolderById(folderItem.folderInfo.EntryId);
+                                            var FolderPath = folder.RetrieveFullPath();
                                             FolderPath = PathCombine(DestinationStoreName, FolderPath);
                                             try
                                             {
                                                 if ( checkBoxRootUpload.Checked)
                                                 {
-                                                    FolderPath = folderx.RetrieveFullPath();
+                                                    FolderPath = folder.RetrieveFullPath();
                                                     FolderPath = getFolderPath(FolderPath);
                                                     if (string.IsNullOrEmpty(FolderPath))
                                                     {
@@ -492,10 +492,10 @@ namespace zenreRio
                                             { }
 
                                           
-                                            int counter = folderx.ContentCount;
+                                            int counter = folder.ContentCount;
                                             if (!string.IsNullOrEmpty(FolderPath) && counter > 0)
                                             {
-                                                CurrentFolder = this.InitFolderPathID(FolderPath, folderx.ContainerClass);
+                                                CurrentFolder = this.InitFolderPathID(FolderPath, folder.ContainerClass);
                                                 try
                                                 {
                                                     imapclientservices.SelectFolder(CurrentFolder.Name);
@@ -587,7 +587,7 @@ namespace zenreRio
                                                             fastObjectListView1.EnsureVisible(fastObjectListView1.GetItemCount() - 1);
                                                         }
                                                     }
-                                                    var mailItems = folderx.GetContents(true);
+                                                    var mailItems = folder.GetContents(true);
                                                     if (buttonMigration.InvokeRequired)
                                                     {
                                                         buttonMigration.Invoke(new MethodInvoker(delegate
