@@ -128,7 +128,7 @@ namespace zenreRio
                         try
                         {
                             sourceFile.Status = "Pending";
-                            bool isMValid = false;
+                            bool mailboxFound = false;
                             string FileName = sourceFile.FileName;
                             string[] fileNameParts = FileName.Split(new[] { '@' });
                             if (fileNameParts.Count() > 1)
@@ -147,14 +147,14 @@ namespace zenreRio
                                     }
                                     if (FileName.ToLower() == GMailMailbox.ToLower())
                                     {
-                                        isMValid = true;
+                                        mailboxFound = true;
                                         sourceFile.GMailMailbox = mailBox;
                                         break;
                                     }
                                 }
                                 catch { }
                             }
-                            if (!isMValid)
+                            if (!mailboxFound)
                             {
                                 sourceFile.GMailMailbox = defaultusername;
                             }
