@@ -128,7 +128,7 @@ namespace zenreRio
                         try
                         {
                             sourceFile.Status = "Pending";
-                            bool isMValid = false;
+                            bool mailboxFound = false;
                             string FileName = sourceFile.FileName;
                             string[] fileNameParts = FileName.Split(new[] { '@' });
                             if (fileNameParts.Count() > 1)
@@ -147,14 +147,14 @@ namespace zenreRio
                                     }
                                     if (FileName.ToLower() == GMailMailbox.ToLower())
                                     {
-                                        isMValid = true;
+                                        mailboxFound = true;
                                         sourceFile.GMailMailbox = mailBox;
                                         break;
                                     }
                                 }
                                 catch { }
                             }
-                            if (!isMValid)
+                            if (!mailboxFound)
                             {
                                 sourceFile.GMailMailbox = defaultusername;
                             }
@@ -240,13 +240,13 @@ namespace zenreRio
 
                     try
                     {
-                        foreach (var py in folderPath.Split(new[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (var folderName in folderPath.Split(new[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             try
                             {
-                                if (!string.IsNullOrEmpty(py))
+                                if (!string.IsNullOrEmpty(folderName))
                                 {
-                                    folderPathtemp += py;
+                                    folderPathtemp += folderName;
                                     if (!imapclientservices.ExistFolder(folderPathtemp))
                                     {
                                         imapclientservices.CreateFolder(folderPathtemp);
@@ -288,7 +288,7 @@ namespace zenreRio
 
                 return finalFolder;
             }
-            catch (Exception pop)
+            catch (Exception ex)
             {
                 return null;
             }
@@ -316,7 +316,7 @@ namespace zenreRio
                 }
 
             }
-            catch (Exception s)
+            catch (Exception ex)
             {
                 if (folderInfoColl != null)
                 {
@@ -464,23 +464,23 @@ namespace zenreRio
                                
                                 using (personalStorage = PersonalStorage.FromFile(SourceOSTPath))
                                 {
-                                    foreach (var path in FolderList)
+                                    foreach (var folderItem in FolderList)
                                     {
                                         if (cancel_process)
                                         {
                                             break;
                                         }
 
-                                        if (CheckFolderForSave(path.TreeNode.FullPath))
+                                        if (CheckFolderForSave(folderItem.TreeNode.FullPath))
                                         {
-                                            FolderInfo folderx = personalStorage.GetFolderById(path.folderInfo.EntryId);
-                                            var FolderPath = folderx.RetrieveFullPath().ToString();
+                                            FolderInfo folder = personalStorage.GetFolderById(folderItem.folderInfo.EntryId);
+                                            var FolderPath = folder.RetrieveFullPath();
                                             FolderPath = PathCombine(DestinationStoreName, FolderPath);
                                             try
                                             {
                                                 if ( checkBoxRootUpload.Checked)
                                                 {
-                                                    FolderPath = folderx.RetrieveFullPath().ToString();
+                                                    FolderPath = folder.RetrieveFullPath();
                                                     FolderPath = getFolderPath(FolderPath);
                                                     if (string.IsNullOrEmpty(FolderPath))
                                                     {
@@ -492,10 +492,10 @@ namespace zenreRio
                                             { }
 
                                           
-                                            int counter = folderx.ContentCount;
+                                            int counter = folder.ContentCount;
                                             if (!string.IsNullOrEmpty(FolderPath) && counter > 0)
                                             {
-                                                CurrentFolder = this.InitFolderPathID(FolderPath, folderx.ContainerClass);
+                                                CurrentFolder = this.InitFolderPathID(FolderPath, folder.ContainerClass);
                                                 try
                                                 {
                                                     imapclientservices.SelectFolder(CurrentFolder.Name);
@@ -514,7 +514,7 @@ namespace zenreRio
                                                             tempLog.mailbox_name = DestinationStoreName;
                                                             tempLog.folder_path = FolderPath;
                                                             tempLog.loaded_message_count = counter;
-                                                            tempLog.saved_message_count = Convert.ToInt64(0);
+                                                            tempLog.saved_message_count = 0;
                                                             if (_language == "de")
                                                             {
                                                                 toolStripStatusL1.Text = "Bitte warten... Ordner wird geladen";
@@ -554,7 +554,7 @@ namespace zenreRio
                                                         tempLog.mailbox_name = DestinationStoreName;
                                                         tempLog.folder_path = FolderPath;
                                                         tempLog.loaded_message_count = counter;
-                                                        tempLog.saved_message_count = Convert.ToInt64(0);
+                                                        tempLog.saved_message_count = 0;
                                                         if (_language == "de")
                                                         {
                                                             toolStripStatusL1.Text = "Bitte warten... Ordner wird geladen";
@@ -587,7 +587,7 @@ namespace zenreRio
                                                             fastObjectListView1.EnsureVisible(fastObjectListView1.GetItemCount() - 1);
                                                         }
                                                     }
-                                                    var mailItems = folderx.GetContents(true);
+                                                    var mailItems = folder.GetContents(true);
                                                     if (buttonMigration.InvokeRequired)
                                                     {
                                                         buttonMigration.Invoke(new MethodInvoker(delegate
@@ -622,7 +622,7 @@ namespace zenreRio
                                                                     MapiMessage message = personalStorage.ExtractMessage(message_Info);
                                                                     if (!message.MessageClass.ToLower().Contains("activity") && !message.MessageClass.ToLower().Contains("contact") && !message.MessageClass.ToLower().Contains("appointment") && !message.MessageClass.ToLower().Contains("task") && !message.MessageClass.ToLower().Contains("stickynote") && !message.MessageClass.ToLower().Contains("distlist"))
                                                                     {
-                                                                        if (this.ImportOffice365Server(message.MessageClass, message))
+                                                                        if (this.ImportImapServer(message.MessageClass, message))
                                                                         {
                                                                             tempLog.saved_message_count++;
                                                                         }
@@ -639,27 +639,27 @@ namespace zenreRio
                                                                             {
                                                                                 if (_language == "de")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Nachricht wird gespeichert " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Nachricht wird gespeichert " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 else if (_language == "es")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Guardando mensaje " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Guardando mensaje " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 else if (_language == "fr")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Enregistrement du message " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Enregistrement du message " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 else if (_language == "it")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Messaggio di salvataggio " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Messaggio di salvataggio " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 else if (_language == "ja")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "メッセージを保存する " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "メッセージを保存する " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Saving Message " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Saving Message " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 if (tempLog != null)
                                                                                 {
@@ -675,27 +675,27 @@ namespace zenreRio
                                                                         {
                                                                             if (_language == "de")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Nachricht wird gespeichert " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Nachricht wird gespeichert " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                             }
                                                                             else if (_language == "es")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Guardando mensaje " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Guardando mensaje " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                             }
                                                                             else if (_language == "fr")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Enregistrement du message " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Enregistrement du message " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                             }
                                                                             else if (_language == "it")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Messaggio di salvataggio " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Messaggio di salvataggio " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                             }
                                                                             else if (_language == "ja")
                                                                             {
-                                                                                toolStripStatusL1.Text = "メッセージを保存する " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "メッセージを保存する " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                             }
                                                                             else
                                                                             {
-                                                                                toolStripStatusL1.Text = "Saving Message " + icounter + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Saving Message " + icounter + "/" + counter + ": ( " + message.Subject + " )";
                                                                             }
                                                                             if (tempLog != null)
                                                                             {
@@ -803,7 +803,7 @@ namespace zenreRio
             }
         }
       
-        private bool ImportOffice365Server(string itemType, MapiMessage message)
+        private bool ImportImapServer(string itemType, MapiMessage message)
         {
             try
             {
