@@ -16,14 +16,10 @@ namespace zenreRio
         //Here message headers will be shown
         private void OSTPSTMailView(ExMailHeaderClass tempobj)
         {
-            string tst = "";
             if (tempobj != null)
             {
-                tst = tempobj.szNo.ToString();
-                int nsn = 0;
                 try
                 {
-                    nsn = Int32.Parse(tst);
                     MapiMessage msg = null;
                     if (File.Exists(tempobj.cPath))
                     {
