@@ -755,53 +755,53 @@ namespace zenreRio
             }
             if (sourceFileListData.Count > 0)
             {
-                SaveostpstOptions exVnt = new SaveostpstOptions();
-                exVnt.StartPosition = FormStartPosition.CenterParent;
-                exVnt.tempPath = EDBTempPath;
-                exVnt.treeView = this.treeView1;
-                exVnt.pd = pd;
-                exVnt.SoftwareAs = SoftwareAs;
-                exVnt.sourceFileListData = sourceFileListData;
+                SaveostpstOptions saveOptions = new SaveostpstOptions();
+                saveOptions.StartPosition = FormStartPosition.CenterParent;
+                saveOptions.tempPath = EDBTempPath;
+                saveOptions.treeView = this.treeView1;
+                saveOptions.pd = pd;
+                saveOptions.SoftwareAs = SoftwareAs;
+                saveOptions.sourceFileListData = sourceFileListData;
 
                 if (CurrentNavBar == "Mail")
                 {
-                    exVnt.treeView = treeViewMails;
-                    exVnt.FolderList = FolderListMail;
+                    saveOptions.treeView = treeViewMails;
+                    saveOptions.FolderList = FolderListMail;
                 }
                 else if (CurrentNavBar == "Contact")
                 {
-                    exVnt.treeView = treeViewContact;
-                    exVnt.FolderList = FolderListContact;
+                    saveOptions.treeView = treeViewContact;
+                    saveOptions.FolderList = FolderListContact;
                 }
                 else if (CurrentNavBar == "Calendar")
                 {
-                    exVnt.treeView = treeViewCalendar;
-                    exVnt.FolderList = FolderListCalendar;
+                    saveOptions.treeView = treeViewCalendar;
+                    saveOptions.FolderList = FolderListCalendar;
                 }
                 else if (CurrentNavBar == "Task")
                 {
-                    exVnt.treeView = treeViewTask;
-                    exVnt.FolderList = FolderListTask;
+                    saveOptions.treeView = treeViewTask;
+                    saveOptions.FolderList = FolderListTask;
                 }
                 else if (CurrentNavBar == "Notes")
                 {
-                    exVnt.treeView = treeViewNotes;
-                    exVnt.FolderList = FolderListNotes;
+                    saveOptions.treeView = treeViewNotes;
+                    saveOptions.FolderList = FolderListNotes;
                 }
                 else if(CurrentNavBar == "Journal")
                 {
-                    exVnt.treeView = treeViewJournal;
-                    exVnt.FolderList = FolderListJournal;
+                    saveOptions.treeView = treeViewJournal;
+                    saveOptions.FolderList = FolderListJournal;
                 }
                 else
                 {
-                    exVnt.treeView = this.treeView1;
-                    exVnt.FolderList = FolderList;
+                    saveOptions.treeView = this.treeView1;
+                    saveOptions.FolderList = FolderList;
                 }
-                exVnt.FormClosed += new FormClosedEventHandler((_, arg) =>
+                saveOptions.FormClosed += new FormClosedEventHandler((_, arg) =>
                 {
                 });
-                exVnt.ShowDialog();
+                saveOptions.ShowDialog();
             }
         }
         #endregion
