@@ -268,58 +268,58 @@ namespace zenreRio
             }
             if ((connecting_thread == true) && (imap_client != null) && (sourceFileListData.Count > 0))
             {
-                ExportToIMAPSERVER ewsExportToOffice365 = new ExportToIMAPSERVER();
-                ewsExportToOffice365.StartPosition = FormStartPosition.CenterParent;
-                ewsExportToOffice365.tempPath = EDBTempPath;
-                ewsExportToOffice365.treeView = this.treeView1;
-                ewsExportToOffice365.pd = pd;
-                ewsExportToOffice365.SoftwareAs = SoftwareAs;
-                ewsExportToOffice365.sourceFileListData = sourceFileListData;
-                ewsExportToOffice365.imapclientservices = imap_client;
-                ewsExportToOffice365.MailBoxList = MailBoxList;
-                ewsExportToOffice365.usertype = usertype;
-                ewsExportToOffice365.defaultusername = defaultusername;
-                ewsExportToOffice365.connecting_thread = connecting_thread;
-                ewsExportToOffice365.FolderList = this.FolderList;
+                ExportToIMAPSERVER exportToImap = new ExportToIMAPSERVER();
+                exportToImap.StartPosition = FormStartPosition.CenterParent;
+                exportToImap.tempPath = EDBTempPath;
+                exportToImap.treeView = this.treeView1;
+                exportToImap.pd = pd;
+                exportToImap.SoftwareAs = SoftwareAs;
+                exportToImap.sourceFileListData = sourceFileListData;
+                exportToImap.imapclientservices = imap_client;
+                exportToImap.MailBoxList = MailBoxList;
+                exportToImap.usertype = usertype;
+                exportToImap.defaultusername = defaultusername;
+                exportToImap.connecting_thread = connecting_thread;
+                exportToImap.FolderList = this.FolderList;
                 if (CurrentNavBar == "Mail")
                 {
-                    ewsExportToOffice365.treeView = this.treeViewMails;
-                    ewsExportToOffice365.FolderList = FolderListMail;
+                    exportToImap.treeView = this.treeViewMails;
+                    exportToImap.FolderList = FolderListMail;
                 }
                 else if (CurrentNavBar == "Contact")
                 {
-                    ewsExportToOffice365.treeView = this.treeViewContact;
-                    ewsExportToOffice365.FolderList = FolderListContact;
+                    exportToImap.treeView = this.treeViewContact;
+                    exportToImap.FolderList = FolderListContact;
                 }
                 else if (CurrentNavBar == "Calendar")
                 {
-                    ewsExportToOffice365.treeView = this.treeViewCalendar;
-                    ewsExportToOffice365.FolderList = FolderListCalendar;
+                    exportToImap.treeView = this.treeViewCalendar;
+                    exportToImap.FolderList = FolderListCalendar;
                 }
                 else if (CurrentNavBar == "Task")
                 {
-                    ewsExportToOffice365.treeView = this.treeViewTask;
-                    ewsExportToOffice365.FolderList = FolderListTask;
+                    exportToImap.treeView = this.treeViewTask;
+                    exportToImap.FolderList = FolderListTask;
                 }
                 else if (CurrentNavBar == "Notes")
                 {
-                    ewsExportToOffice365.treeView = this.treeViewNotes;
-                    ewsExportToOffice365.FolderList = FolderListNotes;
+                    exportToImap.treeView = this.treeViewNotes;
+                    exportToImap.FolderList = FolderListNotes;
                 }
                 else if (CurrentNavBar == "Journal")
                 {
-                    ewsExportToOffice365.treeView = this.treeViewJournal;
-                    ewsExportToOffice365.FolderList = FolderListJournal;
+                    exportToImap.treeView = this.treeViewJournal;
+                    exportToImap.FolderList = FolderListJournal;
                 }
                 else
                 {
-                    ewsExportToOffice365.treeView = this.treeView1;
-                    ewsExportToOffice365.FolderList = FolderList;
+                    exportToImap.treeView = this.treeView1;
+                    exportToImap.FolderList = FolderList;
                 }
-                ewsExportToOffice365.FormClosed += (_, arg) =>
+                exportToImap.FormClosed += (_, arg) =>
                 {
                 };
-                ewsExportToOffice365.ShowDialog();
+                exportToImap.ShowDialog();
             }
         }
 
