@@ -201,11 +201,11 @@ namespace zenreRio
             treeViewCalendar.BeginUpdate();
             if (e.Node.Checked)
             {
-                HasCheckedChildNodes(e.Node, true);
+                SetChildNodesChecked(e.Node, true);
             }
             else
             {
-                HasCheckedChildNodes(e.Node, false);
+                SetChildNodesChecked(e.Node, false);
             }
             treeViewCalendar.EndUpdate();
         }
@@ -215,11 +215,11 @@ namespace zenreRio
             treeViewContact.BeginUpdate();
             if (e.Node.Checked)
             {
-                HasCheckedChildNodes(e.Node, true);
+                SetChildNodesChecked(e.Node, true);
             }
             else
             {
-                HasCheckedChildNodes(e.Node, false);
+                SetChildNodesChecked(e.Node, false);
             }
             treeViewContact.EndUpdate();
         }
@@ -229,11 +229,11 @@ namespace zenreRio
             treeViewJournal.BeginUpdate();
             if (e.Node.Checked)
             {
-                HasCheckedChildNodes(e.Node, true);
+                SetChildNodesChecked(e.Node, true);
             }
             else
             {
-                HasCheckedChildNodes(e.Node, false);
+                SetChildNodesChecked(e.Node, false);
             }
             treeViewJournal.EndUpdate();
         }
@@ -243,11 +243,11 @@ namespace zenreRio
             treeViewMails.BeginUpdate();
             if (e.Node.Checked)
             {
-                HasCheckedChildNodes(e.Node, true);
+                SetChildNodesChecked(e.Node, true);
             }
             else
             {
-                HasCheckedChildNodes(e.Node, false);
+                SetChildNodesChecked(e.Node, false);
             }
             treeViewMails.EndUpdate();
         }
@@ -257,11 +257,11 @@ namespace zenreRio
             treeViewNotes.BeginUpdate();
             if (e.Node.Checked)
             {
-                HasCheckedChildNodes(e.Node, true);
+                SetChildNodesChecked(e.Node, true);
             }
             else
             {
-                HasCheckedChildNodes(e.Node, false);
+                SetChildNodesChecked(e.Node, false);
             }
             treeViewNotes.EndUpdate();
         }
@@ -271,11 +271,11 @@ namespace zenreRio
             treeViewTask.BeginUpdate();
             if (e.Node.Checked)
             {
-                HasCheckedChildNodes(e.Node, true);
+                SetChildNodesChecked(e.Node, true);
             }
             else
             {
-                HasCheckedChildNodes(e.Node, false);
+                SetChildNodesChecked(e.Node, false);
             }
             treeViewTask.EndUpdate();
         }

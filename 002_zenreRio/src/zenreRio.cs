@@ -272,16 +272,16 @@ namespace zenreRio
         private void treeView1_AfterCheck(object sender, TreeViewEventArgs e)
         {
             treeView1.BeginUpdate();
-            HasCheckedChildNodes(e.Node, e.Node.Checked);
+            SetChildNodesChecked(e.Node, e.Node.Checked);
             treeView1.EndUpdate();
         }
 
-        private void HasCheckedChildNodes(TreeNode node, bool isChecked)
+        private void SetChildNodesChecked(TreeNode node, bool isChecked)
         {
             foreach (TreeNode child in node.Nodes)
             {
                 child.Checked = isChecked;
-                HasCheckedChildNodes(child, isChecked);
+                SetChildNodesChecked(child, isChecked);
             }
         }
 
