@@ -509,23 +509,22 @@ namespace zenreRio
                             else if (msg.MessageClass.ToLower().Contains("task"))
                             {
                                 string ForHtml = "";
-                                MapiTask tst2 = new MapiTask();
-                                tst2 = (MapiTask)msg.ToMapiMessageItem();
-                                DateTime dtstartdatetemp = tst2.StartDate;
+                                MapiTask task = (MapiTask)msg.ToMapiMessageItem();
+                                DateTime dtstartdatetemp = task.StartDate;
                                 string s34 = dtstartdatetemp.ToString();
                                 if (!string.IsNullOrEmpty(s34))
                                 {
                                     ForHtml = ForHtml + "<b>StartDate : </b>" + s34 + "<br>";
                                 }
-                                dtstartdatetemp = tst2.DueDate;
+                                dtstartdatetemp = task.DueDate;
                                 string s35 = dtstartdatetemp.ToString();
                                 if (!string.IsNullOrEmpty(s35))
                                 {
                                     ForHtml = ForHtml + "<b>DueDate : </b>" + s35 + "<br>";
                                 }
-                                if (tst2.Subject != null)
+                                if (task.Subject != null)
                                 {
-                                    string s37 = tst2.Subject;
+                                    string s37 = task.Subject;
                                     if (!string.IsNullOrEmpty(s37))
                                     {
                                         ForHtml = ForHtml + "<b>Subject : </b>" + s37 + "<br>";
