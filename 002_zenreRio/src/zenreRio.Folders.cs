@@ -49,11 +49,11 @@ namespace zenreRio
                                 SelectedFolder = path.Replace(filename, "");
                                 if (this.FolderList != null)
                                 {
-                                    foreach (var dataG in this.FolderList)
+                                    foreach (var folder in this.FolderList)
                                     {
-                                        if (dataG.FullPath == node.FullPath)
+                                        if (folder.FullPath == node.FullPath)
                                         {
-                                            currentFolderInfo = dataG;
+                                            currentFolderInfo = folder;
                                             break;
                                         }
                                     }
