@@ -92,7 +92,6 @@ namespace zenreRio
                         if (msg.MessageClass.ToLower().Contains("contact"))
                         {
                             string ForHtml = "";
-                            MapiContact contact = new MapiContact();
                             MapiContact te = (MapiContact)msg.ToMapiMessageItem();
                             string s1 = te.NameInfo.DisplayName;
                             if (!string.IsNullOrEmpty(s1))
