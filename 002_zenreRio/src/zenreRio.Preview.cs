@@ -16,14 +16,10 @@ namespace zenreRio
         //Here message headers will be shown
         private void OSTPSTMailView(ExMailHeaderClass tempobj)
         {
-            string tst = "";
             if (tempobj != null)
             {
-                tst = tempobj.szNo.ToString();
-                int nsn = 0;
                 try
                 {
-                    nsn = Int32.Parse(tst);
                     MapiMessage msg = null;
                     if (File.Exists(tempobj.cPath))
                     {
@@ -96,7 +92,6 @@ namespace zenreRio
                         if (msg.MessageClass.ToLower().Contains("contact"))
                         {
                             string ForHtml = "";
-                            MapiContact contact = new MapiContact();
                             MapiContact te = (MapiContact)msg.ToMapiMessageItem();
                             string s1 = te.NameInfo.DisplayName;
                             if (!string.IsNullOrEmpty(s1))
@@ -513,23 +508,22 @@ namespace zenreRio
                             else if (msg.MessageClass.ToLower().Contains("task"))
                             {
                                 string ForHtml = "";
-                                MapiTask tst2 = new MapiTask();
-                                tst2 = (MapiTask)msg.ToMapiMessageItem();
-                                DateTime dtstartdatetemp = tst2.StartDate;
+                                MapiTask task = (MapiTask)msg.ToMapiMessageItem();
+                                DateTime dtstartdatetemp = task.StartDate;
                                 string s34 = dtstartdatetemp.ToString();
                                 if (!string.IsNullOrEmpty(s34))
                                 {
                                     ForHtml = ForHtml + "<b>StartDate : </b>" + s34 + "<br>";
                                 }
-                                dtstartdatetemp = tst2.DueDate;
+                                dtstartdatetemp = task.DueDate;
                                 string s35 = dtstartdatetemp.ToString();
                                 if (!string.IsNullOrEmpty(s35))
                                 {
                                     ForHtml = ForHtml + "<b>DueDate : </b>" + s35 + "<br>";
                                 }
-                                if (tst2.Subject != null)
+                                if (task.Subject != null)
                                 {
-                                    string s37 = tst2.Subject;
+                                    string s37 = task.Subject;
                                     if (!string.IsNullOrEmpty(s37))
                                     {
                                         ForHtml = ForHtml + "<b>Subject : </b>" + s37 + "<br>";
@@ -759,53 +753,53 @@ namespace zenreRio
             }
             if (sourceFileListData.Count > 0)
             {
-                SaveostpstOptions exVnt = new SaveostpstOptions();
-                exVnt.StartPosition = FormStartPosition.CenterParent;
-                exVnt.tempPath = EDBTempPath;
-                exVnt.treeView = this.treeView1;
-                exVnt.pd = pd;
-                exVnt.SoftwareAs = SoftwareAs;
-                exVnt.sourceFileListData = sourceFileListData;
+                SaveostpstOptions saveOptions = new SaveostpstOptions();
+                saveOptions.StartPosition = FormStartPosition.CenterParent;
+                saveOptions.tempPath = EDBTempPath;
+                saveOptions.treeView = this.treeView1;
+                saveOptions.pd = pd;
+                saveOptions.SoftwareAs = SoftwareAs;
+                saveOptions.sourceFileListData = sourceFileListData;
 
                 if (CurrentNavBar == "Mail")
                 {
-                    exVnt.treeView = treeViewMails;
-                    exVnt.FolderList = FolderListMail;
+                    saveOptions.treeView = treeViewMails;
+                    saveOptions.FolderList = FolderListMail;
                 }
                 else if (CurrentNavBar == "Contact")
                 {
-                    exVnt.treeView = treeViewContact;
-                    exVnt.FolderList = FolderListContact;
+                    saveOptions.treeView = treeViewContact;
+                    saveOptions.FolderList = FolderListContact;
                 }
                 else if (CurrentNavBar == "Calendar")
                 {
-                    exVnt.treeView = treeViewCalendar;
-                    exVnt.FolderList = FolderListCalendar;
+                    saveOptions.treeView = treeViewCalendar;
+                    saveOptions.FolderList = FolderListCalendar;
                 }
                 else if (CurrentNavBar == "Task")
                 {
-                    exVnt.treeView = treeViewTask;
-                    exVnt.FolderList = FolderListTask;
+                    saveOptions.treeView = treeViewTask;
+                    saveOptions.FolderList = FolderListTask;
                 }
                 else if (CurrentNavBar == "Notes")
                 {
-                    exVnt.treeView = treeViewNotes;
-                    exVnt.FolderList = FolderListNotes;
+                    saveOptions.treeView = treeViewNotes;
+                    saveOptions.FolderList = FolderListNotes;
                 }
                 else if(CurrentNavBar == "Journal")
                 {
-                    exVnt.treeView = treeViewJournal;
-                    exVnt.FolderList = FolderListJournal;
+                    saveOptions.treeView = treeViewJournal;
+                    saveOptions.FolderList = FolderListJournal;
                 }
                 else
                 {
-                    exVnt.treeView = this.treeView1;
-                    exVnt.FolderList = FolderList;
+                    saveOptions.treeView = this.treeView1;
+                    saveOptions.FolderList = FolderList;
                 }
-                exVnt.FormClosed += new FormClosedEventHandler((_, arg) =>
+                saveOptions.FormClosed += new FormClosedEventHandler((_, arg) =>
                 {
                 });
-                exVnt.ShowDialog();
+                saveOptions.ShowDialog();
             }
         }
         #endregion
