@@ -269,7 +269,7 @@ namespace zenreRio
                                 AuthenticationResult result = null;
                                 try
                                 {
-                                   _access_paramiter.authResult = result = await _access_paramiter.RefreshAccessToken(result, (AccessParameters)_access_paramiter);
+                                   _access_paramiter.authResult = result = await _access_paramiter.RefreshAccessToken(result, _access_paramiter);
 
                                     // Apply the new credentials to the service object.
                                     if (result != null)
@@ -344,7 +344,7 @@ namespace zenreRio
                             }
                             else
                             {
-                                _access_paramiter.authResult = result =  _access_paramiter.RefreshAccessToken(result, (AccessParameters)_access_paramiter).Result;
+                                _access_paramiter.authResult = result =  _access_paramiter.RefreshAccessToken(result, _access_paramiter).Result;
                             }
                             var AttemptedAccount = _msalClient.GetAccountsAsync().Result;
                             ews_refresh = false;
@@ -463,7 +463,7 @@ namespace zenreRio
                                 AuthenticationResult result = null;
                                 try
                                 {
-                                    _access_paramiter.authResult = result = await _access_paramiter.RefreshAccessToken(result, (AccessParameters)_access_paramiter);
+                                    _access_paramiter.authResult = result = await _access_paramiter.RefreshAccessToken(result, _access_paramiter);
 
                                     // Apply the new credentials to the service object.
                                     if (result != null)
@@ -538,7 +538,7 @@ namespace zenreRio
                             }
                             else
                             {
-                                _access_paramiter.authResult = result = _access_paramiter.RefreshAccessToken(result, (AccessParameters)_access_paramiter).Result;
+                                _access_paramiter.authResult = result = _access_paramiter.RefreshAccessToken(result, _access_paramiter).Result;
                             }
                             var AttemptedAccount = _msalClient.GetAccountsAsync().Result;
                             ews_refresh = false;
