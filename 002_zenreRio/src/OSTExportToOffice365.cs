@@ -764,13 +764,13 @@ namespace zenreRio
                                     if (CheckFolderForSave(fItem.TreeNode.FullPath) && cancel_process == false)
                                     {
                                         FolderInfo folder = personalStorage.GetFolderById(fItem.folderInfo.EntryId);
-                                        string FolderPath = folder.RetrieveFullPath().ToString();
+                                        string FolderPath = folder.RetrieveFullPath();
                                         FolderPath = PathCombine(DestinationStoreName, FolderPath);                                       
                                         try
                                         {
                                             if (checkBoxRootUpload.Checked)
                                             {
-                                                FolderPath = folder.RetrieveFullPath().ToString();
+                                                FolderPath = folder.RetrieveFullPath();
                                                 FolderPath = getFolderPath(FolderPath);
                                                 if (string.IsNullOrEmpty(FolderPath))
                                                 {
@@ -959,7 +959,7 @@ namespace zenreRio
                                                                         tempLog.saved_message_count = cd;
                                                                         if (msg.Subject != null)
                                                                         {
-                                                                            string ReportText = FilePath + " -- Saving Message " + cd.ToString() + "/" + counter.ToString() + ": ( " + msg.Subject.ToString() + " )";
+                                                                            string ReportText = FilePath + " -- Saving Message " + cd.ToString() + "/" + counter.ToString() + ": ( " + msg.Subject + " )";
                                                                             ReportingMessage(ReportText, cd, tempLog);
                                                                             
                                                                         }                                                                       
@@ -1260,8 +1260,8 @@ namespace zenreRio
                 }
                 if (objectListView1.SelectedItem != null)
                 {
-                    string source = objectListView1.SelectedItem.Text.ToString();
-                    string destinatiion = objectListView1.SelectedItem.SubItems[1].Text.ToString();
+                    string source = objectListView1.SelectedItem.Text;
+                    string destinatiion = objectListView1.SelectedItem.SubItems[1].Text;
 
                     if ((source != "") && (MailBoxList.Count > 0) && (szFrmMapping == null))
                     {
