@@ -1277,9 +1277,7 @@ namespace zenreRio
                         {
                             if ((szFrmMapping != null) && szFrmMapping.changeAction)
                             {
-                                 string csved = szFrmMapping.CurrentPSTFile;
-                                 string therd = szFrmMapping.OutlookMappingText;                               
-                                 ChangeMappingField(csved, therd);
+                                 ChangeMappingField(szFrmMapping.CurrentPSTFile, szFrmMapping.OutlookMappingText);
                             }
                             szFrmMapping = null;
                             this.Enabled = true;
