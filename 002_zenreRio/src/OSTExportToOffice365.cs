@@ -899,7 +899,7 @@ namespace zenreRio
                                                         }
                                                         #endregion
                                                     }
-                                                    #region === Summer Cold ==
+                                                    #region === Upload Messages ==
                                                     if (exservices != null)
                                                     {
                                                         IEnumerable<MessageInfo> messages = folder.GetContents(true);
