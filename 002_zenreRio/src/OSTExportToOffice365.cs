@@ -78,19 +78,19 @@ namespace zenreRio
 
         private string PathCombine(string sourcePath, string AppendPath)
         {
-            string pth11 = sourcePath;
+            string combinedPath = sourcePath;
             try
             {
                 string[] temp = AppendPath.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
-                foreach (string pth12 in temp)
+                foreach (string part in temp)
                 {
-                    if (!string.IsNullOrEmpty(pth12)) { pth11 = Path.Combine(pth11, pth12); }
+                    if (!string.IsNullOrEmpty(part)) { combinedPath = Path.Combine(combinedPath, part); }
                 }
                
             }
             catch { }
 
-            return pth11;
+            return combinedPath;
         }
 
         public static bool EraseDirectory(string folderPath, bool recursive)
@@ -209,13 +209,13 @@ namespace zenreRio
                 folderPath = folderPath.Replace("Top of Personal Folders", "");
                 folderPath = folderPath.Replace("Top of Information Store", "");
                 string[] pathSplit = folderPath.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
-                string pth1 = "";
+                string combinedPath = "";
 
                 foreach (string item in pathSplit)
                 {
-                    pth1 = PathCombine(pth1, item);
+                    combinedPath = PathCombine(combinedPath, item);
                 }
-                return pth1;
+                return combinedPath;
             }
             catch
             {
