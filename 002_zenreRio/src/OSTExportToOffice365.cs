@@ -782,7 +782,7 @@ namespace zenreRio
                                         int counter = folder.ContentCount;
                                         if ((!String.IsNullOrEmpty(FolderPath)) && (counter > 0) && (cancel_process == false))
                                         {
-                                            int nTtry = 0;
+                                            int folderTries = 0;
                                             do
                                             {
                                                 if (exservices != null)
@@ -797,11 +797,11 @@ namespace zenreRio
                                                 }
                                                 else
                                                 {
-                                                    if (nTtry >= 5)
+                                                    if (folderTries >= 5)
                                                     {
                                                         break;
                                                     }
-                                                    nTtry++;
+                                                    folderTries++;
                                                     exservices.Timeout = 800000;
                                                     ReportingMessage("Please wait - Creating Folders", 0, null);
                                                     System.Threading.Thread.Sleep(9999);
@@ -926,7 +926,7 @@ namespace zenreRio
                                                                     {
                                                                         MapiMessage msg = personalStorage.ExtractMessage(mi);
                                                                         String FilePath = "";
-                                                                        int ty = 0;
+                                                                        int uploadTries = 0;
                                                                         do
                                                                         {
                                                                             // Log File Entry --- 
@@ -943,9 +943,9 @@ namespace zenreRio
                                                                                 }
                                                                             }
 
-                                                                            if ((FilePath.ToLower().Contains("error")&& FilePath.ToLower().Contains("the server cannot service this request right now")) && ty < 5 && cancel_process == false){
-                                                                                ty++;
-                                                                                string ReportText = "Please wait - uploading again - Attept - " + ty.ToString() + Environment.NewLine;
+                                                                            if ((FilePath.ToLower().Contains("error")&& FilePath.ToLower().Contains("the server cannot service this request right now")) && uploadTries < 5 && cancel_process == false){
+                                                                                uploadTries++;
+                                                                                string ReportText = "Please wait - uploading again - Attept - " + uploadTries.ToString() + Environment.NewLine;
                                                                                 ReportText += FilePath.Replace("--", Environment.NewLine);
                                                                                 ReportingMessage(ReportText, cd, tempLog);
                                                                                 System.Threading.Thread.Sleep(10000);
