@@ -1408,10 +1408,10 @@ namespace zenreRio
                                             nFname = nFname.Replace("(", "");
                                             nFname = nFname.Replace(")", "");
 
-                                            MappingFolderReplace ENt = new MappingFolderReplace();
-                                            ENt.source_folder = splitItems;
-                                            ENt.destination_folder = nFname;   
-                                            _addMappingFolder(ENt);
+                                            MappingFolderReplace folderMapping = new MappingFolderReplace();
+                                            folderMapping.source_folder = splitItems;
+                                            folderMapping.destination_folder = nFname;   
+                                            _addMappingFolder(folderMapping);
                                         }
                                     }
                                 }
