@@ -1421,15 +1421,15 @@ namespace zenreRio
                 }
                 catch { }                
                 
-                FolderMappingReplace newF = new FolderMappingReplace();                
-                newF._mappingFolders = _mappingFolders;
-                newF.MappingPath = MappingPath;
-                newF.StartPosition = FormStartPosition.CenterParent;
-                newF.FormClosed += (_, arg) =>
+                FolderMappingReplace folderMappingForm = new FolderMappingReplace();                
+                folderMappingForm._mappingFolders = _mappingFolders;
+                folderMappingForm.MappingPath = MappingPath;
+                folderMappingForm.StartPosition = FormStartPosition.CenterParent;
+                folderMappingForm.FormClosed += (_, arg) =>
                 {
-                    try { _mappingFolders = newF._mappingFolders; } catch { }
+                    try { _mappingFolders = folderMappingForm._mappingFolders; } catch { }
                 };
-                newF.ShowDialog();
+                folderMappingForm.ShowDialog();
             }
         }
 
