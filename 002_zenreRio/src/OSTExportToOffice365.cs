@@ -1140,16 +1140,16 @@ namespace zenreRio
         {
             try
             {
-                foreach (sourceFileList svFl in sourceFileListData)
+                foreach (sourceFileList sourceFile in sourceFileListData)
                 {
-                    svFl.Mailbox = "";
-                    if (String.IsNullOrEmpty(svFl.Mailbox))
+                    sourceFile.Mailbox = "";
+                    if (String.IsNullOrEmpty(sourceFile.Mailbox))
                     {
                         try
                         {
-                            svFl.Status = "Pending";
+                            sourceFile.Status = "Pending";
                             bool RecordVerified = false;
-                            var filename = svFl.FileName;
+                            var filename = sourceFile.FileName;
                             //Split based on @ from email id
                             string[] SplitEmailAddress = filename.Split('@');
                             string Username = "";
@@ -1179,7 +1179,7 @@ namespace zenreRio
                                     if (Username.ToLower() == IUsername.ToLower())
                                     {                                        
                                         RecordVerified = true;
-                                        svFl.Mailbox = Email;
+                                        sourceFile.Mailbox = Email;
                                         break;
                                     }
                                 }
@@ -1187,7 +1187,7 @@ namespace zenreRio
                             }
                             if (RecordVerified == false)
                             {
-                                svFl.Mailbox = defaultusername;
+                                sourceFile.Mailbox = defaultusername;
                             }
                         }
                         catch { }
