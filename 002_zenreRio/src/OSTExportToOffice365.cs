@@ -78,19 +78,19 @@ namespace zenreRio
 
         private string PathCombine(string sourcePath, string AppendPath)
         {
-            string pth11 = sourcePath;
+            string combinedPath = sourcePath;
             try
             {
                 string[] temp = AppendPath.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
-                foreach (string pth12 in temp)
+                foreach (string part in temp)
                 {
-                    if (!string.IsNullOrEmpty(pth12)) { pth11 = Path.Combine(pth11, pth12); }
+                    if (!string.IsNullOrEmpty(part)) { combinedPath = Path.Combine(combinedPath, part); }
                 }
                
             }
             catch { }
 
-            return pth11;
+            return combinedPath;
         }
 
         public static bool EraseDirectory(string folderPath, bool recursive)
@@ -209,13 +209,13 @@ namespace zenreRio
                 folderPath = folderPath.Replace("Top of Personal Folders", "");
                 folderPath = folderPath.Replace("Top of Information Store", "");
                 string[] pathSplit = folderPath.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
-                string pth1 = "";
+                string combinedPath = "";
 
                 foreach (string item in pathSplit)
                 {
-                    pth1 = PathCombine(pth1, item);
+                    combinedPath = PathCombine(combinedPath, item);
                 }
-                return pth1;
+                return combinedPath;
             }
             catch
             {
@@ -269,7 +269,7 @@ namespace zenreRio
                                 AuthenticationResult result = null;
                                 try
                                 {
-                                   _access_paramiter.authResult = result = await _access_paramiter.RefreshAccessToken(result, (AccessParameters)_access_paramiter);
+                                   _access_paramiter.authResult = result = await _access_paramiter.RefreshAccessToken(result, _access_paramiter);
 
                                     // Apply the new credentials to the service object.
                                     if (result != null)
@@ -344,7 +344,7 @@ namespace zenreRio
                             }
                             else
                             {
-                                _access_paramiter.authResult = result =  _access_paramiter.RefreshAccessToken(result, (AccessParameters)_access_paramiter).Result;
+                                _access_paramiter.authResult = result =  _access_paramiter.RefreshAccessToken(result, _access_paramiter).Result;
                             }
                             var AttemptedAccount = _msalClient.GetAccountsAsync().Result;
                             ews_refresh = false;
@@ -463,7 +463,7 @@ namespace zenreRio
                                 AuthenticationResult result = null;
                                 try
                                 {
-                                    _access_paramiter.authResult = result = await _access_paramiter.RefreshAccessToken(result, (AccessParameters)_access_paramiter);
+                                    _access_paramiter.authResult = result = await _access_paramiter.RefreshAccessToken(result, _access_paramiter);
 
                                     // Apply the new credentials to the service object.
                                     if (result != null)
@@ -538,7 +538,7 @@ namespace zenreRio
                             }
                             else
                             {
-                                _access_paramiter.authResult = result = _access_paramiter.RefreshAccessToken(result, (AccessParameters)_access_paramiter).Result;
+                                _access_paramiter.authResult = result = _access_paramiter.RefreshAccessToken(result, _access_paramiter).Result;
                             }
                             var AttemptedAccount = _msalClient.GetAccountsAsync().Result;
                             ews_refresh = false;
@@ -764,13 +764,13 @@ namespace zenreRio
                                     if (CheckFolderForSave(fItem.TreeNode.FullPath) && cancel_process == false)
                                     {
                                         FolderInfo folder = personalStorage.GetFolderById(fItem.folderInfo.EntryId);
-                                        string FolderPath = folder.RetrieveFullPath().ToString();
+                                        string FolderPath = folder.RetrieveFullPath();
                                         FolderPath = PathCombine(DestinationStoreName, FolderPath);                                       
                                         try
                                         {
                                             if (checkBoxRootUpload.Checked)
                                             {
-                                                FolderPath = folder.RetrieveFullPath().ToString();
+                                                FolderPath = folder.RetrieveFullPath();
                                                 FolderPath = getFolderPath(FolderPath);
                                                 if (string.IsNullOrEmpty(FolderPath))
                                                 {
@@ -782,7 +782,7 @@ namespace zenreRio
                                         int counter = folder.ContentCount;
                                         if ((!String.IsNullOrEmpty(FolderPath)) && (counter > 0) && (cancel_process == false))
                                         {
-                                            int nTtry = 0;
+                                            int folderTries = 0;
                                             do
                                             {
                                                 if (exservices != null)
@@ -797,11 +797,11 @@ namespace zenreRio
                                                 }
                                                 else
                                                 {
-                                                    if (nTtry >= 5)
+                                                    if (folderTries >= 5)
                                                     {
                                                         break;
                                                     }
-                                                    nTtry++;
+                                                    folderTries++;
                                                     exservices.Timeout = 800000;
                                                     ReportingMessage("Please wait - Creating Folders", 0, null);
                                                     System.Threading.Thread.Sleep(9999);
@@ -899,7 +899,7 @@ namespace zenreRio
                                                         }
                                                         #endregion
                                                     }
-                                                    #region === Summer Cold ==
+                                                    #region === Upload Messages ==
                                                     if (exservices != null)
                                                     {
                                                         IEnumerable<MessageInfo> messages = folder.GetContents(true);
@@ -926,7 +926,7 @@ namespace zenreRio
                                                                     {
                                                                         MapiMessage msg = personalStorage.ExtractMessage(mi);
                                                                         String FilePath = "";
-                                                                        int ty = 0;
+                                                                        int uploadTries = 0;
                                                                         do
                                                                         {
                                                                             // Log File Entry --- 
@@ -943,9 +943,9 @@ namespace zenreRio
                                                                                 }
                                                                             }
 
-                                                                            if ((FilePath.ToLower().Contains("error")&& FilePath.ToLower().Contains("the server cannot service this request right now")) && ty < 5 && cancel_process == false){
-                                                                                ty++;
-                                                                                string ReportText = "Please wait - uploading again - Attept - " + ty.ToString() + Environment.NewLine;
+                                                                            if ((FilePath.ToLower().Contains("error")&& FilePath.ToLower().Contains("the server cannot service this request right now")) && uploadTries < 5 && cancel_process == false){
+                                                                                uploadTries++;
+                                                                                string ReportText = "Please wait - uploading again - Attept - " + uploadTries.ToString() + Environment.NewLine;
                                                                                 ReportText += FilePath.Replace("--", Environment.NewLine);
                                                                                 ReportingMessage(ReportText, cd, tempLog);
                                                                                 System.Threading.Thread.Sleep(10000);
@@ -959,7 +959,7 @@ namespace zenreRio
                                                                         tempLog.saved_message_count = cd;
                                                                         if (msg.Subject != null)
                                                                         {
-                                                                            string ReportText = FilePath + " -- Saving Message " + cd.ToString() + "/" + counter.ToString() + ": ( " + msg.Subject.ToString() + " )";
+                                                                            string ReportText = FilePath + " -- Saving Message " + cd.ToString() + "/" + counter.ToString() + ": ( " + msg.Subject + " )";
                                                                             ReportingMessage(ReportText, cd, tempLog);
                                                                             
                                                                         }                                                                       
@@ -1140,16 +1140,16 @@ namespace zenreRio
         {
             try
             {
-                foreach (sourceFileList svFl in sourceFileListData)
+                foreach (sourceFileList sourceFile in sourceFileListData)
                 {
-                    svFl.Mailbox = "";
-                    if (String.IsNullOrEmpty(svFl.Mailbox))
+                    sourceFile.Mailbox = "";
+                    if (String.IsNullOrEmpty(sourceFile.Mailbox))
                     {
                         try
                         {
-                            svFl.Status = "Pending";
+                            sourceFile.Status = "Pending";
                             bool RecordVerified = false;
-                            var filename = svFl.FileName;
+                            var filename = sourceFile.FileName;
                             //Split based on @ from email id
                             string[] SplitEmailAddress = filename.Split('@');
                             string Username = "";
@@ -1179,7 +1179,7 @@ namespace zenreRio
                                     if (Username.ToLower() == IUsername.ToLower())
                                     {                                        
                                         RecordVerified = true;
-                                        svFl.Mailbox = Email;
+                                        sourceFile.Mailbox = Email;
                                         break;
                                     }
                                 }
@@ -1187,7 +1187,7 @@ namespace zenreRio
                             }
                             if (RecordVerified == false)
                             {
-                                svFl.Mailbox = defaultusername;
+                                sourceFile.Mailbox = defaultusername;
                             }
                         }
                         catch { }
@@ -1260,8 +1260,8 @@ namespace zenreRio
                 }
                 if (objectListView1.SelectedItem != null)
                 {
-                    string source = objectListView1.SelectedItem.Text.ToString();
-                    string destinatiion = objectListView1.SelectedItem.SubItems[1].Text.ToString();
+                    string source = objectListView1.SelectedItem.Text;
+                    string destinatiion = objectListView1.SelectedItem.SubItems[1].Text;
 
                     if ((source != "") && (MailBoxList.Count > 0) && (szFrmMapping == null))
                     {
@@ -1277,9 +1277,7 @@ namespace zenreRio
                         {
                             if ((szFrmMapping != null) && szFrmMapping.changeAction)
                             {
-                                 string csved = szFrmMapping.CurrentPSTFile;
-                                 string therd = szFrmMapping.OutlookMappingText;                               
-                                 ChangeMappingField(csved, therd);
+                                 ChangeMappingField(szFrmMapping.CurrentPSTFile, szFrmMapping.OutlookMappingText);
                             }
                             szFrmMapping = null;
                             this.Enabled = true;
@@ -1410,10 +1408,10 @@ namespace zenreRio
                                             nFname = nFname.Replace("(", "");
                                             nFname = nFname.Replace(")", "");
 
-                                            MappingFolderReplace ENt = new MappingFolderReplace();
-                                            ENt.source_folder = splitItems;
-                                            ENt.destination_folder = nFname;   
-                                            _addMappingFolder(ENt);
+                                            MappingFolderReplace folderMapping = new MappingFolderReplace();
+                                            folderMapping.source_folder = splitItems;
+                                            folderMapping.destination_folder = nFname;   
+                                            _addMappingFolder(folderMapping);
                                         }
                                     }
                                 }
@@ -1423,15 +1421,15 @@ namespace zenreRio
                 }
                 catch { }                
                 
-                FolderMappingReplace newF = new FolderMappingReplace();                
-                newF._mappingFolders = _mappingFolders;
-                newF.MappingPath = MappingPath;
-                newF.StartPosition = FormStartPosition.CenterParent;
-                newF.FormClosed += (_, arg) =>
+                FolderMappingReplace folderMappingForm = new FolderMappingReplace();                
+                folderMappingForm._mappingFolders = _mappingFolders;
+                folderMappingForm.MappingPath = MappingPath;
+                folderMappingForm.StartPosition = FormStartPosition.CenterParent;
+                folderMappingForm.FormClosed += (_, arg) =>
                 {
-                    try { _mappingFolders = newF._mappingFolders; } catch { }
+                    try { _mappingFolders = folderMappingForm._mappingFolders; } catch { }
                 };
-                newF.ShowDialog();
+                folderMappingForm.ShowDialog();
             }
         }
 
