@@ -144,7 +144,7 @@ namespace zenreRio
         {
             InitializeComponent();
         }
-        private void SaveMailbox_Load(object sender, EventArgs e)
+        private void ImportIntoOutlook_Load(object sender, EventArgs e)
         {
             cancel_process = false;
             labellctype.Text = labellctype.Text + " " + SoftwareAs + " Version";
@@ -327,7 +327,7 @@ namespace zenreRio
             }
             return false;
         }
-        private void SaveMailboxBtn_Click(object sender, EventArgs e)
+        private void buttonImportProcess_Click(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(destinationPath))
             {
@@ -2128,7 +2128,7 @@ namespace zenreRio
                 _mappingFolders.Add(items);
             }
         }
-        private void checkBoxRootUpload_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxMappingFolder_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxMappingFolder.Checked)
             {

@@ -45,7 +45,7 @@ namespace zenreRio.Tests
                 combo.SelectedItem = type ?? offered[0];
                 setUp?.Invoke(f);
                 Ui.Set(f, "destinationPath", dest); // as the Browse button sets it
-                Ui.Click(f, "SaveMailboxBtn_Click");
+                Ui.Click(f, "buttonImportProcess_Click");
                 if (dest != "")
                     Ui.Pump(() => Ui.Get<Label>(f, "prStatus").Text.EndsWith("conversion process has been completed"));
                 f.Close();

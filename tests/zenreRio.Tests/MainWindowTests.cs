@@ -101,7 +101,7 @@ namespace zenreRio.Tests
                     Ui.Pump(() => combo.SelectedIndex == 0);
                     combo.SelectedItem = "CONVERT TO MSG(*.msg) - olMSG";
                     Ui.Set(f, "destinationPath", destination);
-                    Ui.Click(f, "SaveMailboxBtn_Click");
+                    Ui.Click(f, "buttonImportProcess_Click");
                     Ui.Pump(() => Ui.Get<Label>(f, "prStatus").Text.EndsWith("conversion process has been completed"));
                     f.Close();
                 });
