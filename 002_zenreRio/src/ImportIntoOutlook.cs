@@ -627,23 +627,23 @@ namespace zenreRio
                     {
                         try
                         {
-                            AddressList senderthreads = AllEntity[rec].From;
-                            for (int num = 0; num < senderthreads.Count; num++)
+                            AddressList senders = AllEntity[rec].From;
+                            for (int num = 0; num < senders.Count; num++)
                             {
-                                if (senderthreads[num] != null)
+                                if (senders[num] != null)
                                 {
                                     try
                                     {
-                                        MailboxAddress senderthread = (MailboxAddress)senderthreads[num];
-                                        if (senderthread != null)
+                                        MailboxAddress sender = (MailboxAddress)senders[num];
+                                        if (sender != null)
                                         {
-                                            msg.SenderName = removeChar(senderthread.DisplayName);
-                                            msg.SenderEmailAddress = removeChar(senderthread.EmailAddress);
+                                            msg.SenderName = removeChar(sender.DisplayName);
+                                            msg.SenderEmailAddress = removeChar(sender.EmailAddress);
 
-                                            msg.SenderSmtpAddress = removeChar(senderthread.EmailAddress);
-                                            msg.SentRepresentingName = removeChar(senderthread.DisplayName);
+                                            msg.SenderSmtpAddress = removeChar(sender.EmailAddress);
+                                            msg.SentRepresentingName = removeChar(sender.DisplayName);
                                             msg.SentRepresentingEmailAddress =
-                                            removeChar(senderthread.EmailAddress);
+                                            removeChar(sender.EmailAddress);
                                         }
                                     }
                                     catch (Exception ex)
@@ -1103,11 +1103,11 @@ namespace zenreRio
                 {
                     if (checkBoxMappingFolder.Checked && _mappingFolders != null && _mappingFolders.Count > 0)
                     {
-                        foreach (vsoftware_comman_api.MappingFolderReplace mappingFolder1 in _mappingFolders)
+                        foreach (vsoftware_comman_api.MappingFolderReplace mappingFolder in _mappingFolders)
                         {
-                            if (!string.IsNullOrEmpty(mappingFolder1.source_folder))
+                            if (!string.IsNullOrEmpty(mappingFolder.source_folder))
                             {
-                                folderPath = folderPath.Replace(mappingFolder1.source_folder, mappingFolder1.destination_folder);
+                                folderPath = folderPath.Replace(mappingFolder.source_folder, mappingFolder.destination_folder);
                             }
                         }
                     }
@@ -1116,9 +1116,9 @@ namespace zenreRio
                 {
                 }
 
-                var literalvalue = folderPath.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                var folderNames = folderPath.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
                 var s = "";
-                foreach (var sp in literalvalue)
+                foreach (var sp in folderNames)
                 {
                     s = PathCombine(s, sp);
                 }
@@ -1425,11 +1425,11 @@ namespace zenreRio
             about_process = false;
             if (sourceFileListData.Count > 0)
             {
-                foreach (var msa in sourceFileListData) 
+                foreach (var sourceFile in sourceFileListData) 
                 {
                     MessageLog = new List<savingLogProgress>();
-                    SourceOSTPath = msa.FilePath;
-                    FolderList = msa.FolderList;
+                    SourceOSTPath = sourceFile.FilePath;
+                    FolderList = sourceFile.FolderList;
                     DestinationStoreName = Path.GetFileNameWithoutExtension(SourceOSTPath);
                     try
                     {
@@ -1806,8 +1806,8 @@ namespace zenreRio
         public static void RecursiveDelete(DirectoryInfo baseDir)
         {
             baseDir.Attributes = FileAttributes.Normal;
-            foreach (var childDir in baseDir.GetFiles())
-                childDir.Delete();
+            foreach (var file in baseDir.GetFiles())
+                file.Delete();
             foreach (var childDir in baseDir.GetDirectories())
                 RecursiveDelete(childDir);
             baseDir.Delete(true);
@@ -2048,21 +2048,21 @@ namespace zenreRio
         }
         private string getContentType(string extension)
         {
-            string phyPath = "";
+            string contentType = "";
             try
             {
                 foreach (DictionaryEntry di in ContentType_HashTable)
                 {
                     if (di.Key.ToString() == extension)
                     {
-                        phyPath = di.Value.ToString();
+                        contentType = di.Value.ToString();
                     }
                 }
             }
             catch
             {
             }
-            return phyPath;
+            return contentType;
         }
         private int CountLenght(string str)
         {
@@ -2108,16 +2108,16 @@ namespace zenreRio
             fileName = fileName.Replace(" ", string.Empty);
             return fileName;
         }
-        private void _addMappingFolder(vsoftware_comman_api.MappingFolderReplace items)
+        private void _addMappingFolder(vsoftware_comman_api.MappingFolderReplace mapping)
         {
             if (_mappingFolders == null)
             {
                 _mappingFolders = new List<vsoftware_comman_api.MappingFolderReplace>();
             }
             bool IsContains = false;
-            foreach (var test in _mappingFolders)
+            foreach (var existing in _mappingFolders)
             {
-                if (test.source_folder == items.source_folder)
+                if (existing.source_folder == mapping.source_folder)
                 {
                     IsContains = true;
                     break;
@@ -2125,7 +2125,7 @@ namespace zenreRio
             }
             if (!IsContains)
             {
-                _mappingFolders.Add(items);
+                _mappingFolders.Add(mapping);
             }
         }
         private void checkBoxMappingFolder_CheckedChanged(object sender, EventArgs e)
@@ -2145,11 +2145,11 @@ namespace zenreRio
                 {
                     if (sourceFileListData != null)
                     {
-                        foreach (var msa in sourceFileListData)
+                        foreach (var sourceFile in sourceFileListData)
                         {
-                            if (msa.FolderList != null)
+                            if (sourceFile.FolderList != null)
                             {
-                                foreach (clsFolderList item in msa.FolderList)
+                                foreach (clsFolderList item in sourceFile.FolderList)
                                 {
                                     if (item.TreeNode != null && item.FullPath != null && item.FullPath != null)
                                     {
@@ -2162,11 +2162,11 @@ namespace zenreRio
                                             destinationfolder = destinationfolder.Replace("}", "");
                                             destinationfolder = destinationfolder.Replace("(", "");
                                             destinationfolder = destinationfolder.Replace(")", "");
-                                            vsoftware_comman_api.MappingFolderReplace reffolde =
+                                            vsoftware_comman_api.MappingFolderReplace mapping =
                                             new vsoftware_comman_api.MappingFolderReplace();
-                                            reffolde.source_folder = sourcefolder;
-                                            reffolde.destination_folder = destinationfolder;
-                                            _addMappingFolder(reffolde);
+                                            mapping.source_folder = sourcefolder;
+                                            mapping.destination_folder = destinationfolder;
+                                            _addMappingFolder(mapping);
                                         }
                                     }
                                 }
@@ -2177,21 +2177,21 @@ namespace zenreRio
                 catch
                 {
                 }
-                vsoftware_comman_api.FolderMappingReplace phyPST = new vsoftware_comman_api.FolderMappingReplace();
-                phyPST._mappingFolders = _mappingFolders;
-                phyPST.MappingPath = MappingPath;
-                phyPST.StartPosition = FormStartPosition.CenterParent;
-                phyPST.FormClosed += (_, arg) =>
+                vsoftware_comman_api.FolderMappingReplace mappingForm = new vsoftware_comman_api.FolderMappingReplace();
+                mappingForm._mappingFolders = _mappingFolders;
+                mappingForm.MappingPath = MappingPath;
+                mappingForm.StartPosition = FormStartPosition.CenterParent;
+                mappingForm.FormClosed += (_, arg) =>
                 {
                     try
                     {
-                        _mappingFolders = phyPST._mappingFolders;
+                        _mappingFolders = mappingForm._mappingFolders;
                     }
                     catch
                     {
                     }
                 };
-                phyPST.ShowDialog();
+                mappingForm.ShowDialog();
             }
         }
         public string GetFormNumber()
