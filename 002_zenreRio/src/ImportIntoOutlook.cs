@@ -746,7 +746,6 @@ namespace zenreRio
                     }
                 }
 
-                DateTime dt = tempmime.MainEntity.Date;
                 msg.DeliveryTime = tempmime.MainEntity.Date;
                 msg.ClientSubmitTime = tempmime.MainEntity.Date;
             }
@@ -1473,7 +1472,7 @@ namespace zenreRio
                                         try
                                         {
                                             FolderInfo folderInfo = personalStorage.GetFolderById(item.folderInfo.EntryId);
-                                            var folderpath = folderInfo.RetrieveFullPath().ToString();
+                                            var folderpath = folderInfo.RetrieveFullPath();
                                             try
                                             {
                                                 folderpath = getFolderPath(folderpath);
@@ -1516,7 +1515,7 @@ namespace zenreRio
                                                             progressBar1.Maximum = (int)counter + 1;
                                                             prStatus.Text = "Loading Message";
                                                             prStatus.Text = "Extracting Folder: ( " +
-                                                            folderInfo.RetrieveFullPath().ToString() + " )";
+                                                            folderInfo.RetrieveFullPath() + " )";
                                                             if (tempLog != null)
                                                             {
                                                                 fastObjectListView1.AddObject(tempLog);
@@ -1536,7 +1535,7 @@ namespace zenreRio
                                                         }
                                                         prStatus.Text = "Loading Message";
                                                         prStatus.Text = "Extracting Folder: ( " +
-                                                        folderInfo.RetrieveFullPath().ToString() + " )";
+                                                        folderInfo.RetrieveFullPath() + " )";
                                                     }
 
                                                     IEnumerable<MessageInfo> enumerable =
@@ -2234,7 +2233,6 @@ namespace zenreRio
                         foreach (RDOStore store in session.Stores)
                         {
                             storeList.Add(store);
-                            string storeentryid = store.Name;
                         }
                     }
                     if (session.LoggedOn)
@@ -2290,7 +2288,7 @@ namespace zenreRio
             FolderBrowserDialog folder = new FolderBrowserDialog();
             if (folder.ShowDialog() == DialogResult.OK)
             {
-                destinationPath = folder.SelectedPath.ToString();
+                destinationPath = folder.SelectedPath;
                 textBox1.Text = destinationPath;
             }
         }
