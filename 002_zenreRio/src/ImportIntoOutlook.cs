@@ -617,11 +617,11 @@ namespace zenreRio
         {
 
             MimeEntity[] AllEntity = tempmime.MimeEntities;
-            int EC = 0;
+            int entityCount = 0;
             if (AllEntity != null)
             {
-                EC = AllEntity.Length;
-                for (int rec = 0; rec < EC; rec++)
+                entityCount = AllEntity.Length;
+                for (int rec = 0; rec < entityCount; rec++)
                 {
                     if (AllEntity[rec].From != null)
                     {
@@ -827,11 +827,10 @@ namespace zenreRio
                             {
                                 for (int index = 0; index < ItemCount; index++)
                                 {
-                                    var dt = mime.MimeEntities[index];
-                                    if (dt.Data != null)
+                                    var entity = mime.MimeEntities[index];
+                                    if (entity.Data != null)
                                     {
-                                        var byt = dt.Data;
-                                        message.SetBodyContent(BytesToStringConverted(byt),
+                                        message.SetBodyContent(BytesToStringConverted(entity.Data),
                                             BodyContentType.Rtf);
                                     }
                                 }
@@ -910,11 +909,10 @@ namespace zenreRio
                             {
                                 for (int index = 0; index < ItemCount; index++)
                                 {
-                                    var dt = mime.MimeEntities[index];
-                                    if (dt.Data != null)
+                                    var entity = mime.MimeEntities[index];
+                                    if (entity.Data != null)
                                     {
-                                        var byt = dt.Data;
-                                        message.SetBodyContent(BytesToStringConverted(byt),
+                                        message.SetBodyContent(BytesToStringConverted(entity.Data),
                                             BodyContentType.Rtf);
                                     }
                                 }
