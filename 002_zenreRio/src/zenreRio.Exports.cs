@@ -76,7 +76,7 @@ namespace zenreRio
                     ostExportToOffice365.SoftwareAs = SoftwareAs;
                 }
                 ostExportToOffice365.StartPosition = FormStartPosition.CenterParent;
-                ostExportToOffice365.tempPath = EDBTempPath;
+                ostExportToOffice365.tempPath = tempPath;
                 ostExportToOffice365.treeView = this.treeView1;
                 ostExportToOffice365.pd = pd;
                 ostExportToOffice365.sourceFileListData = sourceFileListData;
@@ -152,7 +152,7 @@ namespace zenreRio
                     ostExportToOffice365.SoftwareAs = SoftwareAs;
                 }
                 ostExportToOffice365.StartPosition = FormStartPosition.CenterParent;
-                ostExportToOffice365.tempPath = EDBTempPath;
+                ostExportToOffice365.tempPath = tempPath;
                 ostExportToOffice365.treeView = this.treeView1;
                 ostExportToOffice365.pd = pd;
                 if (FileRecoveryType == "OST")
@@ -270,7 +270,7 @@ namespace zenreRio
             {
                 ExportToIMAPSERVER exportToImap = new ExportToIMAPSERVER();
                 exportToImap.StartPosition = FormStartPosition.CenterParent;
-                exportToImap.tempPath = EDBTempPath;
+                exportToImap.tempPath = tempPath;
                 exportToImap.treeView = this.treeView1;
                 exportToImap.pd = pd;
                 exportToImap.SoftwareAs = SoftwareAs;
@@ -352,7 +352,7 @@ namespace zenreRio
             {
                 ImportIntoOutlook ImportOutlook = new ImportIntoOutlook();
                 ImportOutlook.StartPosition = FormStartPosition.CenterParent;
-                ImportOutlook.tempPath = EDBTempPath;
+                ImportOutlook.tempPath = tempPath;
                 ImportOutlook.treeView = this.treeView1;
                 ImportOutlook.pd = pd;
                 ImportOutlook.SoftwareAs = SoftwareAs;

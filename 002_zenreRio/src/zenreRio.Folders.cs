@@ -997,10 +997,10 @@ namespace zenreRio
                 {
 
                     //Delete files in the temp directory
-                    DeleteDirectoryFiles(this.EDBTempPath);
-                    if (!Directory.Exists(this.EDBTempPath))
+                    DeleteDirectoryFiles(this.tempPath);
+                    if (!Directory.Exists(this.tempPath))
                     {
-                        Directory.CreateDirectory(this.EDBTempPath);
+                        Directory.CreateDirectory(this.tempPath);
                     }
                     //loading Message
                     ExtractMessageItems(currentFolderInfo);

@@ -398,7 +398,7 @@ namespace zenreRio
                             {
                                 ForHtml = ForHtml + "<b>Nickname : </b>" + s61 + "<br>";
                             }
-                            string str10 = EDBTempPath + "left.html";
+                            string str10 = tempPath + "left.html";
                             if (File.Exists(str10))
                             {
                                 File.Delete(str10);
@@ -415,7 +415,7 @@ namespace zenreRio
                             JSE_Bottom_frame = JSE_Bottom_frame + "</frameset>";
                             try
                             {
-                                pq4 = EDBTempPath + "main.html";
+                                pq4 = tempPath + "main.html";
                                 if (File.Exists(pq4))
                                 {
                                     File.Delete(pq4);
@@ -469,7 +469,7 @@ namespace zenreRio
                                         ForHtml = ForHtml + "<b>Subject : </b>" + s37 + "<br>";
                                     }
                                 }
-                                string str10 = EDBTempPath + "left.html";
+                                string str10 = tempPath + "left.html";
                                 if (File.Exists(str10))
                                 {
                                     File.Delete(str10);
@@ -486,7 +486,7 @@ namespace zenreRio
                                 JSE_Bottom_frame = JSE_Bottom_frame + "</frameset>";
                                 try
                                 {
-                                    pq4 = EDBTempPath + "main.html";
+                                    pq4 = tempPath + "main.html";
                                     if (File.Exists(pq4))
                                     {
                                         File.Delete(pq4);
@@ -531,7 +531,7 @@ namespace zenreRio
                                 }
                                 string str10 = "";
 
-                                str10 = EDBTempPath + "left.html";
+                                str10 = tempPath + "left.html";
                                 if (File.Exists(str10))
                                 {
                                     File.Delete(str10);
@@ -549,7 +549,7 @@ namespace zenreRio
                                 JSE_Bottom_frame = JSE_Bottom_frame + "</frameset>";
                                 try
                                 {
-                                    pq4 = EDBTempPath + "main.html";
+                                    pq4 = tempPath + "main.html";
                                     if (File.Exists(pq4))
                                     {
                                         File.Delete(pq4);
@@ -755,7 +755,7 @@ namespace zenreRio
             {
                 SaveostpstOptions saveOptions = new SaveostpstOptions();
                 saveOptions.StartPosition = FormStartPosition.CenterParent;
-                saveOptions.tempPath = EDBTempPath;
+                saveOptions.tempPath = tempPath;
                 saveOptions.treeView = this.treeView1;
                 saveOptions.pd = pd;
                 saveOptions.SoftwareAs = SoftwareAs;

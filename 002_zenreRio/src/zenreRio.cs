@@ -25,7 +25,7 @@ namespace zenreRio
     public partial class zenreRio : Form
     {
         #region Fields
-        private string EDBTempPath;
+        private string tempPath;
         private List<sourceFileList> sourceFileListData = new List<sourceFileList>();
         private List<clsFolderList> FolderList = new List<clsFolderList>();
         private List<clsFolderList> FolderListMail = new List<clsFolderList>();
@@ -68,13 +68,13 @@ namespace zenreRio
                 imageListFolders.Images.Add(new Bitmap(16, 16));
             }
             MailFrom = this;
-            EDBTempPath = Path.Combine(Path.GetTempPath(), "zenreRio", Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(EDBTempPath);
+            tempPath = Path.Combine(Path.GetTempPath(), "zenreRio", Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(tempPath);
             this.Disposed += (_, arg) =>
             {
                 try
                 {
-                    Directory.Delete(EDBTempPath, true);
+                    Directory.Delete(tempPath, true);
                 }
                 catch
                 {
@@ -239,7 +239,7 @@ namespace zenreRio
                             header.szFrom = string.IsNullOrEmpty(msg.SenderEmailAddress) ? msg.SenderName : msg.SenderName + "<" + msg.SenderEmailAddress + ">";
                             header.szSubject = msg.Subject;
                             header.szDate = msg.DeliveryTime == DateTime.MinValue ? "" : msg.DeliveryTime.ToString();
-                            header.cPath = EDBTempPath + folder.folderInfo.EntryId + "_" + index + ".msg";
+                            header.cPath = tempPath + folder.folderInfo.EntryId + "_" + index + ".msg";
                             msg.Save(header.cPath, Aspose.Email.SaveOptions.DefaultMsgUnicode);
                             tempMessageHeaderList.Add(header);
                             callback.SetText("Loading Message : " + index + " of " + folderInfo.ContentCount);

@@ -309,7 +309,7 @@ namespace zenreRio.Tests
             });
 
             Assert.Equal(0, Convert.ToInt32(rows.Single().saved_message_count));
-            Assert.Empty(Directory.GetFiles(Ui.Get<string>(main, "EDBTempPath"), "*.eml"));
+            Assert.Empty(Directory.GetFiles(Ui.Get<string>(main, "tempPath"), "*.eml"));
         }
 
         [Fact]

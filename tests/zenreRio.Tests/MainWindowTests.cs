@@ -124,7 +124,7 @@ namespace zenreRio.Tests
         {
             main.OpenSourceFiles(new[] { Ui.Data("Outlook_1.pst") });
             // the temporary folder the items are loaded into cannot be made again
-            string temp = Ui.Get<string>(main, "EDBTempPath");
+            string temp = Ui.Get<string>(main, "tempPath");
             Directory.Delete(temp, true);
             File.WriteAllText(temp.TrimEnd(Path.DirectorySeparatorChar), "");
             try
@@ -148,7 +148,7 @@ namespace zenreRio.Tests
             Tree("treeViewContact").SelectedNode = Node(Tree("treeViewContact"), "Contacts(1)");
 
             Preview(Rows().Single().szSubject);
-            string details = File.ReadAllText(Ui.Get<string>(main, "EDBTempPath") + "left.html");
+            string details = File.ReadAllText(Ui.Get<string>(main, "tempPath") + "left.html");
             Assert.Contains("<b>DisplayName : </b>Saqib Razzaq", details);
             Assert.Contains("<b>CompanyName : </b>Aspose", details);
             Assert.Contains("<b>MobileTelephoneNumber : </b>3334443333", details);
