@@ -398,29 +398,29 @@ namespace zenreRio
                             {
                                 ForHtml = ForHtml + "<b>Nickname : </b>" + s61 + "<br>";
                             }
-                            string str10 = tempPath + "left.html";
-                            if (File.Exists(str10))
+                            string leftPagePath = tempPath + "left.html";
+                            if (File.Exists(leftPagePath))
                             {
-                                File.Delete(str10);
+                                File.Delete(leftPagePath);
                             }
-                            using (StreamWriter sw = new StreamWriter(str10, false, Encoding.UTF8))
+                            using (StreamWriter sw = new StreamWriter(leftPagePath, false, Encoding.UTF8))
                             {
                                 sw.Write(ForHtml);
                                 sw.Close();
                             }
-                            string pq4 = "";
+                            string mainPagePath = "";
                             string JSE_Bottom_frame = "<frameset cols=\"50%,*\">";
-                            JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + str10 + "\">";
+                            JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + leftPagePath + "\">";
                             JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + cfilepath + "\">";
                             JSE_Bottom_frame = JSE_Bottom_frame + "</frameset>";
                             try
                             {
-                                pq4 = tempPath + "main.html";
-                                if (File.Exists(pq4))
+                                mainPagePath = tempPath + "main.html";
+                                if (File.Exists(mainPagePath))
                                 {
-                                    File.Delete(pq4);
+                                    File.Delete(mainPagePath);
                                 }
-                                using (StreamWriter sw = new StreamWriter(pq4, false, Encoding.UTF8))
+                                using (StreamWriter sw = new StreamWriter(mainPagePath, false, Encoding.UTF8))
                                 {
                                     sw.Write(JSE_Bottom_frame);
                                     sw.Close();
@@ -429,9 +429,9 @@ namespace zenreRio
                             catch
                             {
                             }
-                            if (pq4 != "" && File.Exists(pq4))
+                            if (mainPagePath != "" && File.Exists(mainPagePath))
                             {
-                                this.webBrowser1.Url = new Uri(pq4);
+                                this.webBrowser1.Url = new Uri(mainPagePath);
                             }
                         }
                         else
@@ -469,29 +469,29 @@ namespace zenreRio
                                         ForHtml = ForHtml + "<b>Subject : </b>" + s37 + "<br>";
                                     }
                                 }
-                                string str10 = tempPath + "left.html";
-                                if (File.Exists(str10))
+                                string leftPagePath = tempPath + "left.html";
+                                if (File.Exists(leftPagePath))
                                 {
-                                    File.Delete(str10);
+                                    File.Delete(leftPagePath);
                                 }
-                                using (StreamWriter sw = new StreamWriter(str10, false, Encoding.UTF8))
+                                using (StreamWriter sw = new StreamWriter(leftPagePath, false, Encoding.UTF8))
                                 {
                                     sw.Write(ForHtml);
                                     sw.Close();
                                 }
-                                string pq4 = "";
+                                string mainPagePath = "";
                                 string JSE_Bottom_frame = "<frameset cols=\"50%,*\">";
-                                JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + str10 + "\">";
+                                JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + leftPagePath + "\">";
                                 JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + cfilepath + "\">";
                                 JSE_Bottom_frame = JSE_Bottom_frame + "</frameset>";
                                 try
                                 {
-                                    pq4 = tempPath + "main.html";
-                                    if (File.Exists(pq4))
+                                    mainPagePath = tempPath + "main.html";
+                                    if (File.Exists(mainPagePath))
                                     {
-                                        File.Delete(pq4);
+                                        File.Delete(mainPagePath);
                                     }
-                                    using (StreamWriter sw = new StreamWriter(pq4, false, Encoding.UTF8))
+                                    using (StreamWriter sw = new StreamWriter(mainPagePath, false, Encoding.UTF8))
                                     {
                                         sw.Write(JSE_Bottom_frame);
                                         sw.Close();
@@ -500,9 +500,9 @@ namespace zenreRio
                                 catch
                                 {
                                 }
-                                if (pq4 != "" && File.Exists(pq4))
+                                if (mainPagePath != "" && File.Exists(mainPagePath))
                                 {
-                                    this.webBrowser1.Url = new Uri(pq4);
+                                    this.webBrowser1.Url = new Uri(mainPagePath);
                                 }
                             }
                             else if (msg.MessageClass.ToLower().Contains("task"))
@@ -529,32 +529,32 @@ namespace zenreRio
                                         ForHtml = ForHtml + "<b>Subject : </b>" + s37 + "<br>";
                                     }
                                 }
-                                string str10 = "";
+                                string leftPagePath = "";
 
-                                str10 = tempPath + "left.html";
-                                if (File.Exists(str10))
+                                leftPagePath = tempPath + "left.html";
+                                if (File.Exists(leftPagePath))
                                 {
-                                    File.Delete(str10);
+                                    File.Delete(leftPagePath);
                                 }
-                                using (StreamWriter sw = new StreamWriter(str10, false, Encoding.UTF8))
+                                using (StreamWriter sw = new StreamWriter(leftPagePath, false, Encoding.UTF8))
                                 {
                                     sw.Write(ForHtml);
                                     sw.Close();
                                 }
 
-                                string pq4 = "";
+                                string mainPagePath = "";
                                 string JSE_Bottom_frame = "<frameset cols=\"50%,*\">";
-                                JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + str10 + "\">";
+                                JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + leftPagePath + "\">";
                                 JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + cfilepath + "\">";
                                 JSE_Bottom_frame = JSE_Bottom_frame + "</frameset>";
                                 try
                                 {
-                                    pq4 = tempPath + "main.html";
-                                    if (File.Exists(pq4))
+                                    mainPagePath = tempPath + "main.html";
+                                    if (File.Exists(mainPagePath))
                                     {
-                                        File.Delete(pq4);
+                                        File.Delete(mainPagePath);
                                     }
-                                    using (StreamWriter sw = new StreamWriter(pq4, false, Encoding.UTF8))
+                                    using (StreamWriter sw = new StreamWriter(mainPagePath, false, Encoding.UTF8))
                                     {
                                         sw.Write(JSE_Bottom_frame);
                                         sw.Close();
@@ -563,9 +563,9 @@ namespace zenreRio
                                 catch
                                 {
                                 }
-                                if (pq4 != "" && File.Exists(pq4))
+                                if (mainPagePath != "" && File.Exists(mainPagePath))
                                 {
-                                    this.webBrowser1.Url = new Uri(pq4);
+                                    this.webBrowser1.Url = new Uri(mainPagePath);
                                 }
                             }
                             else if (cfilepath != "" && File.Exists(cfilepath))
