@@ -409,10 +409,10 @@ namespace zenreRio
                                 sw.Close();
                             }
                             string mainPagePath = "";
-                            string JSE_Bottom_frame = "<frameset cols=\"50%,*\">";
-                            JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + leftPagePath + "\">";
-                            JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + cfilepath + "\">";
-                            JSE_Bottom_frame = JSE_Bottom_frame + "</frameset>";
+                            string framesetHtml = "<frameset cols=\"50%,*\">";
+                            framesetHtml = framesetHtml + "<frame src=\"" + leftPagePath + "\">";
+                            framesetHtml = framesetHtml + "<frame src=\"" + cfilepath + "\">";
+                            framesetHtml = framesetHtml + "</frameset>";
                             try
                             {
                                 mainPagePath = tempPath + "main.html";
@@ -422,7 +422,7 @@ namespace zenreRio
                                 }
                                 using (StreamWriter sw = new StreamWriter(mainPagePath, false, Encoding.UTF8))
                                 {
-                                    sw.Write(JSE_Bottom_frame);
+                                    sw.Write(framesetHtml);
                                     sw.Close();
                                 }
                             }
@@ -480,10 +480,10 @@ namespace zenreRio
                                     sw.Close();
                                 }
                                 string mainPagePath = "";
-                                string JSE_Bottom_frame = "<frameset cols=\"50%,*\">";
-                                JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + leftPagePath + "\">";
-                                JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + cfilepath + "\">";
-                                JSE_Bottom_frame = JSE_Bottom_frame + "</frameset>";
+                                string framesetHtml = "<frameset cols=\"50%,*\">";
+                                framesetHtml = framesetHtml + "<frame src=\"" + leftPagePath + "\">";
+                                framesetHtml = framesetHtml + "<frame src=\"" + cfilepath + "\">";
+                                framesetHtml = framesetHtml + "</frameset>";
                                 try
                                 {
                                     mainPagePath = tempPath + "main.html";
@@ -493,7 +493,7 @@ namespace zenreRio
                                     }
                                     using (StreamWriter sw = new StreamWriter(mainPagePath, false, Encoding.UTF8))
                                     {
-                                        sw.Write(JSE_Bottom_frame);
+                                        sw.Write(framesetHtml);
                                         sw.Close();
                                     }
                                 }
@@ -543,10 +543,10 @@ namespace zenreRio
                                 }
 
                                 string mainPagePath = "";
-                                string JSE_Bottom_frame = "<frameset cols=\"50%,*\">";
-                                JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + leftPagePath + "\">";
-                                JSE_Bottom_frame = JSE_Bottom_frame + "<frame src=\"" + cfilepath + "\">";
-                                JSE_Bottom_frame = JSE_Bottom_frame + "</frameset>";
+                                string framesetHtml = "<frameset cols=\"50%,*\">";
+                                framesetHtml = framesetHtml + "<frame src=\"" + leftPagePath + "\">";
+                                framesetHtml = framesetHtml + "<frame src=\"" + cfilepath + "\">";
+                                framesetHtml = framesetHtml + "</frameset>";
                                 try
                                 {
                                     mainPagePath = tempPath + "main.html";
@@ -556,7 +556,7 @@ namespace zenreRio
                                     }
                                     using (StreamWriter sw = new StreamWriter(mainPagePath, false, Encoding.UTF8))
                                     {
-                                        sw.Write(JSE_Bottom_frame);
+                                        sw.Write(framesetHtml);
                                         sw.Close();
                                     }
                                 }
